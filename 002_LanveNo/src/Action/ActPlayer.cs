@@ -1,0 +1,463 @@
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+using LanveNo.System;
+namespace LanveNo.Action
+{
+    public static class ActPlayer
+    {
+        public static List<Act> ActList;
+        public static void Init()
+        {
+            ActList = new List<Act>();
+            Act Act;
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Stand;                  //アクションの名前 ：立ち
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[0];             //対応するアニメーション：立ち
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = -1;                                 //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = -1;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 0);                    //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, 0);                      //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(0, 0);                   //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 16;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 10;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 1.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Walk;                   //アクションの名前 ：歩き
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[1];             //対応するアニメーション：歩き
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = -1;                                 //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = -1;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 0);                    //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, 0);                      //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(0, 0);                   //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 16;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 10;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 1.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Damage;                 //アクションの名前 ：踏ん張る
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[2];             //対応するアニメーション：踏ん張る
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = -1;                                 //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = -1;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 0);                    //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, 0);                      //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(0, 0);                   //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 16;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 10;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 1.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Dead;                   //アクションの名前 ：倒れ
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[3];             //対応するアニメーション：倒れ
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = -1;                                 //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = -1;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 0);                    //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, 0);                      //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(0, 0);                   //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 16;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 10;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 1.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_HasDmgCol = false;                               //アクションに食らい判定があるか
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Throw;                  //アクションの名前 ：投げ
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[4];             //対応するアニメーション：投げ
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = -1;                                 //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = -1;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 0);                    //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, 0);                      //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(0, 0);                   //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 16;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 10;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 1.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Make;                   //アクションの名前 ：組み
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[5];             //対応するアニメーション：組み
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = -1;                                 //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = -1;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 0);                    //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, 0);                      //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(0, 0);                   //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 16;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 10;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 1.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Atk01;                  //アクションの名前 ：攻撃1
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.65f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[6];             //対応するアニメーション：攻撃1
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = 8;                                  //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = 12;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 6);                    //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, -12);                    //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(8, 0);                   //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 60;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 6;                                      //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 0.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Atk02;                  //アクションの名前 ：攻撃2
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.75f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[7];             //対応するアニメーション：攻撃2
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = 12;                                 //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = 15;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 16);                   //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, -26);                    //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(20, 0);                  //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 60;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 16;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 1.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Atk03;                  //アクションの名前 ：攻撃3
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.75f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[8];             //対応するアニメーション：攻撃3
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = 7;                                  //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = 10;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 12);                   //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, -26);                    //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(20, 0);                  //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 80;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 4;                                      //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 0.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Atk04;                  //アクションの名前 ：攻撃4
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.75f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[9];             //対応するアニメーション：攻撃4
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = 1;                                  //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = 10;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 12);                   //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, -26);                    //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(20, 0);                  //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 80;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 4;                                      //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 0.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Atk05;                  //アクションの名前 ：攻撃5
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.75f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[10];            //対応するアニメーション：攻撃5
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = 1;                                  //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = 18;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 12);                   //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, -26);                    //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(20, 0);                  //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 80;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 14;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 5.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Sp01;                   //アクションの名前 ：特殊1
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[11];            //対応するアニメーション：特殊1
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = -1;                                 //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = -1;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 0);                    //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, 0);                      //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(0, 0);                   //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 16;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 10;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 1.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Sp02;                   //アクションの名前 ：特殊2
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[12];            //対応するアニメーション：特殊2
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = -1;                                 //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = -1;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 0);                    //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, 0);                      //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(0, 0);                   //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 16;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 10;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 1.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Sp03;                   //アクションの名前 ：特殊3
+            Act.Act_Velocity = 3.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.9f;                                    //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[13];            //対応するアニメーション：特殊3
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = -1;                                 //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = 9;                                    //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 12);                   //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, -26);                    //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(20, 0);                  //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 80;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 40;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 8.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Sp04;                   //アクションの名前 ：特殊4
+            Act.Act_Velocity = 8.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.9f;                                    //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[13];            //対応するアニメーション：特殊4
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = -1;                                 //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = 9;                                    //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 12);                   //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, -26);                    //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(20, 0);                  //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 80;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 60;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 16.0f;                               //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+
+            Act = new Act();
+            Act.Act_ActKind = CWManager.AnmKind.Sp05;                   //アクションの名前 ：特殊5
+            Act.Act_Velocity = 0.0f;                                    //アクションの移動量
+            Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[15];            //対応するアニメーション：特殊5
+            Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
+            Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
+            Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
+            Act.AtkCol_StartFrame = -1;                                 //あたり判定を発生させるフレーム
+            Act.AtkCol_EndFrame = -1;                                   //あたり判定を消滅させるフレーム
+            Act.AtkCol_Pos_DOWN = new Vector2(0, 0);                    //あたり判定の下方向へのオフセット
+            Act.AtkCol_Pos_UP = new Vector2(0, 0);                      //あたり判定の上方向へのオフセット
+            Act.AtkCol_Pos_RIGHT = new Vector2(0, 0);                   //あたり判定の右方向へのオフセット
+            Act.AtkCol_Size = 16;                                       //あたり判定のサイズ
+            Act.AtkCol_Damage = 10;                                     //あたり判定のダメージ
+            Act.AtkCol_KnockBack = 1.0f;                                //あたり判定のノックバック
+            Act.AtkCol_Prop = Action.Act.COL_GROUP.PLAYER;              //あたり判定に与える属性
+            Act.DmgCol_StartFrame = -1;                                 //食らい判定を発生させるフレーム
+            Act.DmgCol_EndFrame = -1;                                   //食らい判定を消滅させるフレーム
+            Act.DmgCol_Pos_DOWN = new Vector2(0, 0);                    //食らい判定の下方向へのオフセット
+            Act.DmgCol_Pos_UP = new Vector2(0, 0);                      //食らい判定の上方向へのオフセット
+            Act.DmgCol_Pos_RIGHT = new Vector2(0, 0);                   //食らい判定の右方向へのオフセット
+            Act.DmgCol_Size = 24;                                       //食らい判定のサイズ
+            Act.DmgCol_Prop = Action.Act.COL_GROUP.PLAYER;              //食らい判定が属する属性
+            Act.Snd_StartFrame = -1;                                    //効果を鳴らすフレーム
+            Act.Snd_SoundKind = SoundManager.SEList.NoSound;            //鳴らす効果音
+            ActList.Add(Act);
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using LanveNo.System;
+using LanveNo.Action;
+
+namespace LanveNo.EnemyAlgo
+{
+    public static partial class EFF_MonsterSpeedUp
+    {
+        static private int seed =0;
+
+        /// <summary> プレートブロックのワーク </summary>
+        private struct FBW
+        {
+            public int	EventCounter;				//!< 出現待ち時間待ちカウンタ
+        }
+
+        private const int FRAME_IN_POS =(-240);						// ウィンドウ
+        private const int FRAME_OUT_POS =(240+480+32);					// ウィンドウ
+
+        private const int BREAK_START_OFFSET =(100);				//待ち時間
+
+        private const int SPRITE_MOVE_SPEED =(20);
+
+        /// <summary>
+        /// 初期化メソッド
+        ///	この関数はプールで作られたキャラクタワークの初期化を行います
+        /// per frameのアクションパターン、レイヤー、グループ等を初期化します。
+        /// また、最初のアクションパターンを設定している箇所もあるので
+        /// OAMポインタの初期値もセットしています。
+        /// </summary>
+        /// <param name="cw">CharWorkへの参照</param>
+        public unsafe static void Init(CharWork cw)
+        {
+
+            Random rnd = new Random(seed++);
+
+            //========================================
+            // フリーブロック配列を定義
+            //========================================
+
+            cw.Init( Main.CHAR_KIND.EF_GAMEINFO);
+
+            //エフェクト用アニメーション番号だよ
+            CWManager.Anm_SetAnim_EFF( cw, (int)BaseParm.Eff_List.WangChu_ManSp_DownUp, null);
+
+            cw.chrPos.X =FRAME_IN_POS;
+            cw.chrPos.Y =336;
+            cw.chrVelocity.X =30;
+
+            //アップデートファンクションの決定
+            cw.SetUpdateFunction( Update );
+
+
+            fixed ( UInt32 *flBufferPointer = cw.arrayFreeBuffer){
+
+                FBW*	pFBuffer = (FBW *)flBufferPointer;
+
+                pFBuffer->EventCounter = 0;
+            }
+        }
+    }
+}

@@ -1,0 +1,131 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+using LanveNo.Action;
+using LanveNo.System;
+
+namespace LanveNo.EnemyAlgo
+{
+	public partial class EN_Daemon_Lord : MonsterBase
+	{
+		static Random rnd = new Random();
+
+		// 固有キャラワークの定義
+		// 構造体の大きさを確認する事
+		private struct FBW
+		{
+			public Vector2	FinalTargetPos;
+			public Vector2	CurrentTargetPos;
+			public int		WaitTimer;
+			public int		FireWait;
+			public int		RegistDamageLimit;
+
+			public int		RegistDamageTime;
+			public Vector2 LastDir_Flame;
+			public int FlameHitCol_Counter;
+		};
+
+		const int FLAME_HIT_COL_FRAME = -8;
+
+		const int  REGIST_DAMAGE_TIME      = 10;
+		const int  REGIST_DAMAGE_LIMIT     = 60;
+		const int  FIREWAIT = 240; // 火を撃つタイマー 投擲物
+
+		public static bool Init(CharWork cw)
+		{
+			unsafe
+			{
+				fixed(uint* x = cw.arrayFreeBuffer)
+				{
+					FBW *f = (FBW *)x;
+					// キャラ固有ワークの初期化
+					f->FinalTargetPos		 	 = new Vector2(0, 0);
+					f->CurrentTargetPos		 = new Vector2(0, 0);
+					f->WaitTimer			       = 0;
+					f->FireWait			         = FIREWAIT;
+					f->RegistDamageLimit		 	 = REGIST_DAMAGE_LIMIT;
+					f->RegistDamageTime		   = REGIST_DAMAGE_TIME;
+				}
+
+				//-----------------------------------
+				// 共通パラメータ
+				//-----------------------------------
+				cw.Init(Main.CHAR_KIND.ENE_DAEMON_LORD);
+				cw.Act_cAct                        = ActPlayer.ActList[((int)ActPlayer.ActIndex.Walk)];				// アクションのセット
+				cw.SetUpdateFunction(Update);
+
+				cw.CW_Group                        = CharWork.CW_GROUP.MONSTER;
+
+				// パラメータ設定
+				cw.Prm_MaxHP                       = (int)(Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].MaxHP[Main.GAME_Difficulty]
+                                                   * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].MultiPlay_HP_Value[GameManager.PL_Count-1]);
+
+				cw.Prm_HP                          = cw.Prm_MaxHP;
+                if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
+                {
+                    cw.Prm_WalkSpeed					 = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].WalkSpeed[Main.GAME_Difficulty]*2.0f;
+                }
+                else
+                {
+                    cw.Prm_WalkSpeed					 = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].WalkSpeed[Main.GAME_Difficulty];
+                }
+				cw.Prm_BaseAtk                     = (int)(Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].BaseAtk[Main.GAME_Difficulty]
+                                                   * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].MultiPlay_Atk_Value[GameManager.PL_Count-1]);
+
+				cw.Prm_BaseDef                     = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].BaseDef[Main.GAME_Difficulty];	// 防御力
+
+				cw.Prm_FireRegist                  = 0.2f;
+				cw.Prm_isDamageRegist              = true;
+			
+				int walk = 0;
+		
+				for(int i=0;i<50;i++)	// 予め配置決めとく
+				{
+					walk += rnd.Next(12);
+					
+					if(walk % 4 == 0) // 上
+					{
+						cw.chrPos.X = rnd.Next(0, 16) * 32;
+						cw.chrPos.Y = -64.0f;
+					}
+					else if(walk % 4 == 1)// 下
+					{
+						cw.chrPos.X = rnd.Next(0, 16) * 32;
+						cw.chrPos.Y = 416.0f;
+					}
+					else if(walk % 4 == 2)// 左
+					{
+						cw.chrPos.X = -64.0f;
+						cw.chrPos.Y = rnd.Next(0, 11) * 32;
+					}
+					else //右
+					{
+						cw.chrPos.X = 576.0f;
+						cw.chrPos.Y = rnd.Next(0, 11) * 32;
+					}
+
+					// 他のキャラと被っていないかチェック。
+					if(FieldManager.SetNewPosition((int)cw.chrPos.X, (int)cw.chrPos.Y, cw.CW_ID) == true)
+					{
+						return true;
+					}
+				}
+				
+				CWManager.ReleaseWork(cw);// 配置できなかったら、その場で死あるのみ。
+			
+				return false;
+			} 
+		}
+
+
+
+		// -------------------------------------------------------------
+		// SetParm 動作指定
+		// -------------------------------------------------------------
+		public static void SetParm(CharWork cw, ref Vector2 Pos)
+		{
+			cw.chrPos = Pos;
+		}
+	}
+}

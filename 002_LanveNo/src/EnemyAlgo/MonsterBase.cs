@@ -1,0 +1,411 @@
+using System;
+using Microsoft.Xna.Framework;
+
+namespace LanveNo.EnemyAlgo
+{
+	public class MonsterBase
+	{
+		private static Random rnd = new Random ();
+
+		protected static void Calc_Damage (System.CharWork cw)
+		{
+			if (cw.Prm_GetDmg_Point > 0) {
+				cw.Prm_HP -= cw.Prm_GetDmg_Point;
+
+				if (cw.Prm_HP <= 0) {
+					cw.Prm_DeadDmg_Count++;
+					if (cw.Prm_DeadDmg_Count < Main.GAME_MAX_ENEMY_BOUNDinDEAD) {
+						if (cw.Prm_GetDmg_LastAttackerCW != null 
+							&& cw.Act_cAct.Act_ActKind != System.CWManager.AnmKind.Dead) {
+							System.CharWork lastAttacker = System.GameManager.PL_GetCW_byCWID (cw.Prm_GetDmg_LastAttackerCW.CW_ID);
+							if (lastAttacker != null) {
+								cw.OwnerCW = lastAttacker;
+							}
+						}
+
+						System.GameManager.Combo_Add (ref cw.chrPos);
+					}
+
+					System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Dead, ref cw.chrDir);
+					System.FieldManager.RemoveAll (cw.CW_ID);
+
+					cw.chrDrawLayer = 6;
+					System.CharWork efWork = System.CWManager.GetWork ();
+					if (efWork != null) {
+						EFF_Hit.Init (efWork);
+						EFF_Hit.SetParm (efWork, ref cw.chrPos, EFF_Hit.HIT_TYPE.DEATH_HIT);
+					}
+
+				} else if (cw.Prm_isDamageRegist == false) {
+					System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Damage, ref cw.chrDir);
+				}
+
+				System.CWManager.Chr_SetHitStop (cw, 8);
+			}
+		}
+
+		public static bool Algo_CheckInsideScreen (System.CharWork cw,
+			ref Vector2 FinalTargetPos,
+			ref Vector2 CurrentTargetPos)
+		{
+			CurrentTargetPos = cw.chrPos;
+
+			//左(X:0)から出ているか？
+			if (cw.chrPos.X < 0) {
+				cw.chrDir.X = 1;
+				cw.chrDir.Y = 0;
+				//座標微調整
+				CurrentTargetPos.X = ((int)cw.chrPos.X / 32 * 32 + 32);
+				if (System.FieldManager.SetPosition ((int)CurrentTargetPos.X, (int)CurrentTargetPos.Y, cw.CW_ID)) {
+					//やり直し
+					System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Walk, ref cw.chrDir);
+					return true;
+				}
+			}
+			//右(X:512)から出ているか？
+			else if (cw.chrPos.X > 512) {
+				cw.chrDir.X = -1;
+				cw.chrDir.Y = 0;
+				//座標微調整
+				CurrentTargetPos.X = ((int)cw.chrPos.X / 32 * 32 - 32);
+				if (System.FieldManager.SetPosition ((int)CurrentTargetPos.X, (int)CurrentTargetPos.Y, cw.CW_ID)) {
+					//やり直し
+					System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Walk, ref cw.chrDir);
+					return true;
+				}
+			}
+
+			//上(Y:0)から出ているか？
+			else if (cw.chrPos.Y < 0) {
+				cw.chrDir.X = 0;
+				cw.chrDir.Y = 1;
+				//座標微調整
+				CurrentTargetPos.Y = ((int)cw.chrPos.Y / 32 * 32 + 32);
+				if (System.FieldManager.SetPosition ((int)CurrentTargetPos.X, (int)CurrentTargetPos.Y, cw.CW_ID)) {
+					//やり直し
+					System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Walk, ref cw.chrDir);
+					return true;
+				}
+			}
+			//下(Y:352)から出ているか？
+			else if (cw.chrPos.Y > 352) {
+				cw.chrDir.X = 0;
+				cw.chrDir.Y = -1;
+				//座標微調
+				CurrentTargetPos.Y = ((int)cw.chrPos.Y / 32 * 32 - 32);
+				if (System.FieldManager.SetPosition ((int)CurrentTargetPos.X, (int)CurrentTargetPos.Y, cw.CW_ID)) {
+					//やり直し
+					System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Walk, ref cw.chrDir);
+					return true;
+				}
+			}
+			CurrentTargetPos = cw.chrPos;
+			return false;
+		}
+
+		public static bool Algo_CheckDistanceToAttackPlayer (System.CharWork cw)
+		{
+			//プレイヤーとの距離を調べる
+			Vector2 Dir;
+			System.GameManager.PL_GetNearestPlayerPos (out Dir, ref cw.chrPos);
+			Dir = Dir - cw.chrPos;
+
+			float l = System.Library.GetNearerAxis (ref Dir);
+
+			if (l < 33) {
+				if (Math.Abs (Dir.X) < Math.Abs (Dir.Y)) {
+					if (Dir.Y > 0) {
+						cw.chrDir = Vector2.UnitY;
+					} else {
+						cw.chrDir.X = 0;
+						cw.chrDir.Y = -1;
+					}
+				} else {
+					if (Dir.X > 0) {
+						cw.chrDir = Vector2.UnitX;
+					} else {
+						cw.chrDir.X = -1;
+						cw.chrDir.Y = 0;
+					}
+				}
+				return true;
+			}
+			return false;
+		}
+
+		public static bool Algo_CheckFrontIsBarricade (System.CharWork cw)
+		{
+			//範囲チェック
+			if ((cw.chrPos.X < 0)||(cw.chrPos.X > 512) || 
+				(cw.chrPos.Y < 0)||(cw.chrPos.Y > 352)) {
+				//範囲外なので即抜ける
+				return false;
+			}
+
+			int cwID = System.FieldManager.GetCharIDFromPosition (
+				          (int)(cw.chrPos.X + ((int)cw.chrDir.X * 32)),
+				          (int)(cw.chrPos.Y + ((int)cw.chrDir.Y * 32)));
+			if (cwID == -1) {
+				return false;
+			}
+			System.CharWork daCW = System.CWManager.GetCharWorkByID (cwID);
+			if (daCW == null) {
+				return false;
+			}
+
+			if ((daCW.kind == Main.CHAR_KIND.EF_BARRICADE) ||
+				(daCW.kind == Main.CHAR_KIND.EF_CATAPULT)) {
+				Vector2 Dis = cw.chrPos - daCW.chrPos;
+				if (System.Library.GetNearerAxis (ref Dis) < 34) {
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public static bool Algo_CheckSideIsBarricade (System.CharWork cw, ref Vector2 Dir)
+		{
+			//左側
+			int cwID = System.FieldManager.GetCharIDFromPosition (
+				           (int)(cw.chrPos.X + ((int)cw.chrDir.Y * 32)),
+				           (int)(cw.chrPos.Y + ((int)cw.chrDir.X * 32)));
+			if (cwID != -1) {
+				System.CharWork daCW = System.CWManager.GetCharWorkByID (cwID);
+				if (daCW != null) {
+					if ((daCW.kind == Main.CHAR_KIND.EF_BARRICADE) ||
+						(daCW.kind == Main.CHAR_KIND.EF_CATAPULT)) {
+						Vector2 Dis = cw.chrPos - daCW.chrPos;
+						if (System.Library.GetNearerAxis (ref Dis) < 34) {
+							Dir.X = cw.chrPos.X + ((int)cw.chrDir.Y * 32);
+							Dir.Y = cw.chrPos.Y + ((int)cw.chrDir.X * 32);
+							return true;
+						}
+					}
+				}
+			}
+			//右側
+			cwID = System.FieldManager.GetCharIDFromPosition (
+				(int)(cw.chrPos.X + ((int)cw.chrDir.Y * 32 * -1)),
+				(int)(cw.chrPos.Y + ((int)cw.chrDir.X * 32 * -1)));
+			if (cwID == -1) {
+				return false;
+			}
+			System.CharWork rightCW = System.CWManager.GetCharWorkByID (cwID);
+			if (rightCW == null) {
+				return false;
+			}
+			if ((rightCW.kind == Main.CHAR_KIND.EF_BARRICADE) ||
+				(rightCW.kind == Main.CHAR_KIND.EF_CATAPULT)) {
+				Vector2 Dis = cw.chrPos - rightCW.chrPos;
+				if (System.Library.GetNearerAxis (ref Dis) < 34) {
+					Dir.X = cw.chrPos.X + ((int)cw.chrDir.Y * 32 * -1);
+					Dir.Y = cw.chrPos.Y + ((int)cw.chrDir.X * 32 * -1);
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public static bool Algo_GoRandomPosition (System.CharWork cw,
+			ref Vector2 FinalTargetPos,
+			ref Vector2 CurrentTargetPos)
+		{
+			//一番近いプレイヤーをターゲットにする
+			Vector2 dis;
+			float d = System.GameManager.PL_GetNearestPlayerPos (out dis, ref cw.chrPos);
+
+			//位置をオフセットしてランダムに決定
+			FinalTargetPos.X = (int)(d * (0.5f - (float)rnd.NextDouble ()) + cw.chrPos.X) / 32;
+			FinalTargetPos.X = FinalTargetPos.X * 32;
+
+			FinalTargetPos.Y = (int)(d * (0.5f - (float)rnd.NextDouble ()) + cw.chrPos.Y) / 32;
+			FinalTargetPos.Y = FinalTargetPos.Y * 32;
+
+			//範囲チェック
+			if (FinalTargetPos.X < 0) {
+				FinalTargetPos.X = 0;
+			}
+			if (FinalTargetPos.X > 512) {
+				FinalTargetPos.X = 512;
+			}
+			if (FinalTargetPos.Y < 0) {
+				FinalTargetPos.Y = 0;
+			}
+			if (FinalTargetPos.Y > 352) {
+				FinalTargetPos.Y = 352;
+			}
+
+			//位置チェックして移動先設定
+			if (System.CWManager.ChrAlgo_WhereWillIGo (ref cw.chrPos,
+				    ref FinalTargetPos,
+				    out CurrentTargetPos,
+				    cw.CW_ID)) {
+				//移動アニメに切り替え
+				System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Walk, ref cw.chrDir);
+				return true;
+			}
+
+			return false;
+		}
+
+		public static bool Algo_CheckIllegalPos (System.CharWork cw,
+			ref Vector2 tPos, 
+			out Vector2 nextPos)
+		{
+			Vector2 CurrentPos = cw.chrPos;
+			Vector2 f = (tPos) - CurrentPos;
+			nextPos = Vector2.Zero;
+			float d = Math.Abs (CurrentPos.X % 32);
+			if (d > 0) {
+				if (f.X > 0) {
+					nextPos.X = (int)(CurrentPos.X / 32) * 32 + 32;
+					//右フチを越えていないか
+					if (nextPos.X <= 576) {
+						if (System.FieldManager.SetPosition ((int)nextPos.X, (int)nextPos.Y, cw.CW_ID)) {
+							//おけるなら抜ける
+							return true;
+						}
+						nextPos.X = (int)(CurrentPos.X / 32) * 32;
+						if (System.FieldManager.SetPosition ((int)nextPos.X, (int)nextPos.Y, cw.CW_ID)) {
+							//おけるなら抜ける
+							return true;
+						}
+					}
+				} else {
+					nextPos.X = (int)(CurrentPos.X / 32) * 32;
+					//左フチを越えていないか
+					if (nextPos.X >= -64) {
+						if (System.FieldManager.SetPosition ((int)nextPos.X, (int)nextPos.Y, cw.CW_ID)) {
+							//おけるなら抜ける
+							return true;
+						}
+						nextPos.X = (int)(CurrentPos.X / 32) * 32 + 32;
+						if (System.FieldManager.SetPosition ((int)nextPos.X, (int)nextPos.Y, cw.CW_ID)) {
+							//おけるなら抜ける
+							return true;
+						}
+					}
+				}
+				//おけないのでやり直し
+				return false;
+			}
+			d = Math.Abs (CurrentPos.Y % 32);
+			if (d > 0) {
+				if (f.Y > 0) {
+					//下フチを越えていないか
+					nextPos.Y = (int)(CurrentPos.Y / 32) * 32 + 32;
+					if ((nextPos.Y <= 416) && System.FieldManager.SetPosition ((int)nextPos.X, (int)nextPos.Y, cw.CW_ID)) {
+						//おけるなら抜ける
+						return true;
+					}
+					//上フチを越えていないか
+					nextPos.Y = (int)(CurrentPos.Y / 32) * 32;
+					if ((nextPos.Y >= -64) && System.FieldManager.SetPosition ((int)nextPos.X, (int)nextPos.Y, cw.CW_ID)) {
+						//おけるなら抜ける
+						return true;
+					}
+				} else {
+					//上フチを越えていないか
+					nextPos.Y = (int)(CurrentPos.Y / 32) * 32;
+					if ((nextPos.Y >= -64) && System.FieldManager.SetPosition ((int)nextPos.X, (int)nextPos.Y, cw.CW_ID)) {
+						//おけるなら抜ける
+						return true;
+					}
+					//下フチを越えていないか
+					nextPos.Y = (int)(CurrentPos.Y / 32) * 32 + 32;
+					if ((nextPos.Y <= 416) && System.FieldManager.SetPosition ((int)nextPos.X, (int)nextPos.Y, cw.CW_ID)) {
+						//おけるなら抜ける
+						return true;
+					}
+				}
+				//おけないのでやり直し
+				return false;
+			}
+			return false;
+		}
+
+		public static void Algo_GetNearestWay (System.CharWork cw,
+			ref Vector2 FinalTargetPos,
+			ref Vector2 NearestDir)
+		{
+			Vector2 Vec = FinalTargetPos - cw.chrPos;
+			NearestDir = Vector2.Zero;
+			if (rnd.Next (2) == 0) {
+				//先に差分の多い最短経路を取る
+				if (Math.Abs (Vec.X) > Math.Abs (Vec.Y)) {
+					if (Vec.X > 0) {
+						NearestDir.X = 1;
+					} else {
+						NearestDir.X = -1;
+					}
+				} else {
+					if (Vec.Y > 0) {
+						NearestDir.Y = 1;
+					} else {
+						NearestDir.Y = -1;
+					}
+				}
+			} else {
+				//別ルートを通る
+				if (((Math.Abs (Vec.X) > Math.Abs (Vec.Y)) && (Math.Abs (Vec.Y) >= 32))
+					|| ((Math.Abs (Vec.X) < Math.Abs (Vec.Y)) && (Math.Abs (Vec.X) < 32))) {
+					if (Vec.Y > 0) {
+						NearestDir.Y = 1;
+					} else {
+						NearestDir.Y = -1;
+					}
+				} else {
+					if (Vec.X > 0) {
+						NearestDir.X = 1;
+					} else {
+						NearestDir.X = -1;
+					}
+				}
+
+			}
+		}
+
+		public static bool Algo_CheckReachCurrentTarget (System.CharWork cw, ref Vector2 CurrentTargetPos)
+		{
+			Vector2 Dis = CurrentTargetPos - cw.chrPos;
+			float l = Dis.Length ();
+			if (l < cw.Prm_WalkSpeed) {
+				//目的地まで移動できる距離なら行けるところ
+				return true;
+			}
+			return false;
+		}
+
+		//縦か横か、移動できるベクトルを出す
+		public static void CharaMove2Way (System.CharWork cw, ref Vector2 CurrentTargetPos)
+		{
+			cw.chrDir = CurrentTargetPos - cw.chrPos;
+			float p = Math.Abs (cw.chrDir.X);
+			float q = Math.Abs (cw.chrDir.Y);
+			if (p > q) {
+				cw.chrDir.Y = 0;
+			} else {
+				cw.chrDir.X = 0;
+			}
+			cw.chrDir.Normalize ();
+			cw.chrPos += cw.chrDir * cw.Prm_WalkSpeed;
+			//アニメ方向だけは変更する
+			System.CWManager.Anm_SetAnim_CHR (
+				cw,
+				System.CWManager.AnmKind.Walk,
+				ref cw.chrDir,
+				false,
+				true,
+				true,
+				false,
+				true);
+		}
+
+		public static void SetCharaPosition (System.CharWork cw, Vector2 NewPos)
+		{
+			if (System.FieldManager.SetNewPosition ((int)NewPos.X, (int)NewPos.Y, cw.CW_ID)) {
+				cw.chrPos = NewPos;
+			}
+		}
+	}
+}
