@@ -6,8 +6,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using LanveNo.System;
 
 namespace LanveNo
@@ -56,6 +54,7 @@ namespace LanveNo
 		public const int	CALLMODE_DRAW				= 3;
 
 		public const int		GAME_RESPARWN_DELAY = 4;
+		public const int		GAME_HIT_STOP_8FRAME = 8;	//	8フレームのヒットストップ
 
 		//	ハートポイントがいくつで、どういうボーナスが加算されるか
 		public const int GAME_COMBO_HEARTPOINT_5		= 2;
@@ -1306,6 +1305,9 @@ namespace LanveNo
 			MAX
 		}
 
+		public enum DrawLayer { Effect = 6 }						//	エフェクトの描画レイヤー
+		public enum CHAR_DRAWORDER { ENEMY = 5, HIGHER_OVER = 7 }	//	敵の描画レイヤー（ジャンプ中は上）
+
 		public enum CLASS_KIND
 		{
 			FIGHTER = 0,
@@ -1493,8 +1495,6 @@ namespace LanveNo
 			objGraphics.PreferredBackBufferWidth = SCREEN_WIDTH;
 			objGraphics.PreferredBackBufferHeight = SCREEN_HEIGHT;
 			objGraphics.PreferredBackBufferFormat = SurfaceFormat.Color;
-			objGraphics.MinimumPixelShaderProfile = ShaderProfile.PS_1_1;
-			objGraphics.MinimumVertexShaderProfile = ShaderProfile.VS_1_1;
 
 			intScreenMode=0;
 
@@ -1530,7 +1530,7 @@ namespace LanveNo
 		/*------------------------------------------------*/
 		protected override void Initialize()
 		{
-			target	= new RenderTarget2D(GraphicsDevice, SCREEN_WIDTH, SCREEN_HEIGHT, 1, SurfaceFormat.Color );
+			target	= new RenderTarget2D(GraphicsDevice, SCREEN_WIDTH, SCREEN_HEIGHT, false, SurfaceFormat.Color, DepthFormat.None );
 			rect	= new Rectangle(0, 0, GAMESCREEN_WIDTH, GAMESCREEN_HEIGHT );
 
 			objSprite	= new SpriteBatch(objGraphics.GraphicsDevice);
@@ -1615,8 +1615,8 @@ namespace LanveNo
 
 			if( isDEBUG_QUICKEXIT ){
 				for( int i = 0 ; i < MAX_PLAYER_NUM ; i++ ){
-					if( ( GameStick.intPadHold[ i ] & (uint)GAME_BTN.ABXY ) > 0 &&
-						( GameStick.intPadHold[ i ] & (uint)GAME_BTN.BACK ) > 0 ){
+					if( ( GameStick.intPadHold[ i ] & (GameStick.GPAD_A | GameStick.GPAD_B | GameStick.GPAD_X | GameStick.GPAD_Y) ) > 0 &&
+						( GameStick.intPadHold[ i ] & GameStick.GPAD_BACK ) > 0 ){
 						Exit();
 					}
 				}
@@ -1690,7 +1690,7 @@ namespace LanveNo
 			if( isDEBUG_PAUSE ){
 				for( int i = 0 ; i < MAX_PLAYER_NUM ; i++ ){
 					//	Yボタンの押下状態を検知
-					if( ( GameStick.intPadTrigger[ i ] & (uint)GAME_BTN.Y ) > 0 ){
+					if( ( GameStick.intPadTrigger[ i ] & GameStick.GPAD_Y ) > 0 ){
 						//	ゲームが止まっているかどうか
 						if( !isDebugPause ){
 							//	ゲームが進行中
@@ -1768,7 +1768,7 @@ namespace LanveNo
 			//---------------
 			//	ゲーム画面のレンダ
 			//---------------
-			objGraphics.GraphicsDevice.SetRenderTarget( 0, target );
+			objGraphics.GraphicsDevice.SetRenderTarget( target );
 
 			GraphicsDevice.Clear(Color.Black);
 			funcGameMode[ (int)gameMode,CALLMODE_DRAW ]( this );
@@ -1784,12 +1784,11 @@ namespace LanveNo
 			GameSystem.Interface.Draw();
 
 
-			objGraphics.GraphicsDevice.SetRenderTarget(0, null);
+			objGraphics.GraphicsDevice.SetRenderTarget(null);
 			GraphicsDevice.Clear(Color.Black);
 
-			var renderTexture = target.GetTexture();
-			objSprite.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None);
-			GraphicsDevice.SamplerStates[0].MagFilter = TextureFilter.Point;
+			var renderTexture = target;
+			objSprite.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.PointClamp, null, null);
 			SpPos = Vector2.Zero;
 			if( GAME_EARTHQUAKE > 0 ){
 				SpPos.X = rnd.Next( -(int)(GAME_EARTHQUAKE * 10) , (int)(GAME_EARTHQUAKE * 10) );

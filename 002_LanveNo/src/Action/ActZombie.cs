@@ -19,7 +19,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.95f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.STAND];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Stand];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = false;
@@ -48,7 +48,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.95f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.WALK];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Walk];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = false;
@@ -77,7 +77,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.95f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.DAMAGE];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Damage];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = false;
@@ -106,7 +106,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.DEAD];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Dead];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = false;
@@ -136,7 +136,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.95f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.THROW];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Throw];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = false;
@@ -165,7 +165,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.95f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.HORN_MAKE];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Make];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = false;
@@ -195,7 +195,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.65f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.ATK01];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk01];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = true;
@@ -224,7 +224,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.75f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.ATK02];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk02];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = true;
@@ -253,7 +253,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.75f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.ATK03];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk03];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = true;
@@ -282,7 +282,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.75f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.ATK04];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk04];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = true;
@@ -311,7 +311,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.75f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.ATK05];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk05];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = true;
@@ -340,7 +340,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.95f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.SP01];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp01];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = false;
@@ -369,7 +369,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.95f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.SP02];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp02];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = false;
@@ -398,7 +398,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 3f;
 			act.Act_Friction = 0.9f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.SP03];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp03];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = true;
@@ -427,7 +427,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 8f;
 			act.Act_Friction = 0.9f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.SP03];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp04];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = true;
@@ -456,7 +456,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 0f;
 			act.Act_Friction = 0.95f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)Main.ACT_ZOMBIE.SP05];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp05];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = false;

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
 using LanveNo.System;
-using LibSpxSpr;
 
 namespace LanveNo.Action
 {

@@ -115,19 +115,19 @@ namespace LanveNo.EnemyAlgo
 
             //	ＨＰ
             //HP は　int 値です。
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.ENE_PARM.DRAGON_BLK].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.ENE_PARM.DRAGON_BLK].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.BLACK_DRAGON].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.BLACK_DRAGON].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
             if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.ENE_PARM.DRAGON_BLK].WalkSpeed[Main.GAME_Difficulty] * 1.8f;
-                cw.Prm_BaseAtk = (float)(Main.EnemyParms[(int)Main.ENE_PARM.DRAGON_BLK].BaseAtk[Main.GAME_Difficulty]) * Main.EnemyParms[(int)Main.ENE_PARM.DRAGON_BLK].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.5f;
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.BLACK_DRAGON].WalkSpeed[Main.GAME_Difficulty] * 1.8f;
+                cw.Prm_BaseAtk = (float)(Main.EnemyParms[(int)Main.EnemyAlgoKind.BLACK_DRAGON].BaseAtk[Main.GAME_Difficulty]) * Main.EnemyParms[(int)Main.EnemyAlgoKind.BLACK_DRAGON].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.5f;
             }
             else
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.ENE_PARM.DRAGON_BLK].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = (float)(Main.EnemyParms[(int)Main.ENE_PARM.DRAGON_BLK].BaseAtk[Main.GAME_Difficulty]) * Main.EnemyParms[(int)Main.ENE_PARM.DRAGON_BLK].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.BLACK_DRAGON].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_BaseAtk = (float)(Main.EnemyParms[(int)Main.EnemyAlgoKind.BLACK_DRAGON].BaseAtk[Main.GAME_Difficulty]) * Main.EnemyParms[(int)Main.EnemyAlgoKind.BLACK_DRAGON].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
             }
-            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.ENE_PARM.DRAGON_BLK].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.BLACK_DRAGON].BaseDef[Main.GAME_Difficulty];
 
             return (true);
         }
@@ -179,9 +179,9 @@ namespace LanveNo.EnemyAlgo
                     pWK->FlashTimer--;
 
                     if ((pWK->FlashTimer & 1) == 1)
-                        cw.color = Microsoft.Xna.Framework.Graphics.Color.Black;
+                        cw.color = Microsoft.Xna.Framework.Color.Black;
                     else
-                        cw.color = Microsoft.Xna.Framework.Graphics.Color.White;
+                        cw.color = Microsoft.Xna.Framework.Color.White;
                 }
 
                 pWK->WaitTimer--;
@@ -273,13 +273,13 @@ namespace LanveNo.EnemyAlgo
                     case 4:     //	Walk D
                         {
                             float gsv = 0;
-                            if (cw.chrPos.X > FieldManager.SCREENSIZE_X / 2)
+                            if (cw.chrPos.X > Main.FIELD_WIDTH / 2)
                             {
-                                gsv = 1.0f - (cw.chrPos.X - FieldManager.SCREENSIZE_X / 2) / FieldManager.SCREENSIZE_X;
+                                gsv = 1.0f - (cw.chrPos.X - Main.FIELD_WIDTH / 2) / Main.FIELD_WIDTH;
                             }
                             else
                             {
-                                gsv = (cw.chrPos.X + FieldManager.SCREENSIZE_X / 2 ) / (FieldManager.SCREENSIZE_X / 2);
+                                gsv = (cw.chrPos.X + Main.FIELD_WIDTH / 2 ) / (Main.FIELD_WIDTH / 2);
                             }
 
                             gsv += 0.25f;
@@ -378,7 +378,7 @@ namespace LanveNo.EnemyAlgo
                             CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._00_Stand);
 	                        }
 	                        
-                        if (cw.chrDir.X > 0 && cw.chrPos.X > (FieldManager.SCREENSIZE_X/5) && !pWK->FireBallShot)
+                        if (cw.chrDir.X > 0 && cw.chrPos.X > (Main.FIELD_WIDTH/5) && !pWK->FireBallShot)
                         {
                             pWK->FireBallShot = true;
 
@@ -401,7 +401,7 @@ namespace LanveNo.EnemyAlgo
 	                        }
 	                        
                         }
-                        else if(cw.chrDir.X < 0 && cw.chrPos.X < (FieldManager.SCREENSIZE_X - (FieldManager.SCREENSIZE_X / 5)) && !pWK->FireBallShot)
+                        else if(cw.chrDir.X < 0 && cw.chrPos.X < (Main.FIELD_WIDTH - (Main.FIELD_WIDTH / 5)) && !pWK->FireBallShot)
                         {
                             pWK->FireBallShot = true;
                             

@@ -209,7 +209,7 @@ namespace LanveNo.EnemyAlgo
                     if(false == ptrFreeBufW->wasLovePublish)
                     {
                         ptrFreeBufW->wasLovePublish = true;
-                        GameManager.Love_PublishLove(Love.LOVE_PUBLISH.CENTIPEDE);
+                        GameManager.Love_PublishLove(7);
                     }
                     GameManager.MON_unRegistMonster(cw);
                     alreadyActive = false;

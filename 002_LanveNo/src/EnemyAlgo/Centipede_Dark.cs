@@ -168,14 +168,14 @@ namespace LanveNo.EnemyAlgo
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;    // グループを「敵１」に指定
 
             // エネミーパラメータより
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.CHAR_KIND.ENE_CENTIPEDE_DARK].MaxHP[Main.GAME_Difficulty]
-                                    * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_CENTIPEDE_DARK].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.CENTIPEDE_DARK].MaxHP[Main.GAME_Difficulty]
+                                    * Main.EnemyParms[(int)Main.EnemyAlgoKind.CENTIPEDE_DARK].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;  
 
-            cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_CENTIPEDE_DARK].WalkSpeed[Main.GAME_Difficulty];
-            cw.Prm_BaseAtk = (int)(Main.EnemyParms[(int)Main.CHAR_KIND.ENE_CENTIPEDE_DARK].BaseAtk[Main.GAME_Difficulty]
-                                    * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_CENTIPEDE_DARK].MultiPlay_Atk_Value[GameManager.PL_Count - 1]);
-            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_CENTIPEDE_DARK].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.CENTIPEDE_DARK].WalkSpeed[Main.GAME_Difficulty];
+            cw.Prm_BaseAtk = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.CENTIPEDE_DARK].BaseAtk[Main.GAME_Difficulty]
+                                    * Main.EnemyParms[(int)Main.EnemyAlgoKind.CENTIPEDE_DARK].MultiPlay_Atk_Value[GameManager.PL_Count - 1]);
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.CENTIPEDE_DARK].BaseDef[Main.GAME_Difficulty];
 
             cw.Prm_FireRegist = 3.0f;
 

@@ -38,12 +38,12 @@ namespace LanveNo.EnemyAlgo
 			cw.Act_cAct = ActPlayer.ActList[0];
 			cw.SetUpdateFunction(Update);
 			cw.CW_Group = CharWork.CW_GROUP.MONSTER;
-			cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)CWManager.ChrID.ENE_DARK_KNIGHT].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)CWManager.ChrID.ENE_DARK_KNIGHT].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+			cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
 			cw.Prm_HP = cw.Prm_MaxHP /2;
-			if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL) cw.Prm_WalkSpeed = Main.EnemyParms[(int)CWManager.ChrID.ENE_DARK_KNIGHT].WalkSpeed[Main.GAME_Difficulty] * 2;
-			else cw.Prm_WalkSpeed = Main.EnemyParms[(int)CWManager.ChrID.ENE_DARK_KNIGHT].WalkSpeed[Main.GAME_Difficulty];
-			cw.Prm_BaseAtk = Main.EnemyParms[(int)CWManager.ChrID.ENE_DARK_KNIGHT].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)CWManager.ChrID.ENE_DARK_KNIGHT].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
-			cw.Prm_BaseDef = Main.EnemyParms[(int)CWManager.ChrID.ENE_DARK_KNIGHT].BaseDef[Main.GAME_Difficulty];
+			if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL) cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].WalkSpeed[Main.GAME_Difficulty] * 2;
+			else cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].WalkSpeed[Main.GAME_Difficulty];
+			cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+			cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].BaseDef[Main.GAME_Difficulty];
 			cw.Prm_isDamageRegist = true;
 
 			int LoopCounter = 0;
@@ -53,21 +53,21 @@ namespace LanveNo.EnemyAlgo
 				if(LoopCounter % 4==0)
 				{
 					cw.chrPos.X = (rnd.Next(0, 16) * 32);
-					cw.chrPos.Y = -Main.GAME_TILE_WIDTH * 2;
+					cw.chrPos.Y = -Main.MAP_GRID_SIZE * 2;
 				}
 				else if (LoopCounter % 4 == 1)
 				{
 					cw.chrPos.X = (rnd.Next(0, 16) * 32);
-					cw.chrPos.Y = 288 + (Main.GAME_TILE_WIDTH * 4);
+					cw.chrPos.Y = 288 + (Main.MAP_GRID_SIZE * 4);
 				}
 				else if (LoopCounter % 4 == 2)
 				{
-					cw.chrPos.X = -Main.GAME_TILE_WIDTH * 2;
+					cw.chrPos.X = -Main.MAP_GRID_SIZE * 2;
 					cw.chrPos.Y = (rnd.Next(0, 11) * 32);
 				}
 				else
 				{
-					cw.chrPos.X = 512 + (Main.GAME_TILE_WIDTH * 4);
+					cw.chrPos.X = 512 + (Main.MAP_GRID_SIZE * 4);
 					cw.chrPos.Y = (rnd.Next(0, 11) * 32);
 				}
 				if (FieldManager.SetNewPosition((int)cw.chrPos.X, (int)cw.chrPos.Y, cw.CW_ID)) 

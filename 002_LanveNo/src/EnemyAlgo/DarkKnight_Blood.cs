@@ -47,17 +47,17 @@ namespace LanveNo.EnemyAlgo
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;
 
             //パラメータ(Hp)
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DARK_KNIGHT_BLOOD].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DARK_KNIGHT_BLOOD].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_BLOOD].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_BLOOD].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
 
             // サバイバルモードでなおかつアクセルモードが有効なら移動スピード150%
-            if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL) cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DARK_KNIGHT_BLOOD].WalkSpeed[Main.GAME_Difficulty] * 1.5f;
+            if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL) cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_BLOOD].WalkSpeed[Main.GAME_Difficulty] * 1.5f;
 
-            else cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DARK_KNIGHT_BLOOD].WalkSpeed[Main.GAME_Difficulty];
+            else cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_BLOOD].WalkSpeed[Main.GAME_Difficulty];
 
             //パラメータ(Atk、Def)
-            cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DARK_KNIGHT_BLOOD].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DARK_KNIGHT_BLOOD].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
-            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DARK_KNIGHT_BLOOD].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_BLOOD].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_BLOOD].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_BLOOD].BaseDef[Main.GAME_Difficulty];
             cw.Prm_isDamageRegist = true;
 
             #region Posの決定

@@ -39,17 +39,17 @@ namespace LanveNo.EnemyAlgo {
 			cw.Act_cAct = ActPlayer.ActList[0];
 			cw.SetUpdateFunction( Update );
 			cw.CW_Group = CharWork.CW_GROUP.MONSTER;
-			cw.Prm_MaxHP           = (int)(Main.EnemyParms[(int)Main.EnemyKind.DARK_KNIGHT_GOLD].MaxHP[Main.GAME_Difficulty] *
-					Main.EnemyParms[(int)Main.EnemyKind.DARK_KNIGHT_GOLD].MultiPlay_HP_Value[GameManager.PL_Count-1]);
+			cw.Prm_MaxHP           = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_GOLD].MaxHP[Main.GAME_Difficulty] *
+					Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_GOLD].MultiPlay_HP_Value[GameManager.PL_Count-1]);
 			cw.Prm_HP              = cw.Prm_MaxHP;
 			if(Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL) {
-				cw.Prm_WalkSpeed       = Main.EnemyParms[(int)Main.EnemyKind.DARK_KNIGHT_GOLD].WalkSpeed[Main.GAME_Difficulty] * 1.5f;
+				cw.Prm_WalkSpeed       = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_GOLD].WalkSpeed[Main.GAME_Difficulty] * 1.5f;
 			}else {
-				cw.Prm_WalkSpeed       = Main.EnemyParms[(int)Main.EnemyKind.DARK_KNIGHT_GOLD].WalkSpeed[Main.GAME_Difficulty];
+				cw.Prm_WalkSpeed       = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_GOLD].WalkSpeed[Main.GAME_Difficulty];
 			}
-			cw.Prm_BaseAtk         = Main.EnemyParms[(int)Main.EnemyKind.DARK_KNIGHT_GOLD].BaseAtk[Main.GAME_Difficulty] *
-					Main.EnemyParms[(int)Main.EnemyKind.DARK_KNIGHT_GOLD].MultiPlay_Atk_Value[GameManager.PL_Count-1];
-			cw.Prm_BaseDef         = Main.EnemyParms[(int)Main.EnemyKind.DARK_KNIGHT_GOLD].BaseDef[Main.GAME_Difficulty];
+			cw.Prm_BaseAtk         = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_GOLD].BaseAtk[Main.GAME_Difficulty] *
+					Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_GOLD].MultiPlay_Atk_Value[GameManager.PL_Count-1];
+			cw.Prm_BaseDef         = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_GOLD].BaseDef[Main.GAME_Difficulty];
 			cw.Prm_isDamageRegist  = true;
 
 			{

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using LanveNo.System;
 using LanveNo.Action;
-using LanveNo.Algo;
 
 namespace LanveNo.EnemyAlgo
 {

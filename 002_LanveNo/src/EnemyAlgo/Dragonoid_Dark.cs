@@ -174,23 +174,23 @@ namespace LanveNo.EnemyAlgo
 				cw.CW_Group                        = CharWork.CW_GROUP.MONSTER;
 
 				// パラメータ設定
-				cw.Prm_MaxHP                       = (int)(Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGONOID_DARK].MaxHP[Main.GAME_Difficulty]
-                                                   * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGONOID_DARK].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+				cw.Prm_MaxHP                       = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_DARK].MaxHP[Main.GAME_Difficulty]
+                                                   * Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_DARK].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
 
 				cw.Prm_HP                          = cw.Prm_MaxHP;
                 if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
                 {
-                    cw.Prm_WalkSpeed					 = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGONOID_DARK].WalkSpeed[Main.GAME_Difficulty]*2.5f;
+                    cw.Prm_WalkSpeed					 = Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_DARK].WalkSpeed[Main.GAME_Difficulty]*2.5f;
                 }
                 else
                 {
-                    cw.Prm_WalkSpeed					 = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGONOID_DARK].WalkSpeed[Main.GAME_Difficulty];
+                    cw.Prm_WalkSpeed					 = Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_DARK].WalkSpeed[Main.GAME_Difficulty];
                 }
 
-				cw.Prm_BaseAtk                     = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGONOID_DARK].BaseAtk[Main.GAME_Difficulty]
-                                                   * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGONOID_DARK].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+				cw.Prm_BaseAtk                     = Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_DARK].BaseAtk[Main.GAME_Difficulty]
+                                                   * Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_DARK].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
 
-				cw.Prm_BaseDef                     = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGONOID_DARK].BaseDef[Main.GAME_Difficulty];	// 防御力
+				cw.Prm_BaseDef                     = Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_DARK].BaseDef[Main.GAME_Difficulty];	// 防御力
 		
 				return true;
 			}
@@ -487,7 +487,7 @@ namespace LanveNo.EnemyAlgo
 							CharWork obj = CWManager.GetWork();
 							if (null != obj)
 							{
-								CharWork tgt = GameManager.PL_GetCW_byIndex((int)Main.CHAR_KIND.CHR_PRINCESS);// プリンセス
+								CharWork tgt = GameManager.PL_GetCW_byIndex(4);// プリンセス
 								Vector2 dir = tgt.chrPos;
 								EF_EnergyBall.Init(obj);
 								EF_EnergyBall.SetParm(obj, ref cw.chrPos, ref dir);

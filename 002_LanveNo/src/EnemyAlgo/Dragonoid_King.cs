@@ -147,17 +147,17 @@ namespace LanveNo.EnemyAlgo {
 
 			cw.chrWay = CharWork.CharWay.OTHER;
 			cw.CW_Group = CharWork.CW_GROUP.MONSTER;
-			cw.Prm_MaxHP           = (int)(Main.EnemyParms[(int)Main.EnemyKind.DRAGONOID_KING].MaxHP[Main.GAME_Difficulty] *
-					Main.EnemyParms[(int)Main.EnemyKind.DRAGONOID_KING].MultiPlay_HP_Value[GameManager.PL_Count-1]);
+			cw.Prm_MaxHP           = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_KING].MaxHP[Main.GAME_Difficulty] *
+					Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_KING].MultiPlay_HP_Value[GameManager.PL_Count-1]);
 			cw.Prm_HP              = cw.Prm_MaxHP;
 			if(Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL) {
-				cw.Prm_WalkSpeed       = Main.EnemyParms[(int)Main.EnemyKind.DRAGONOID_KING].WalkSpeed[Main.GAME_Difficulty] * 3f;
+				cw.Prm_WalkSpeed       = Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_KING].WalkSpeed[Main.GAME_Difficulty] * 3f;
 			}else {
-				cw.Prm_WalkSpeed       = Main.EnemyParms[(int)Main.EnemyKind.DRAGONOID_KING].WalkSpeed[Main.GAME_Difficulty];
+				cw.Prm_WalkSpeed       = Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_KING].WalkSpeed[Main.GAME_Difficulty];
 			}
-			cw.Prm_BaseAtk         = Main.EnemyParms[(int)Main.EnemyKind.DRAGONOID_KING].BaseAtk[Main.GAME_Difficulty] *
-					Main.EnemyParms[(int)Main.EnemyKind.DRAGONOID_KING].MultiPlay_Atk_Value[GameManager.PL_Count-1];
-			cw.Prm_BaseDef         = Main.EnemyParms[(int)Main.EnemyKind.DRAGONOID_KING].BaseDef[Main.GAME_Difficulty];
+			cw.Prm_BaseAtk         = Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_KING].BaseAtk[Main.GAME_Difficulty] *
+					Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_KING].MultiPlay_Atk_Value[GameManager.PL_Count-1];
+			cw.Prm_BaseDef         = Main.EnemyParms[(int)Main.EnemyAlgoKind.DRAGONOID_KING].BaseDef[Main.GAME_Difficulty];
 			return true;
 		}
 
@@ -175,9 +175,9 @@ namespace LanveNo.EnemyAlgo {
 					if(pfbw->FlashTimer > 0) {
 						pfbw->FlashTimer--;
 						if((pfbw->FlashTimer&1) == 1) {
-							cw.color = Microsoft.Xna.Framework.Graphics.Color.Black;
+							cw.color = Microsoft.Xna.Framework.Color.Black;
 						}else {
-							cw.color = Microsoft.Xna.Framework.Graphics.Color.White;
+							cw.color = Microsoft.Xna.Framework.Color.White;
 						}
 					}
 

@@ -43,7 +43,7 @@ namespace LanveNo.EnemyAlgo
             cw.Init( Main.CHAR_KIND.EF_GAMEINFO);
 
             //エフェクト用アニメーション番号だよ
-            CWManager.Anm_SetAnim_EFF( cw, (int)BaseParm.Eff_List.WangChu_ManSp_DownUp, null);
+            CWManager.Anm_SetAnim_EFF( cw, (int)GameManager.GameInfo_Anim.MONSTER_SPEEDUP, null);
 
             cw.chrPos.X =FRAME_IN_POS;
             cw.chrPos.Y =336;

@@ -75,7 +75,7 @@ namespace LanveNo.EnemyAlgo
             BombAct.AtkCol_Prop         = Act.COL_GROUP.FIRE;
             BombAct.AtkCol_StartFrame   = 64;
             BombAct.AtkCol_EndFrame     = 66;
-            BombAct.AtkCol_Size         = 48.0f * 2;
+            BombAct.AtkCol_Size         = 48 * 2;
             
             BombAct.DmgCol_HasDmgCol    = false;
             
@@ -88,7 +88,7 @@ namespace LanveNo.EnemyAlgo
             ReadyAct.AtkCol_HasAtkCol   = false;
 
             ReadyAct.DmgCol_HasDmgCol   = true;
-            ReadyAct.DmgCol_Size        = 24.0f * 2;
+            ReadyAct.DmgCol_Size        = 24 * 2;
             ReadyAct.DmgCol_Prop        = Act.COL_GROUP.COMMON;
 
             //SDecoyAct 
@@ -98,10 +98,10 @@ namespace LanveNo.EnemyAlgo
             SDecoyAct.AtkCol_StartFrame = 1;
             SDecoyAct.AtkCol_EndFrame   = 3;
             SDecoyAct.AtkCol_Prop       = Act.COL_GROUP.PLAYER;
-            SDecoyAct.AtkCol_Size       = 16.0f * 2;
+            SDecoyAct.AtkCol_Size       = 16 * 2;
 
             SDecoyAct.DmgCol_HasDmgCol  = true;
-            SDecoyAct.DmgCol_Size       = 32.0f * 2;
+            SDecoyAct.DmgCol_Size       = 32 * 2;
             SDecoyAct.DmgCol_Prop       = Act.COL_GROUP.PLAYER;
 
             SDecoyAct.Snd_SoundKind     = System.SoundManager.SEList.SE13_BossWalk;

@@ -5,7 +5,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using SpriteSystem;
 using LanveNo.System;
 using LanveNo.Action;
 

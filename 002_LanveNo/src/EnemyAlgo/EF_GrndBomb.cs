@@ -30,7 +30,7 @@ namespace LanveNo.EnemyAlgo {
             GrndBAct.AtkCol_Prop = Act.COL_GROUP.ENEMY_FLYING;
             GrndBAct.AtkCol_Size = GRNDBOMB_DELAY;
             GrndBAct.AtkCol_KnockBack = 2f;
-            if (Main.GAME_Difficulty == (int)Main.GameDiffKind.EASY) {
+            if (Main.GAME_Difficulty == (int)Main.GAME_Difficult.EASY) {
                 GrndBAct.AtkCol_Damage = 15;
             } else {
                 GrndBAct.AtkCol_Damage = 30;
@@ -44,7 +44,7 @@ namespace LanveNo.EnemyAlgo {
             GrndBAct.Snd_StopPriority = 1;
             GrndBAct.Snd_InterruptPriority = 0;
 
-            Anm_SetAnim_EFF(cw, Anm_List.use_1, GrndBAct);
+            Anm_SetAnim_EFF(cw, (int)EF_FireBall.AnimList._06_GrndBomb, GrndBAct);
 
             cw.chrDrawLayer = 5;
             cw.CW_Group = CharWork.CW_GROUP.EFFECT;

@@ -1,6 +1,5 @@
 using System;
 using LanveNo.System;
-using LanveNo.Map;
 using LanveNo.Action;
 using Microsoft.Xna.Framework;
 using LanveNo.GameSystem;

@@ -47,18 +47,18 @@ namespace LanveNo.EnemyAlgo
 
             //	ＨＰ
             //HP は　int 値です。
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.ENE_PARM.RESIST].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.ENE_PARM.RESIST].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
             if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.ENE_PARM.RESIST].WalkSpeed[Main.GAME_Difficulty] * 2.0f;
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON].WalkSpeed[Main.GAME_Difficulty] * 2.0f;
             }
             else
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.ENE_PARM.RESIST].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON].WalkSpeed[Main.GAME_Difficulty];
             }
-            cw.Prm_BaseAtk = (int)((float)(Main.EnemyParms[(int)Main.ENE_PARM.RESIST].BaseAtk[Main.GAME_Difficulty]) * Main.EnemyParms[(int)Main.ENE_PARM.RESIST].MultiPlay_Atk_Value[GameManager.PL_Count - 1]);
-            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.ENE_PARM.RESIST].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_BaseAtk = (int)((float)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON].BaseAtk[Main.GAME_Difficulty]) * Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON].MultiPlay_Atk_Value[GameManager.PL_Count - 1]);
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON].BaseDef[Main.GAME_Difficulty];
 
             cw.Prm_FireRegist = 0.25f;
             cw.Prm_isDamageRegist = true;	//	出現してもＨｉｔするまでダメージは食らわない

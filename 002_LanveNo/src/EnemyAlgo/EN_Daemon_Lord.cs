@@ -52,28 +52,28 @@ namespace LanveNo.EnemyAlgo
 				// 共通パラメータ
 				//-----------------------------------
 				cw.Init(Main.CHAR_KIND.ENE_DAEMON_LORD);
-				cw.Act_cAct                        = ActPlayer.ActList[((int)ActPlayer.ActIndex.Walk)];				// アクションのセット
+				cw.Act_cAct                        = ActPlayer.ActList[(int)CWManager.AnmKind.Walk];				// アクションのセット
 				cw.SetUpdateFunction(Update);
 
 				cw.CW_Group                        = CharWork.CW_GROUP.MONSTER;
 
 				// パラメータ設定
-				cw.Prm_MaxHP                       = (int)(Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].MaxHP[Main.GAME_Difficulty]
-                                                   * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].MultiPlay_HP_Value[GameManager.PL_Count-1]);
+				cw.Prm_MaxHP                       = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_LORD].MaxHP[Main.GAME_Difficulty]
+                                                   * Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_LORD].MultiPlay_HP_Value[GameManager.PL_Count-1]);
 
 				cw.Prm_HP                          = cw.Prm_MaxHP;
                 if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
                 {
-                    cw.Prm_WalkSpeed					 = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].WalkSpeed[Main.GAME_Difficulty]*2.0f;
+                    cw.Prm_WalkSpeed					 = Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_LORD].WalkSpeed[Main.GAME_Difficulty]*2.0f;
                 }
                 else
                 {
-                    cw.Prm_WalkSpeed					 = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].WalkSpeed[Main.GAME_Difficulty];
+                    cw.Prm_WalkSpeed					 = Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_LORD].WalkSpeed[Main.GAME_Difficulty];
                 }
-				cw.Prm_BaseAtk                     = (int)(Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].BaseAtk[Main.GAME_Difficulty]
-                                                   * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].MultiPlay_Atk_Value[GameManager.PL_Count-1]);
+				cw.Prm_BaseAtk                     = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_LORD].BaseAtk[Main.GAME_Difficulty]
+                                                   * Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_LORD].MultiPlay_Atk_Value[GameManager.PL_Count-1]);
 
-				cw.Prm_BaseDef                     = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DAEMON_LORD].BaseDef[Main.GAME_Difficulty];	// 防御力
+				cw.Prm_BaseDef                     = Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_LORD].BaseDef[Main.GAME_Difficulty];	// 防御力
 
 				cw.Prm_FireRegist                  = 0.2f;
 				cw.Prm_isDamageRegist              = true;

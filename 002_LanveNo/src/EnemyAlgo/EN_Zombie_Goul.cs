@@ -49,7 +49,7 @@ namespace LanveNo.EnemyAlgo
             cw.Init( Main.CHAR_KIND.ENE_ZOMBIE_GOUL);
 
             //アクションパターンの初期値に表示する場合のアクションパターン番号
-            cw.Act_cAct = ActPlayer.ActList[(int)ActPlayer.Currentlist.Alive];
+            cw.Act_cAct = ActPlayer.ActList[(int)CWManager.AnmKind.Stand];
 
             //アップデートファンクションの決定
             cw.SetUpdateFunction( Update );
@@ -58,17 +58,17 @@ namespace LanveNo.EnemyAlgo
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;	//モンスターは全部ここ！
 
             //その他初期化
-            cw.Prm_MaxHP		= (int)((Main.EnemyParms[(int)MonsterParm.ParmList.Zombie_Goulich].MaxHP[Main.GAME_Difficulty]) * Main.EnemyParms[(int)MonsterParm.ParmList.Zombie_Goulich].MultiPlay_HP_Value[GameManager.PL_Count-1]);
+            cw.Prm_MaxHP		= (int)((Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE_GOUL].MaxHP[Main.GAME_Difficulty]) * Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE_GOUL].MultiPlay_HP_Value[GameManager.PL_Count-1]);
             cw.Prm_HP			= cw.Prm_MaxHP;
 
             if( Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ){
-                cw.Prm_WalkSpeed	= Main.EnemyParms[(int)MonsterParm.ParmList.Zombie_Goulich].WalkSpeed[Main.GAME_Difficulty]*3;
+                cw.Prm_WalkSpeed	= Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE_GOUL].WalkSpeed[Main.GAME_Difficulty]*3;
             }else{
-                cw.Prm_WalkSpeed	= Main.EnemyParms[(int)MonsterParm.ParmList.Zombie_Goulich].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_WalkSpeed	= Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE_GOUL].WalkSpeed[Main.GAME_Difficulty];
             }
-            cw.Prm_BaseAtk		= (float)Main.EnemyParms[(int)MonsterParm.ParmList.Zombie_Goulich].BaseAtk[Main.GAME_Difficulty]*
-                                        Main.EnemyParms[(int)MonsterParm.ParmList.Zombie_Goulich].MultiPlay_Atk_Value[GameManager.PL_Count-1];
-            cw.Prm_BaseDef		= Main.EnemyParms[(int)MonsterParm.ParmList.Zombie_Goulich].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_BaseAtk		= (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE_GOUL].BaseAtk[Main.GAME_Difficulty]*
+                                        Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE_GOUL].MultiPlay_Atk_Value[GameManager.PL_Count-1];
+            cw.Prm_BaseDef		= Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE_GOUL].BaseDef[Main.GAME_Difficulty];
 
             //座標出力が反転されている場合、初期フレームを下向きにする
             Vector2 zVector = Vector2.UnitY;

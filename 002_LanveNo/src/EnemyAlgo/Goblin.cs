@@ -48,24 +48,24 @@ namespace LanveNo.EnemyAlgo
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;    // グループを「敵１」に指定
 
             // エネミーパラメータより
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.CHAR_KIND.ENE_GOBLIN].MaxHP[Main.GAME_Difficulty]
-                                    * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_GOBLIN].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].MaxHP[Main.GAME_Difficulty]
+                                    * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
 
             if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_GOBLIN].WalkSpeed[Main.GAME_Difficulty] * 2f;
-                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_GOBLIN].BaseAtk[Main.GAME_Difficulty]
-                                    * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_GOBLIN].MultiPlay_Atk_Value[GameManager.PL_Count - 1]
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].WalkSpeed[Main.GAME_Difficulty] * 2f;
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].BaseAtk[Main.GAME_Difficulty]
+                                    * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].MultiPlay_Atk_Value[GameManager.PL_Count - 1]
                                     * 0.33f;
             }
             else
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_GOBLIN].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_GOBLIN].BaseAtk[Main.GAME_Difficulty]
-                                     * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_GOBLIN].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].BaseAtk[Main.GAME_Difficulty]
+                                     * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
             }
-            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_GOBLIN].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].BaseDef[Main.GAME_Difficulty];
 
 
             cw.SetUpdateFunction(Update);             // 通常ルーチンを 設定して 更新開始

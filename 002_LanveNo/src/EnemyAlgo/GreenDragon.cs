@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using LanveNo.System;
 using LanveNo.Action;
-using LanveNo.UI;
 
 namespace LanveNo.EnemyAlgo
 {
@@ -136,20 +135,20 @@ namespace LanveNo.EnemyAlgo
             // 初期作業グループ
             cw.CW_Group = CharWork.CW_GROUP.EFFECT;
 
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGON_GRN].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGON_GRN].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
 
             if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGON_GRN].WalkSpeed[Main.GAME_Difficulty] * 2.5f;
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGON_GRN].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGON_GRN].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.25f;
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].WalkSpeed[Main.GAME_Difficulty] * 2.5f;
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.25f;
             }
             else
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGON_GRN].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGON_GRN].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGON_GRN].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
             }
-            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_DRAGON_GRN].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].BaseDef[Main.GAME_Difficulty];
             return true;
         }
 
@@ -176,7 +175,7 @@ namespace LanveNo.EnemyAlgo
                                 cw.OwnerCW = usagiHit;
                             }
                         }
-                        CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._07_Dead, DeadAct);
+                        CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._07_Dead, DeadAct);
                         GameManager.Combo_Add(ref cw.chrPos);
                         SoundManager.PlaySE(SoundManager.SEList.SE14_DragonDead, 3, 3);
                     }
@@ -209,11 +208,11 @@ namespace LanveNo.EnemyAlgo
                     fb->FlashTimer--;
                     if ((fb->FlashTimer & 1) == 1)  //0b00000001 変わる
                     {
-                        cw.color = Microsoft.Xna.Framework.Graphics.Color.Black;
+                        cw.color = Microsoft.Xna.Framework.Color.Black;
                     }
                     else
                     {
-                        cw.color = Microsoft.Xna.Framework.Graphics.Color.White;
+                        cw.color = Microsoft.Xna.Framework.Color.White;
                     }
                 }
                 #endregion
@@ -245,7 +244,7 @@ namespace LanveNo.EnemyAlgo
                             }
                             if (rnd.Next(4 - fb->TargetPrincess_Counter) == 0)    // 乱数 a%bチャンスで、姫を狙う
                             {
-                                CharWork cw2 = GameManager.PL_GetCW_byIndex((int)Main.CHAR_KIND.PL3);
+                                CharWork cw2 = GameManager.PL_GetCW_byIndex(4);
                                 cw.chrPos.Y = cw2.chrPos.Y;
                                 fb->TargetPrincess_Counter = 0;
                             }
@@ -263,22 +262,22 @@ namespace LanveNo.EnemyAlgo
                                 fb->FstAction = false;
                                 if (cw.chrDir.X > 0)    // (オープンのみ)
                                 {
-                                    CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._01_Walk, WalkAct, true, true, false);
+                                    CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._01_Walk, WalkAct, true, true, false);
                                 }
                                 else
                                 {
-                                    CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._01_Walk, WalkAct, true, true, true);
+                                    CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._01_Walk, WalkAct, true, true, true);
                                 }
                             }
                             else
                             {
                                 if (cw.chrDir.X > 0)    // (オープンのみ)
                                 {
-                                    CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._05_Fly_Normal, FlyAct, true, true, false);
+                                    CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._05_Fly_Normal, FlyAct, true, true, false);
                                 }
                                 else
                                 {
-                                    CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._05_Fly_Normal, FlyAct, true, true, true);
+                                    CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._05_Fly_Normal, FlyAct, true, true, true);
                                 }
                             }
                         }
@@ -295,11 +294,11 @@ namespace LanveNo.EnemyAlgo
                         {
                             if (cw.chrDir.X > 0)    // 逆転
                             {
-                                CWManager.Anm_SetAnim_EFF(cw, (uint)(cw.spAnmNum + 1), WalkActAtk, true, true, false);
+                                CWManager.Anm_SetAnim_EFF(cw, (int)(cw.spAnmNum + 1), WalkActAtk, true, true, false);
                             }
                             else
                             {
-                                CWManager.Anm_SetAnim_EFF(cw, (uint)(cw.spAnmNum + 1), WalkActAtk, true, true, true);
+                                CWManager.Anm_SetAnim_EFF(cw, (int)(cw.spAnmNum + 1), WalkActAtk, true, true, true);
                             }
                         }
                         break;
@@ -331,13 +330,13 @@ namespace LanveNo.EnemyAlgo
                         if (cw.chrDir.X > 0 && cw.chrPos.X > 768f)
                         {
                             fb->WaitTimer = 100;
-                            CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._00_Stand, null);
+                            CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._00_Stand, null);
                             GameStick.SetVibrate(0);
                         }
                         else if (cw.chrDir.X < 0 && cw.chrPos.X < -256f)
                         {
                             fb->WaitTimer = 100;
-                            CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._00_Stand, null);
+                            CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._00_Stand, null);
                             GameStick.SetVibrate(0);
                         }
 
@@ -347,22 +346,22 @@ namespace LanveNo.EnemyAlgo
                             {
                                 if (cw.chrDir.X > 0)    // 逆転
                                 {
-                                    CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._01_Walk, WalkAct, true, true, false);
+                                    CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._01_Walk, WalkAct, true, true, false);
                                 }
                                 else
                                 {
-                                    CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._01_Walk, WalkAct, true, true, true);
+                                    CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._01_Walk, WalkAct, true, true, true);
                                 }
                             }
                             else
                             {
                                 if (cw.chrDir.X > 0)    // 逆転
                                 {
-                                    CWManager.Anm_SetAnim_EFF(cw, (uint)(cw.spAnmNum + 1), WalkAct, true, true, false);
+                                    CWManager.Anm_SetAnim_EFF(cw, (int)(cw.spAnmNum + 1), WalkAct, true, true, false);
                                 }
                                 else
                                 {
-                                    CWManager.Anm_SetAnim_EFF(cw, (uint)(cw.spAnmNum + 1), WalkAct, true, true, true);
+                                    CWManager.Anm_SetAnim_EFF(cw, (int)(cw.spAnmNum + 1), WalkAct, true, true, true);
                                 }
                             }
                             GameStick.SetVibrate(0);
@@ -377,11 +376,11 @@ namespace LanveNo.EnemyAlgo
                         {
                             if (cw.chrDir.X > 0)    // 逆転
                             {
-                                CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._05_Fly_Normal, FlyAct, false, true, false);
+                                CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._05_Fly_Normal, FlyAct, false, true, false);
                             }
                             else
                             {
-                                CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._05_Fly_Normal, FlyAct, false, true, true);
+                                CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._05_Fly_Normal, FlyAct, false, true, true);
                             }
                         }
                         break;
@@ -394,17 +393,17 @@ namespace LanveNo.EnemyAlgo
                         if (cw.chrDir.X > 0 && cw.chrPos.X > 768f)
                         {
                             fb->WaitTimer = 100;
-                            CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._00_Stand, null);
+                            CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._00_Stand, null);
                         }
                         else if (cw.chrDir.X < 0 && cw.chrPos.X < -256f)
                         {
                             fb->WaitTimer = 100;
-                            CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._00_Stand, null);
+                            CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._00_Stand, null);
                         }
                         if (cw.chrDir.X > 0 && cw.chrPos.X > 102f && !fb->FireBallShot)
                         {
                             fb->FireBallShot = true;
-                            CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._06_Fly_Fire, FlyAct, false, true, false);
+                            CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._06_Fly_Fire, FlyAct, false, true, false);
                             CharWork cwEff = CWManager.GetWork();
                             if (cwEff != null)
                             {
@@ -420,7 +419,7 @@ namespace LanveNo.EnemyAlgo
                         else if (cw.chrDir.X < 0 && cw.chrPos.X < 410f && !fb->FireBallShot)
                         {
                             fb->FireBallShot = true;
-                            CWManager.Anm_SetAnim_EFF(cw, (uint)AnimList._06_Fly_Fire, FlyAct, false, true, true);
+                            CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._06_Fly_Fire, FlyAct, false, true, true);
                             CharWork cwEff = CWManager.GetWork();
                             if (cwEff != null)
                             {

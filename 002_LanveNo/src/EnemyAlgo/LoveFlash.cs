@@ -139,7 +139,7 @@ namespace LanveNo.EnemyAlgo
                 if (cw.spLoopCounter > 0 && (*fpt).LoopCounter < MAX_LOOP_COUNT)
                 {
                     (*fpt).LoopCounter++;
-                    CWManager.Anm_SetAnim_EFF(cw, (int)EFF_START_NO.HORN_CRASH_BLACK, LoveACT, isClearEvent: true, isClearAtkTx: true, isClearDmgTx: false, isClearTmSp: true);
+                    CWManager.Anm_SetAnim_EFF(cw, (int)EFF_START_NO.HORN_CRASH_BLACK, LoveACT, true, true, false, true);
                 }
                 for(int i=0;i<LOVE_COUNT;i++)
                 {

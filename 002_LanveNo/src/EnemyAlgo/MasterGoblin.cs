@@ -165,14 +165,14 @@ namespace LanveNo.EnemyAlgo
                 cw.CW_Group = CharWork.CW_GROUP.OBJECT;
 
                 // エネミーパラメータより
-                cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MASTER_GOBLIN].MaxHP[Main.GAME_Difficulty]
-                                    * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MASTER_GOBLIN].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+                cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.MASTER_GOBLIN].MaxHP[Main.GAME_Difficulty]
+                                    * Main.EnemyParms[(int)Main.EnemyAlgoKind.MASTER_GOBLIN].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
                 cw.Prm_HP = cw.Prm_MaxHP;  
 
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MASTER_GOBLIN].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MASTER_GOBLIN].BaseAtk[Main.GAME_Difficulty]
-                                    * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MASTER_GOBLIN].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
-                cw.Prm_BaseDef = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MASTER_GOBLIN].BaseDef[Main.GAME_Difficulty];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.MASTER_GOBLIN].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.MASTER_GOBLIN].BaseAtk[Main.GAME_Difficulty]
+                                    * Main.EnemyParms[(int)Main.EnemyAlgoKind.MASTER_GOBLIN].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.MASTER_GOBLIN].BaseDef[Main.GAME_Difficulty];
 
                 cw.Prm_FireRegist = 0.35f;
             }

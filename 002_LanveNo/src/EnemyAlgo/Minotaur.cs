@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Xna.Framework;
-using LanveNo.FrameWork;
 using LanveNo.Action;
 
 namespace LanveNo.EnemyAlgo
@@ -65,27 +64,27 @@ namespace LanveNo.EnemyAlgo
             cw.CW_Group = LanveNo.System.CharWork.CW_GROUP.MONSTER ;
 
             //HP
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MINOTAUR].MaxHP[Main.GAME_Difficulty]
-                * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MINOTAUR].MultiPlay_HP_Value[LanveNo.System.GameManager.PL_Count-1]);
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].MaxHP[Main.GAME_Difficulty]
+                * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].MultiPlay_HP_Value[LanveNo.System.GameManager.PL_Count-1]);
             cw.Prm_HP = cw.Prm_MaxHP;
 
             if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
             {
                 //加速モード時はスピードを上げ、攻撃力を半分にする
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MINOTAUR].WalkSpeed[Main.GAME_Difficulty] * 2.0f;
-                cw.Prm_BaseAtk = ((float)Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MINOTAUR].BaseAtk[Main.GAME_Difficulty]
-                    * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MINOTAUR].MultiPlay_Atk_Value[LanveNo.System.GameManager.PL_Count-1]) * 0.5f ;
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].WalkSpeed[Main.GAME_Difficulty] * 2.0f;
+                cw.Prm_BaseAtk = ((float)Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].BaseAtk[Main.GAME_Difficulty]
+                    * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].MultiPlay_Atk_Value[LanveNo.System.GameManager.PL_Count-1]) * 0.5f ;
             }
             else
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MINOTAUR].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MINOTAUR].BaseAtk[Main.GAME_Difficulty]
-                    * Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MINOTAUR].MultiPlay_Atk_Value[LanveNo.System.GameManager.PL_Count-1];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].BaseAtk[Main.GAME_Difficulty]
+                    * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].MultiPlay_Atk_Value[LanveNo.System.GameManager.PL_Count-1];
             }
 
 
             //防御力、ダメージ無敵
-            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.CHAR_KIND.ENE_MINOTAUR].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].BaseDef[Main.GAME_Difficulty];
             cw.Prm_isDamageRegist = true;
 
             //動作ルーチン

@@ -55,24 +55,24 @@ namespace LanveNo.EnemyAlgo
 
             cw.Init(EnemyType.ENE_MINOTAUR_DARK);
 
-            cw.Act_cAct = Act_Minotaur.ActList[(int)Act_Minotaur.ACT.INIT];
+            cw.Act_cAct = Act_Minotaur.ActList[0];
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;
 
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)EnemyType.ENE_MINOTAUR_DARK].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)EnemyType.ENE_MINOTAUR_DARK].MultiPlay_HP_Value[GameManager.PL_Count - 1]); // 最大HP
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].MultiPlay_HP_Value[GameManager.PL_Count - 1]); // 最大HP
             cw.Prm_HP = cw.Prm_MaxHP;
 
             if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
             {
                 // サバイバルモードかつ加速の時は速度アップ、攻撃力ダウン
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)EnemyType.ENE_MINOTAUR_DARK].WalkSpeed[Main.GAME_Difficulty] * 2.0f;
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)EnemyType.ENE_MINOTAUR_DARK].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)EnemyType.ENE_MINOTAUR_DARK].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.75f;
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].WalkSpeed[Main.GAME_Difficulty] * 2.0f;
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.75f;
             }
             else
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[(int)EnemyType.ENE_MINOTAUR_DARK].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)EnemyType.ENE_MINOTAUR_DARK].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)EnemyType.ENE_MINOTAUR_DARK].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
             }
-            cw.Prm_BaseDef = Main.EnemyParms[(int)EnemyType.ENE_MINOTAUR_DARK].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].BaseDef[Main.GAME_Difficulty];
 
             cw.Prm_isDamageRegist = true;
 

@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using LanveNo.System;
 using LanveNo.Action;
-using SpriteNeo.Shape;
 
 namespace LanveNo.EnemyAlgo
 {
@@ -103,7 +102,7 @@ namespace LanveNo.EnemyAlgo
             }
             cw.Init((Main.CHAR_KIND)(1 + ((Int32)Pl_Class * 4) + (Int32)Pl_Color));
 
-            cw.Act_cAct = ActPlayer.ActList[(Int32)ActPlayer.ActName.STAND];
+            cw.Act_cAct = ActPlayer.ActList[(Int32)CWManager.AnmKind.Stand];
             cw.CW_Group = CharWork.CW_GROUP.PLAYER;
             cw.SetUpdateFunction(Update);
         }
@@ -190,7 +189,7 @@ namespace LanveNo.EnemyAlgo
 
                     switch (pfbw->CharaClass)
                     {
-                        case Main.CLASS_KIND.KNIGHT:
+                        case Main.CLASS_KIND.FIGHTER:
                             oldRate = (Single)cw.Prm_HP / (Single)cw.Prm_MaxHP;
                             cw.Prm_MaxHP = (Int32)(Main.CHARA_MaxHP[(Int32)pfbw->CharaClass] * Main.SKL_F0_MaxHP[SKL0]);
                             cw.Prm_HP = (Int32)(cw.Prm_MaxHP * oldRate);

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using LanveNo.System;
 using LanveNo.GameSystem;
-using LanveNo.Map;
 using LanveNo.Action;
 
 namespace LanveNo.EnemyAlgo

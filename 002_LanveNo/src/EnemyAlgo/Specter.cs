@@ -35,15 +35,15 @@ namespace LanveNo.EnemyAlgo
             cw.Init(Main.CHAR_KIND.ENE_GHOST_SPECTER);
             cw.SetUpdateFunction(Update);
             MoveGhost(cw);
-            cw.Act_cAct = ActPlayer.ActList[(Int32)ActPlayer.ActName.SPECTER];
+            cw.Act_cAct = ActPlayer.ActList[(Int32)CWManager.AnmKind.Make];
             CWManager.Anm_SetAnim_CHR(cw, CWManager.AnmKind.Make, ref cw.chrDir);
 
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;
-            cw.Prm_MaxHP = (Int32)((Single)Main.EnemyParms[(Int32)Main.ENEIDs.GHOST].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.ENEIDs.GHOST].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (Int32)((Single)Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SPECTER].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SPECTER].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
-            cw.Prm_WalkSpeed = Main.EnemyParms[(Int32)Main.ENEIDs.GHOST].WalkSpeed[Main.GAME_Difficulty];
-            cw.Prm_BaseAtk = (Single)Main.EnemyParms[(Int32)Main.ENEIDs.GHOST].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.ENEIDs.GHOST].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
-            cw.Prm_BaseDef = Main.EnemyParms[(Int32)Main.ENEIDs.GHOST].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_WalkSpeed = Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SPECTER].WalkSpeed[Main.GAME_Difficulty];
+            cw.Prm_BaseAtk = (Single)Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SPECTER].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SPECTER].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+            cw.Prm_BaseDef = Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SPECTER].BaseDef[Main.GAME_Difficulty];
             return (true);
         }
 

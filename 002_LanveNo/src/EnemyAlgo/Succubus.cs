@@ -47,18 +47,18 @@ namespace LanveNo.EnemyAlgo
                     CWManager.Anm_SetAnim_CHR(cw, CWManager.AnmKind.Make, ref cw.chrDir);
                     cw.SetUpdateFunction(Update);
                     cw.CW_Group = CharWork.CW_GROUP.MONSTER;
-                    cw.Prm_MaxHP = (Int32)((Single)Main.EnemyParms[(Int32)Main.ENEIDs.SECSTUCUBUS].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.ENEIDs.SECSTUCUBUS].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+                    cw.Prm_MaxHP = (Int32)((Single)Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
                     cw.Prm_HP = cw.Prm_MaxHP;
                     if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
                     {
-                        cw.Prm_WalkSpeed = Main.EnemyParms[(Int32)Main.ENEIDs.SECSTUCUBUS].WalkSpeed[Main.GAME_Difficulty] * 2.0f;
+                        cw.Prm_WalkSpeed = Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].WalkSpeed[Main.GAME_Difficulty] * 2.0f;
                     }
                     else
                     {
-                        cw.Prm_WalkSpeed = Main.EnemyParms[(Int32)Main.ENEIDs.SECSTUCUBUS].WalkSpeed[Main.GAME_Difficulty];
+                        cw.Prm_WalkSpeed = Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].WalkSpeed[Main.GAME_Difficulty];
                     }
-                    cw.Prm_BaseAtk = (Single)Main.EnemyParms[(Int32)Main.ENEIDs.SECSTUCUBUS].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.ENEIDs.SECSTUCUBUS].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
-                    cw.Prm_BaseDef = Main.EnemyParms[(Int32)Main.ENEIDs.SECSTUCUBUS].BaseDef[Main.GAME_Difficulty];
+                    cw.Prm_BaseAtk = (Single)Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                    cw.Prm_BaseDef = Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].BaseDef[Main.GAME_Difficulty];
                     cw.chrPos.X = fbw->FirstPoint.X;
                     cw.chrPos.Y = -32.0f;
                 }

@@ -13,9 +13,7 @@ using Microsoft.Xna.Framework.Media;
 using SpxSprite;
 using LanveNo;
 using LanveNo.System;
-using LanveNo.Field;
 using LanveNo.Action;
-using KopScript;
 
 namespace LanveNo.EnemyAlgo
 {
@@ -34,7 +32,7 @@ namespace LanveNo.EnemyAlgo
       public Single  Yure;
     }
 
-    private static System.Random rnd = new System.Random();
+    private static global::System.Random rnd = new global::System.Random();
     public unsafe static bool Init(CharWork cw)
     {
       fixed (uint* bufP = &cw.arrayFreeBuffer[0])

@@ -1,7 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
-using LanveNo.FrameWork;
+using LanveNo.GameSystem;
 using LanveNo.System;
 
 namespace LanveNo.GameMode
@@ -133,7 +133,7 @@ namespace LanveNo.GameMode
 			//スキップ処理
 			for( int iPLCounter = 0; iPLCounter < 4; iPLCounter ++ )
 			{
-				if( ( GameStick.intPadTrigger[ iPLCounter ] & ( GameStick.JOY_KEY.START | GameStick.JOY_KEY.LEVER_RIGHT | GameStick.JOY_KEY.TA ) ) != 0 )
+				if( ( GameStick.intPadTrigger[ iPLCounter ] & ( GameStick.GPAD_START | GameStick.GPAD_COM_R | GameStick.GPAD_B ) ) != 0 )
 				{
 					cTexCount = 2 ;
 					Fade_AlphaCount = ( byte )( Fade_AlphaArray.Length - 1 ) ;
@@ -148,7 +148,7 @@ namespace LanveNo.GameMode
         {
             //画面クリア
             main.objGraphics.GraphicsDevice.Clear(Color.Black);
-            main.objSprite.Begin();
+            main.objSprite.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
 				main.objSprite.Draw( cTex , Vector2.Zero , color ) ;
             

@@ -33,7 +33,7 @@ namespace LanveNo.GameMode
         public static void Update(Main main)
         {
             intCursorAnime = (intCursorAnime + 1) & 3;
-            if ((GameStick.intPadTrigger[0] & (int)GameStick.BITPAD.DW) > 0)
+            if ((GameStick.intPadTrigger[0] & GameStick.GPAD_COM_D) > 0)
             {
                 intCursor++;
                 if (intCursor >= (int)Main.GAMEMODE.End)
@@ -41,7 +41,7 @@ namespace LanveNo.GameMode
                     intCursor = 0;
                 }
             }
-            if ((GameStick.intPadTrigger[0] & (int)GameStick.BITPAD.UP) > 0)
+            if ((GameStick.intPadTrigger[0] & GameStick.GPAD_COM_U) > 0)
             {
                 intCursor--;
                 if (intCursor < 0)
@@ -49,11 +49,11 @@ namespace LanveNo.GameMode
                     intCursor = (int)Main.GAMEMODE.End - 1;
                 }
             }
-            if ((GameStick.intPadTrigger[0] & (int)GameStick.BITPAD.Q) > 0)
+            if ((GameStick.intPadTrigger[0] & GameStick.GPAD_A) > 0)
             {
                 main.ChangeGameMode((Main.GAMEMODE)intCursor);
             }
-            if ((GameStick.intPadTrigger[0] & (int)GameStick.BITPAD.E) > 0)
+            if ((GameStick.intPadTrigger[0] & GameStick.GPAD_B) > 0)
             {
                 Random rnd = new Random();
                 CharWork cw = CWManager.GetWork();

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using LanveNo.FrameWork;
 using LanveNo.Action;
 using LanveNo.Stage;
 using LanveNo.System;
@@ -65,13 +64,13 @@ namespace LanveNo.GameMode
                 if (GameManager.PL_Active[i] == false) continue;
 
                 //難易度変更処理
-                if ((GameStick.intPadTrigger[i] & GameStick.JOY_KEY.LIGHT_PUNCH) > 0)
+                if ((GameStick.intPadTrigger[i] & GameStick.GPAD_COM_D) > 0)
                 {
                     SoundManager.PlaySE(SoundManager.SEList.SE01_Select, 5, 5);
                     Main.GAME_Difficulty++;
                     if (Main.GAME_Difficulty >= 4) Main.GAME_Difficulty = 0; 
                 }
-                else if ((GameStick.intPadTrigger[i] & GameStick.JOY_KEY.MIDDLE_KICK) > 0)
+                else if ((GameStick.intPadTrigger[i] & GameStick.GPAD_COM_U) > 0)
                 {
                     SoundManager.PlaySE(SoundManager.SEList.SE01_Select, 5, 5);
                     Main.GAME_Difficulty--;
@@ -82,14 +81,14 @@ namespace LanveNo.GameMode
                 Interface.SetStageNum(0, Main.GAME_Difficulty);
 
                 //決定で次の画面に
-                if ((GameStick.intPadTrigger[i] & GameStick.JOY_KEY.ENTER) > 0)
+                if ((GameStick.intPadTrigger[i] & (GameStick.GPAD_START | GameStick.GPAD_A)) > 0)
                 {
                     main.ChangeGameMode(Main.GAMEMODE.BeforePlaying);
                     SoundManager.PlaySE(SoundManager.SEList.SE00_Entry, 5, 5);
                 }
 
                 //キャンセル
-                if ((GameStick.intPadTrigger[i] & GameStick.JOY_KEY.TA) > 0)
+                if ((GameStick.intPadTrigger[i] & GameStick.GPAD_B) > 0)
                 {
                     main.ChangeGameMode(Main.GAMEMODE.GameModeSelect);
                     SoundManager.PlaySE(SoundManager.SEList.SE02_Cancel, 5, 5);

@@ -156,7 +156,7 @@ namespace LanveNo.GameMode {
 				if(GameManager.PL_Active[a]) {
 					PlCW[a]		= CWManager.GetWork();
 					if(PlCW[a]!=null) {
-						PlCW[a].Init(Main.CHAR_KIND.EF_HERO0_OP + (int)GameManager.PL_ClassArray[a]*4 + (int)GameManager.PL_ColorArray[a]);
+						PlCW[a].Init(Main.CHAR_KIND.PL_FIG_RED + (int)GameManager.PL_ClassArray[a]*4 + (int)GameManager.PL_ColorArray[a]);
 						PlCW[a].chrDir		= new Vector2(0, -1);
 						PlCW[a].chrPos		= CharaPos[a];
 						//キャラアニメセット
@@ -172,7 +172,7 @@ namespace LanveNo.GameMode {
 			if(PriCW!=null) {
 				PriCW.Init(Main.CHAR_KIND.EF_PRINCESS);
 				PriCW.chrPos		= CharaPos[4];
-				CWManager.Anm_SetAnim_EFF(PriCW, Anm_PRN.ANM_RESULT, null);
+				CWManager.Anm_SetAnim_EFF(PriCW, (int)Princess.AnimList.Walk_UP, null);
 			}
 		}
 
@@ -203,18 +203,18 @@ namespace LanveNo.GameMode {
 			if(PriCW!=null) {
 				CWManager.Anm_UpdateAnimation(PriCW, 1);
 				//通常フェイス以外なら
-				if(PriCW.spAnmNum!=Anm_PRN.ANM_RESULT_FACE) {
+				if(PriCW.spAnmNum!=(int)Princess.AnimList.Bye) {
 					//歩き
 					PriCW.chrPos.Y			-= WalkSpeed;
 				}
 				if(PriCW.chrPos.Y==ReleaseLine+40) {
-					if(PriCW.spAnmNum!=Anm_PRN.ANM_RESULT_FACE) {
+					if(PriCW.spAnmNum!=(int)Princess.AnimList.Bye) {
 						//顔チェンジ
-						CWManager.Anm_SetAnim_EFF(PriCW, Anm_PRN.ANM_RESULT_FACE, null);
+						CWManager.Anm_SetAnim_EFF(PriCW, (int)Princess.AnimList.Bye, null);
 					}
 					if(PriCW.spLoopCounter>0) {
 						//歩きに変更
-						CWManager.Anm_SetAnim_EFF(PriCW, Anm_PRN.ANM_RESULT, null);
+						CWManager.Anm_SetAnim_EFF(PriCW, (int)Princess.AnimList.Walk_UP, null);
 						PriCW.chrPos.Y		-= WalkSpeed;
 					}
 				}
@@ -234,7 +234,7 @@ namespace LanveNo.GameMode {
 
 			// Start 避難所へSkip
 			for(int h=0; h<4; h++) {
-				if((GameStick.intPadHold[h]&GameStick.BIT_START)>0) {
+				if((GameStick.intPadHold[h]&GameStick.GPAD_START)>0) {
 					if(EventCounter>EL_SkipEnable) {
 						if(EventCounter==EL_SkipCounter) {
 							EventCounter				= EL_FadeOut;

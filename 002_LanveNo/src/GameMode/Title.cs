@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework.Media;
 using LanveNo.Action;
 using LanveNo.System;
 using LanveNo.GameSystem;
-using LanveNo.Utility;	
 
 namespace LanveNo.GameMode
 {
@@ -108,9 +107,9 @@ namespace LanveNo.GameMode
         private static uint[] Command_Count = new uint[4];
         private static bool[] isSuccessCommand = new bool[4];
         private static uint[] SECRET_COMMAND = new uint[] {
-            (uint)LanveNo.System.GameStick.INPUT_Key.Y, (uint)LanveNo.System.GameStick.INPUT_Key.A, (uint)LanveNo.System.GameStick.INPUT_Key.X,
-            (uint)LanveNo.System.GameStick.INPUT_Key.B, (uint)LanveNo.System.GameStick.INPUT_Key.X, (uint)LanveNo.System.GameStick.INPUT_Key.Y,
-            (uint)LanveNo.System.GameStick.INPUT_Key.B, (uint)LanveNo.System.GameStick.INPUT_Key.A,
+            LanveNo.System.GameStick.GPAD_Y, LanveNo.System.GameStick.GPAD_A, LanveNo.System.GameStick.GPAD_X,
+            LanveNo.System.GameStick.GPAD_B, LanveNo.System.GameStick.GPAD_X, LanveNo.System.GameStick.GPAD_Y,
+            LanveNo.System.GameStick.GPAD_B, LanveNo.System.GameStick.GPAD_A,
         };
         private const int COMMAND_NUM = 8; 
         //------------------------------------------------------
@@ -325,7 +324,7 @@ namespace LanveNo.GameMode
         {
 			//エスケープで終了
 			for(int p=0;p<4;p++) {
-		        if((GameStick.intPadHold[p] & (int)GameStick.INPUT_Key.ESC) > 0) {
+		        if((GameStick.intPadHold[p] & GameStick.GPAD_BACK) > 0) {
 					if(Main.isTRIAL_MODE) {
 						main.ChangeGameMode(Main.GAMEMODE.DemoOver_1stDemo);
 						return;
@@ -418,7 +417,7 @@ namespace LanveNo.GameMode
 			
 			for(int i=0; i<4; i++)
 			{
-				if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.HOWTOPLAY) != 0)
+				if((GameStick.intPadTrigger[i] & (GameStick.GPAD_LT | GameStick.GPAD_RT)) != 0)
 				{
 					LanveNo.System.GameManager.GameReset();
 				    main.ChangeGameMode(Main.GAMEMODE.Title_HowToPlay);
@@ -678,7 +677,7 @@ if(isMenuEnable){
 					}
 					
 					//カーソル移動
-					if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.UP) != 0)
+					if((GameStick.intPadTrigger[i] & GameStick.GPAD_COM_U) != 0)
 					{ //↑
 						PLINFO_cPos[i]--;
 						if(PLINFO_cPos[i] < 0)
@@ -687,7 +686,7 @@ if(isMenuEnable){
 						}
 						LanveNo.System.SoundManager.PlaySE(SoundManager.SEList.SE01_Select, 5, 5);
 					}
-					else if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.DOWN) != 0)
+					else if((GameStick.intPadTrigger[i] & GameStick.GPAD_COM_D) != 0)
 					{ //↓
 						PLINFO_cPos[i]++;
 						if(PLINFO_cPos[i] >= Menu_count)
@@ -702,14 +701,14 @@ if(isMenuEnable){
 					switch(PLINFO_cPos[i])
 					{
 						case 0: //GAME START
-							if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.START_OR_FIRE) != 0)
+							if((GameStick.intPadTrigger[i] & (GameStick.GPAD_START | GameStick.GPAD_A)) != 0)
 							{
 								LanveNo.System.CWManager.Anm_SetAnim_EFF(PLINFO_CW[i], (int)AnimList_PLInfo.Flash + i*(int)AnimList_PLInfo.MAX);
 
 								LanveNo.System.GameManager.PL_StateArray[i] = LanveNo.System.GameManager.PL_State.GetReady;
 								SoundManager.PlaySE(SoundManager.SEList.SE00_Entry, 5, 5);
 							}
-							else if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.CANCEL) != 0)
+							else if((GameStick.intPadTrigger[i] & GameStick.GPAD_B) != 0)
 							{
 								LanveNo.System.GameManager.PL_StateArray[i] = LanveNo.System.GameManager.PL_State.Entry;
 								LanveNo.GameSystem.Interface.SetMessage(i, LanveNo.GameSystem.Interface.WndMsg.GET_READY_CANCEL);
@@ -718,7 +717,7 @@ if(isMenuEnable){
 							}
 							break;
 						case 1: //MUSIC MODE
-							if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.LEFT) != 0)
+							if((GameStick.intPadTrigger[i] & GameStick.GPAD_COM_L) != 0)
 							{
 								if(Main.is1stDemo || Main.isTRIAL_MODE){
 									SoundManager.PlaySE(SoundManager.SEList.SE23_BarWarn, 5, 5);
@@ -738,7 +737,7 @@ if(isMenuEnable){
 									}
 								}
 							}
-							if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.RIGHT) != 0)
+							if((GameStick.intPadTrigger[i] & GameStick.GPAD_COM_R) != 0)
 							{
 								if(Main.is1stDemo || Main.isTRIAL_MODE){
 									SoundManager.PlaySE(SoundManager.SEList.SE23_BarWarn, 5, 5);
@@ -759,7 +758,7 @@ if(isMenuEnable){
 									}
 								}
 							}
-							if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.START_OR_FIRE) != 0)
+							if((GameStick.intPadTrigger[i] & (GameStick.GPAD_START | GameStick.GPAD_A)) != 0)
 							{
 								if(Main.is1stDemo || Main.isTRIAL_MODE){
 									SoundManager.PlaySE(SoundManager.SEList.SE23_BarWarn, 5, 5);
@@ -801,7 +800,7 @@ if(isMenuEnable){
 									SoundManager.PlayBGM((SoundManager.BGMList)Menu_MusicNum);
 								}
 							}
-							else if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.CANCEL) != 0)
+							else if((GameStick.intPadTrigger[i] & GameStick.GPAD_B) != 0)
 							{
 								LanveNo.System.GameManager.PL_StateArray[i] = LanveNo.System.GameManager.PL_State.Entry;
 								LanveNo.GameSystem.Interface.SetMessage(i, LanveNo.GameSystem.Interface.WndMsg.GET_READY_CANCEL);
@@ -810,7 +809,7 @@ if(isMenuEnable){
 							}
 							break;
 						case 2: //VOLUME
-							if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.LEFT) != 0)
+							if((GameStick.intPadTrigger[i] & GameStick.GPAD_COM_L) != 0)
 							{
 								if(Menu_Volume_ModeNum == 0) {
 									Menu_Volume_BGM++;
@@ -841,7 +840,7 @@ if(isMenuEnable){
 								SoundManager.SetBaseVolume_BGM((float)Menu_Volume_BGM * 0.1f);
 								SoundManager.PlaySE(SoundManager.SEList.SE01_Select, 5, 5);
 							}
-							if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.RIGHT) != 0)
+							if((GameStick.intPadTrigger[i] & GameStick.GPAD_COM_R) != 0)
 							{
 								if(Menu_Volume_ModeNum == 0) {
 									Menu_Volume_BGM--;
@@ -872,7 +871,7 @@ if(isMenuEnable){
 								SoundManager.SetBaseVolume_BGM((float)Menu_Volume_BGM * 0.1f);
 								SoundManager.PlaySE(SoundManager.SEList.SE01_Select, 5, 5);
 							}
-							if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.START_OR_FIRE) != 0)
+							if((GameStick.intPadTrigger[i] & (GameStick.GPAD_START | GameStick.GPAD_A)) != 0)
 							{
 								if(Menu_Volume_ModeNum == 0)
 								{
@@ -893,7 +892,7 @@ if(isMenuEnable){
 									SoundManager.PlaySE(SoundManager.SEList.SE01_Select, 5, 5);
 								}
 							}
-							else if((GameStick.intPadTrigger[i] & (uint)GameStick.INPUT_Key.CANCEL) != 0)
+							else if((GameStick.intPadTrigger[i] & GameStick.GPAD_B) != 0)
 							{
 								LanveNo.System.GameManager.PL_StateArray[i] = LanveNo.System.GameManager.PL_State.Entry;
 								LanveNo.GameSystem.Interface.SetMessage(i, LanveNo.GameSystem.Interface.WndMsg.GET_READY_CANCEL);

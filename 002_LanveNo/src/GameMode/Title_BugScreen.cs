@@ -73,7 +73,7 @@ namespace LanveNo.GameMode
             #region "スタートボタンでスキップ"
             for (int padnum = 0; padnum < 4; padnum++)
             {
-                if ((GameStick.intPadTrigger[padnum] & (uint)GameStick.ButtonData.START) > 0)
+                if ((GameStick.intPadTrigger[padnum] & GameStick.GPAD_START) > 0)
                 {
                     //起動音（スキップ）
                     SoundManager.PlaySE(SoundManager.SEList.SE30_NesPowerON, 5, -1);
@@ -87,7 +87,7 @@ namespace LanveNo.GameMode
             {
                 EventCounter = 0;
             }
-            if((GameStick.intPadTrigger[0] & (uint)GameStick.ButtonData.A) > 0)
+            if((GameStick.intPadTrigger[0] & GameStick.GPAD_A) > 0)
             {
                 test = false;
             }
@@ -162,7 +162,7 @@ namespace LanveNo.GameMode
                         pos.Y = Crtrg_Pos.Y + rnd.Next(-10, 12) * 0.025f + 5 * (float)Math.Sin(SinValue);
                         for (int padnum = 0; padnum < 4; padnum++)
                         {
-                            if ((GameStick.intPadTrigger[padnum] & (uint)GameStick.ButtonData.Y) > 0)
+                            if ((GameStick.intPadTrigger[padnum] & GameStick.GPAD_Y) > 0)
                             {
                                 SoundManager.PlaySE(SoundManager.SEList.SE33_FooFoo,0,0);
                                 EventCounter = 195;//クリックでやめるカートの動き

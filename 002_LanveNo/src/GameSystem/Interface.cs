@@ -3,7 +3,6 @@
 /// </summary>
 using Microsoft.Xna.Framework;
 using SpxSprite;
-using SpxSprite.Source.Interfaces;
 using LanveNo.System;
 
 namespace LanveNo.GameSystem

@@ -9,9 +9,8 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using LanveNo.Character;
-using LanveNo.System.GameManager;
-using LanveNo.System.SoundManager;
+using static LanveNo.System.GameManager;
+using static LanveNo.System.SoundManager;
 
 namespace LanveNo.Stage
 {

@@ -532,7 +532,7 @@ namespace LanveNo.System
 								if(isSameAs){
 									continue;
 								} else if(cWork.Act_cAct.AtkCol_Prop == cWork2.Act_cAct.DmgCol_Prop
-								        && cWork.Act_cAct.AtkCol_Prop != Act.COL_GROUP.NO_COLISSION){
+								        && cWork.Act_cAct.AtkCol_Prop != Act.COL_GROUP.COMMON){
 									continue;
 									} else {
 										ColCalcCount++;
@@ -567,8 +567,8 @@ namespace LanveNo.System
 												
 										if(HitFlag){
 											if( cWork.Act_cAct.AtkCol_Prop != cWork2.Act_cAct.DmgCol_Prop 
-											|| cWork.Act_cAct.AtkCol_Prop == Act.COL_GROUP.NO_COLISSION
-											&& cWork2.Act_cAct.DmgCol_Prop == Act.COL_GROUP.NO_COLISSION){
+											|| cWork.Act_cAct.AtkCol_Prop == Act.COL_GROUP.COMMON
+											&& cWork2.Act_cAct.DmgCol_Prop == Act.COL_GROUP.COMMON){
 												
 												Col_RecordChrIDtoArray(cWork, cWork2.CW_ID);
 												
@@ -735,7 +735,7 @@ namespace LanveNo.System
 									if(!isSameAs)
 									{
 										if(cWork.Act_cAct.AtkCol_Prop == cWork2.Act_cAct.GrdCol_Prop
-										    && cWork.Act_cAct.AtkCol_Prop != Act.COL_GROUP.NO_COLISSION){						
+										    && cWork.Act_cAct.AtkCol_Prop != Act.COL_GROUP.COMMON){						
 										} else {
 											ColCalcCount++;
 											float l;
@@ -762,8 +762,8 @@ namespace LanveNo.System
 										
 											if(HitFlag){
 												if(cWork.Act_cAct.AtkCol_Prop != cWork2.Act_cAct.GrdCol_Prop
-												|| cWork.Act_cAct.AtkCol_Prop == Act.COL_GROUP.NO_COLISSION
-												&& cWork2.Act_cAct.GrdCol_Prop == Act.COL_GROUP.NO_COLISSION){
+												|| cWork.Act_cAct.AtkCol_Prop == Act.COL_GROUP.COMMON
+												&& cWork2.Act_cAct.GrdCol_Prop == Act.COL_GROUP.COMMON){
 													
 													Col_RecordChrIDtoArray(cWork, cWork2.CW_ID);
 													
@@ -1182,7 +1182,7 @@ namespace LanveNo.System
 		}
 		
 		//Anm_SetAnim_CHR等はここで作成
-		static public void Anm_UpdateAnimation(CharWork cw, int UpdateFrame)
+		static public void Anm_UpdateAnimation(CharWork cw, int UpdateFrame = 1)
 		{
 			cw.spAnmFrame += UpdateFrame;
 			if(cw.spx != null && cw.spAnmFrame > cw.spx.AnmList[cw.spAnmNum].TotalFrame)
@@ -1355,7 +1355,7 @@ namespace LanveNo.System
 				cw.Prm_FinalAtk = 1;
 		}
 		
-		static public void Anm_SetAnim_EFF(CharWork cw, int AnimNum, Act NewAct){
+		static public void Anm_SetAnim_EFF(CharWork cw, int AnimNum, Act NewAct = null){
 			Anm_SetAnim_EFF(cw, AnimNum, NewAct, true, true, false);
 		}
 		

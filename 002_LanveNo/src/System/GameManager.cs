@@ -419,7 +419,7 @@ namespace LanveNo.System
 				return;
 			}
 			else {
-				_main.funcGameMode[(int)_main.gameMode,(int)Main.MODEFUNC.UPDATE](_main);
+				_main.funcGameMode[(int)_main.gameMode,Main.CALLMODE_UPDATE](_main);
 				LanveNo.GameSystem.Interface.SetLastMonster(GM_LastMonsterCount);
 					
 				if(GameState == GAME_State.MG_PLAYING) {
@@ -432,7 +432,7 @@ namespace LanveNo.System
 
 					for(int i = 0;i < 4;i++)
 					{
-						if((GameStick.intPadTrigger[i] & (uint)GameStick.PADBTN.START) > 0)
+						if((GameStick.intPadTrigger[i] & GameStick.GPAD_START) > 0)
 						{
 							if(PL_Active[i])
 							{
@@ -1028,7 +1028,7 @@ namespace LanveNo.System
 					}break;
 					case PL_State.NotEntry: {
 						if(PL_CWarray[i] == null) { //PL_CWarrayの中身がないというのはゲーム中リスポンされていないプレイヤー
-							if((GameStick.intPadTrigger[i] & (uint)(GameStick.PADBTN.START | GameStick.PADBTN.SA_START)) > 0)
+							if((GameStick.intPadTrigger[i] & (GameStick.GPAD_START | GameStick.GPAD_A)) > 0)
 							{
 								PL_StateArray[i] = PL_State.Entry;
 								LanveNo.GameSystem.Interface.SetMessage(i, LanveNo.GameSystem.Interface.WndMsg.PUSH_START_APPLY);
@@ -1042,7 +1042,7 @@ namespace LanveNo.System
 						LanveNo.GameSystem.Interface.WndMsg wndMsg = LanveNo.GameSystem.Interface.GetMessage(i);
 						if(wndMsg == LanveNo.GameSystem.Interface.WndMsg.SELECT_CLASS)
 						{
-							if((GameStick.intPadTrigger[i] & (uint)(GameStick.PADBTN.LEFT | GameStick.PADBTN.UP)) > 0)
+							if((GameStick.intPadTrigger[i] & (GameStick.GPAD_COM_L | GameStick.GPAD_COM_U)) > 0)
 							{
 								PL_ClassArray[i]--;
 								if((int)PL_ClassArray[i] < 0)
@@ -1051,7 +1051,7 @@ namespace LanveNo.System
 								}
 								SoundManager.PlaySE(SoundManager.SEList.SE01_Select,5,5);
 							}
-							if((GameStick.intPadTrigger[i] & (uint)(GameStick.PADBTN.RIGHT | GameStick.PADBTN.DOWN)) > 0)
+							if((GameStick.intPadTrigger[i] & (GameStick.GPAD_COM_R | GameStick.GPAD_COM_D)) > 0)
 							{
 								PL_ClassArray[i]++;
 								if((int)PL_ClassArray[i] >= (int)Main.CLASS_KIND.MAX)
@@ -1061,7 +1061,7 @@ namespace LanveNo.System
 								SoundManager.PlaySE(SoundManager.SEList.SE01_Select,5,5);
 							}
 							LanveNo.GameSystem.Interface.SetFace(i, PL_ClassArray[i], PL_ColorArray[i]);
-							if((GameStick.intPadTrigger[i] & (uint)(GameStick.PADBTN.START | GameStick.PADBTN.SA_START)) > 0)
+							if((GameStick.intPadTrigger[i] & (GameStick.GPAD_START | GameStick.GPAD_A)) > 0)
 							{
 								if(Main.isTRIAL_MODE == true) {
 									if((int)PL_ClassArray[i] != 0) {
@@ -1077,7 +1077,7 @@ namespace LanveNo.System
 									SoundManager.PlaySE(SoundManager.SEList.SE00_Entry,5,5);
 								}
 							}
-							else if((GameStick.intPadTrigger[i] & (uint)GameStick.PADBTN.ESC) > 0)
+							else if((GameStick.intPadTrigger[i] & (GameStick.GPAD_B | GameStick.GPAD_BACK)) > 0)
 							{
 								LanveNo.GameSystem.Interface.SetMessage(i, LanveNo.GameSystem.Interface.WndMsg.SELECT_CLASS_CANCEL);
 								PL_StateArray[i] = PL_State.NotEntry;
@@ -1087,7 +1087,7 @@ namespace LanveNo.System
 						}
 						if(wndMsg == LanveNo.GameSystem.Interface.WndMsg.SELECT_COLOR)
 						{
-							if((GameStick.intPadTrigger[i] & (uint)(GameStick.PADBTN.RIGHT | GameStick.PADBTN.DOWN)) > 0)
+							if((GameStick.intPadTrigger[i] & (GameStick.GPAD_COM_R | GameStick.GPAD_COM_D)) > 0)
 							{
 								PL_ColorArray[i]--;
 								if((int)PL_ColorArray[i] < 0)
@@ -1096,7 +1096,7 @@ namespace LanveNo.System
 								}
 								SoundManager.PlaySE(SoundManager.SEList.SE01_Select,5,5);
 							}
-							if((GameStick.intPadTrigger[i] & (uint)(GameStick.PADBTN.LEFT | GameStick.PADBTN.UP)) > 0)
+							if((GameStick.intPadTrigger[i] & (GameStick.GPAD_COM_L | GameStick.GPAD_COM_U)) > 0)
 							{
 								PL_ColorArray[i]++;
 								if((int)PL_ColorArray[i] >= (int)Main.COLOR_KIND.MAX)
@@ -1106,7 +1106,7 @@ namespace LanveNo.System
 								SoundManager.PlaySE(SoundManager.SEList.SE01_Select,5,5);
 							}
 							LanveNo.GameSystem.Interface.SetFace(i, PL_ClassArray[i], PL_ColorArray[i]);
-							if((GameStick.intPadTrigger[i] & (uint)(GameStick.PADBTN.START | GameStick.PADBTN.SA_START)) > 0)
+							if((GameStick.intPadTrigger[i] & (GameStick.GPAD_START | GameStick.GPAD_A)) > 0)
 							{
 								LanveNo.GameSystem.Interface.SetMessage(i, LanveNo.GameSystem.Interface.WndMsg.SELECT_COLOR_APPLY);
 								PL_StateArray[i] = PL_State.Menu;
@@ -1116,7 +1116,7 @@ namespace LanveNo.System
 								LanveNo.GameSystem.Interface.SetGold(i, PL_LovePoint[i]);
 								PL_LovePoint_LastStage[i] = PL_LovePoint[i];
 							}
-							else if((GameStick.intPadTrigger[i] & (uint)GameStick.PADBTN.ESC) > 0)
+							else if((GameStick.intPadTrigger[i] & (GameStick.GPAD_B | GameStick.GPAD_BACK)) > 0)
 							{
 								LanveNo.GameSystem.Interface.SetMessage(i, LanveNo.GameSystem.Interface.WndMsg.SELECT_COLOR_CANCEL);
 								SoundManager.PlaySE(SoundManager.SEList.SE02_Cancel,5,5);
@@ -1180,7 +1180,7 @@ namespace LanveNo.System
 							PRN_SetVisiblity(false);
 							main.ChangeGameMode(Main.GAMEMODE.GameModeSelect);
 						}
-						if((GameStick.intPadTrigger[i] & (uint)GameStick.PADBTN.ESC) > 0)
+						if((GameStick.intPadTrigger[i] & (GameStick.GPAD_B | GameStick.GPAD_BACK)) > 0)
 						{
 							PL_StateArray[i] = PL_State.Menu;
 							countReady--;
@@ -1361,7 +1361,7 @@ namespace LanveNo.System
 				case 63:
 					if(Main.GAME_isSURVIVEMODE) {
 						for(int i = 0;i < 4;i++) {
-							if((GameStick.intPadRelease[i] & (uint)GameStick.PADBTN.SA_START) > 0) {
+							if((GameStick.intPadRelease[i] & GameStick.GPAD_A) > 0) {
 								if(Survive_Score >= 3000)
 								{
 									CWManager.ReleaseGameWork(CharWork.CW_GROUP.OBJECT);
@@ -1394,12 +1394,12 @@ namespace LanveNo.System
 					else {
 						CWManager.Anm_SetAnim_EFF(GOCW_GOver, (int)GO_AnimList.GAMEOVER_CONTINUE);
 						for(int i = 0;i < 4;i++) {
-							if((GameStick.intPadRelease[i] & (uint)GameStick.PADBTN.ESC) > 0) {
+							if((GameStick.intPadRelease[i] & (GameStick.GPAD_B | GameStick.GPAD_BACK)) > 0) {
 								CWManager.Anm_SetAnim_EFF(GOCW_GOver, (int)GO_AnimList.GAMEOVER_CONTINUE_AREYOUSURE);
 								GO_EventState = 64;
 							}
-							else if((GameStick.intPadRelease[i] & (uint)GameStick.PADBTN.START) > 0 ||
-									(GameStick.intPadRelease[i] & (uint)GameStick.PADBTN.SA_START) > 0) {
+							else if((GameStick.intPadRelease[i] & GameStick.GPAD_START) > 0 ||
+									(GameStick.intPadRelease[i] & GameStick.GPAD_A) > 0) {
 
 									if(SetGameState(GAME_State.MG_GETREADY)) {
 										YK2Man_CallPoint = YK2Man_CallPoint_LastStage;
@@ -1452,7 +1452,7 @@ namespace LanveNo.System
 					break;
 				case 64:
 					for(int i = 0;i < 4;i++) {
-						if((GameStick.intPadRelease[i] & (uint)GameStick.PADBTN.SA_START) > 0) {
+						if((GameStick.intPadRelease[i] & GameStick.GPAD_A) > 0) {
 							if(SetGameState(GameManager.GAME_State.TITLE)) {
 								CWManager.ReleaseGameWork(CharWork.CW_GROUP.OBJECT);
 								CWManager.ReleaseGameWork(CharWork.CW_GROUP.EFFECT);
@@ -1466,8 +1466,8 @@ namespace LanveNo.System
 								SoundManager.StopBGM();
 							}
 						}
-						else if((GameStick.intPadRelease[i] & (uint)GameStick.PADBTN.START) > 0 ||
-								(GameStick.intPadRelease[i] & (uint)GameStick.PADBTN.ESC) > 0) {
+						else if((GameStick.intPadRelease[i] & GameStick.GPAD_START) > 0 ||
+								(GameStick.intPadRelease[i] & (GameStick.GPAD_B | GameStick.GPAD_BACK)) > 0) {
 							GO_EventState = 63;
 						}
 					}
@@ -1728,7 +1728,7 @@ namespace LanveNo.System
 			else if(GameState == GAME_State.MG_PAUSE_PUSHBACK) {
 				SoundManager.PauseBGM();
 				for(int i = 0;i < 4;i++) {
-					if((GameStick.intPadTrigger[i] & (uint)GameStick.PADBTN.START) > 0) {
+					if((GameStick.intPadTrigger[i] & GameStick.GPAD_START) > 0) {
 						if(PL_Active[i]) {
 							if(SetGameState(GAME_State.MG_PLAYING)) {
 								SoundManager.PlaySE(SoundManager.SEList.SE02_Cancel,4,4);
@@ -1738,7 +1738,7 @@ namespace LanveNo.System
 						}
 					}
 
-					if((GameStick.intPadTrigger[i] & (uint)GameStick.PADBTN.ENTER) > 0) {
+					if((GameStick.intPadTrigger[i] & GameStick.GPAD_BACK) > 0) {
 						if(PL_Active[i]) {
 							PrimaryPlayer_BACKTOTITLE = i;
 							if(SetGameState(GAME_State.MG_PAUSE_SURE_TO_TITLE)) {
@@ -1747,7 +1747,7 @@ namespace LanveNo.System
 							}
 						}
 					}
-					if((GameStick.intPadTrigger[i] & (uint)GameStick.PADBTN.RESTART) > 0) {
+					if((GameStick.intPadTrigger[i] & GameStick.GPAD_Y) > 0) {
 						if(PL_Active[i]) {
 							PrimaryPlayer_BACKTOTITLE = i;
 							if(SetGameState(GAME_State.MG_PAUSE_SURE_RESTART)) {
@@ -1760,7 +1760,7 @@ namespace LanveNo.System
 			}
 			else if(GameState == GAME_State.MG_PAUSE_SURE_TO_TITLE) {
 				for(int i = 0;i < 4;i++) {
-					if((GameStick.intPadTrigger[i] & (uint)GameStick.PADBTN.SA_START) > 0) {
+					if((GameStick.intPadTrigger[i] & GameStick.GPAD_A) > 0) {
 						if(PrimaryPlayer_BACKTOTITLE == i) {
 							if(SetGameState(GameManager.GAME_State.TITLE)) {
 								CWManager.ReleaseGameWork(CharWork.CW_GROUP.OBJECT);
@@ -1775,7 +1775,7 @@ namespace LanveNo.System
 							}
 						}
 					}
-					if((GameStick.intPadTrigger[i] & (uint)(GameStick.PADBTN.START | GameStick.PADBTN.ESC)) > 0) {
+					if((GameStick.intPadTrigger[i] & (GameStick.GPAD_START | (GameStick.GPAD_B | GameStick.GPAD_BACK))) > 0) {
 						if(PL_Active[i]) {
 							if(SetGameState(GAME_State.MG_PAUSE_PUSHBACK)) {
 								SoundManager.PlaySE(SoundManager.SEList.SE02_Cancel,4,4);
@@ -1788,7 +1788,7 @@ namespace LanveNo.System
 			}
 			else if(GameState == GAME_State.MG_PAUSE_SURE_RESTART) {
 				for(int i = 0;i < 4;i++) {
-					if((GameStick.intPadTrigger[i] & (uint)GameStick.PADBTN.SA_START) > 0) {
+					if((GameStick.intPadTrigger[i] & GameStick.GPAD_A) > 0) {
 						if(PrimaryPlayer_BACKTOTITLE == i) {
 							if(SetGameState(GAME_State.MG_GETREADY)) {
 								YK2Man_CallPoint = YK2Man_CallPoint_LastStage;
@@ -1834,7 +1834,7 @@ namespace LanveNo.System
 							}
 						}
 					}
-					if((GameStick.intPadTrigger[i] & (uint)(GameStick.PADBTN.START | GameStick.PADBTN.ESC)) > 0) {
+					if((GameStick.intPadTrigger[i] & (GameStick.GPAD_START | (GameStick.GPAD_B | GameStick.GPAD_BACK))) > 0) {
 						if(PL_Active[i]) {
 							if(SetGameState(GAME_State.MG_PAUSE_PUSHBACK)) {
 								SoundManager.PlaySE(SoundManager.SEList.SE02_Cancel,4,4);
@@ -2496,7 +2496,7 @@ namespace LanveNo.System
 				if(cstC >= (int)(Main.GAME_MAKECOST_MP_VALUE[a] * 80)) {
 					cstC = (int)(Main.GAME_MAKECOST_MP_VALUE[a] * 80);
 				}
-				if(PL_LovePoint[PlIndex] >= cstS && EnemyAlgo.Barricade.GetBarricadeType(cw) == EnemyAlgo.Barricade.BarricadeType.MiddleBarricade) {
+				if(PL_LovePoint[PlIndex] >= cstS && EnemyAlgo.Barricade.GetBarricadeType(cw) == EnemyAlgo.Barricade.BarricadeType.Barricade) {
 					CWManager.Anm_SetAnim_EFF(GameInfo[PlIndex], (int)GameInfo_Anim.UPGRADE_SUPERBARRICADE);
 					GameInfo[PlIndex].isActive = true;
 					if(cTime == 20) {
@@ -2664,7 +2664,7 @@ namespace LanveNo.System
 		public static bool PLSP_CheckActiveDecoy(int PlayerNum)
 		{
 			EnemyAlgo.EF_Decoy.DecoyState state = EnemyAlgo.EF_Decoy.GetDecoyState(DecoyCW[PlayerNum]);
-			if(state == EnemyAlgo.EF_Decoy.DecoyState.None) {
+			if(state == EnemyAlgo.EF_Decoy.DecoyState.NoDisplay) {
 				return false;
 			}
 			return true;

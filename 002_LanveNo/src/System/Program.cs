@@ -37,10 +37,8 @@ static class SpriteDraw {
 	/// </summary>
 	public static void DrawAll()
 	{
-		spriteBatch.Begin();
 		// これをしないとカリングされて描画カウンタが表示できない
-		spriteBatch.GraphicsDevice.RenderState.CullMode =	CullMode.None;
-		spriteBatch.GraphicsDevice.RenderState.AlphaBlendEnable = false;
+		spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, null, RasterizerState.CullNone);
 
 		// 新しいスプライト描画処理
 		for (int i=0; i<cSpriteCount; i++) {
@@ -73,7 +71,7 @@ static class SpriteDraw {
 			// パターン番号の取得
 			int ptn_num = SpriteQueue [i].SpxData.AnmList [anm_num].KeyList [key_num].PtnNum;
 			SpxSprite.PatternData ptn_data = SpriteQueue [i].SpxData.PtnList [ptn_num];
-			SpxSprite.PatternPartData part0;
+			SpxSprite.PartData part0;
 			SpxSprite.CutData cut_data;
 			
 			Vector2 pos_delta = Vector2.Zero;

@@ -9,7 +9,7 @@ namespace LanveNo.System
     static class SpxLoader
     {
         //コンテンツ管理
-        static ContentManager content;
+        internal static ContentManager content;
 
         /*===========================================================================
         * グローバル変数の初期化処理
