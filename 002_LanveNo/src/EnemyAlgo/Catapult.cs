@@ -13,6 +13,7 @@ namespace LanveNo.EnemyAlgo
         static float ReticleSpeed = 3.5f;
         static int ReloadTime = 150;
         static int MAX_HP = 800;
+        static int RideUpTime = 10;//リフトアップ(乗り降り)にかかる時間
 
         static LanveNo.Action.Act CatAct = new LanveNo.Action.Act();
         #endregion
@@ -210,6 +211,119 @@ namespace LanveNo.EnemyAlgo
             }
         }
 
+        static void Update(Main main, CharWork cw)
+        {
+            unsafe//ワーク構造体を定義して使いやすいようにする
+            {
+                fixed (uint* pbuffer = cw.arrayFreeBuffer)
+                {
+                    FBW* pFBW = (FBW*)pbuffer;
+                    CWManager.Anm_UpdateAnimation(cw, 1);
+
+                    //ダメージと修理
+                    if (cw.Prm_GetDmg_Point != 0)
+                    {
+                        cw.Prm_HP -= cw.Prm_GetDmg_Point;
+                        if (cw.Prm_HP > MAX_HP)
+                        {
+                            cw.Prm_HP = MAX_HP;
+                        }
+                        cw.Prm_GetDmg_Point = 0;
+                        if (cw.Prm_HP <= 0)
+                        {
+                            //壊れた
+                            SoundManager.PlaySE(SoundManager.SEList.SE26_BarBreak, 1, 2);
+                            GameManager.Gscr_Add_BrokenBarricade_Count();
+                            GameManager.GMINFO_DeleteCatapult();
+                            GameManager.GMINFO_DeletFieldObject();
+                            ReleaseCatapult(cw);
+                            return;
+                        }
+                        pFBW->isPinch = cw.Prm_HP < MAX_HP / 3;
+                        if (pFBW->isPinch)
+                        {
+                            SoundManager.PlaySE(SoundManager.SEList.SE46_BarDamage_Danger, 1, 1, 1f);
+                        }
+                        else if (cw.Prm_HP == MAX_HP)
+                        {
+                            SoundManager.PlaySE(SoundManager.SEList.SE63_FullRepair, 0, 0);
+                        }
+                    }
+
+                    //乗っているPLの操作
+                    if (pFBW->PlIndex >= 0)
+                    {
+                        CharWork workPLinfo = CWManager.GetCharWorkByID(pFBW->PLinfo_CWID);
+                        CWManager.Anm_UpdateAnimation(workPLinfo, 1);
+                        if (pFBW->RideTimer > 0)
+                        {
+                            //リフトアップ中、照準は上から降りてくる
+                            pFBW->RideTimer--;
+                            pFBW->ReticlePositionValue = (float)pFBW->RideTimer / RideUpTime;
+                        }
+                        else if ((GameStick.intPadTrigger[pFBW->PlIndex] & GameStick.GPAD_X) > 0)
+                        {
+                            //降りる
+                            GameManager.PL_RideOnValkyrie(pFBW->PlIndex, false);
+                            RideOnCatapult(cw, GameManager.PL_GetCW_byIndex(pFBW->PlIndex), pFBW->PlIndex, false);
+                        }
+                        MoveReticle(cw, pFBW->ReticlePositionValue);
+                    }
+                    else if (pFBW->RideTimer > 0)
+                    {
+                        pFBW->RideTimer--;//降りた直後はすぐに乗れない
+                    }
+
+                    switch (pFBW->State)
+                    {
+                        case CAT_State.NoStone://石の補充待ち
+                            pFBW->ReadyCount--;
+                            if (pFBW->ReadyCount <= 0)
+                            {
+                                pFBW->State = CAT_State.Reday_Set;
+                            }
+                            break;
+                        case CAT_State.Reday_Set://石をセット中
+                            if (cw.spLoopCounter > 0)
+                            {
+                                pFBW->State = CAT_State.Ready_OK;
+                                pFBW->ReadyCount = -1;
+                            }
+                            break;
+                        case CAT_State.Ready_OK://乗っているPLがボタンを押したら照準へ石を投げる
+                            if (pFBW->PlIndex >= 0 && pFBW->RideTimer <= 0
+                                && (GameStick.intPadTrigger[pFBW->PlIndex] & GameStick.GPAD_A) > 0)
+                            {
+                                CharWork workRock = CWManager.GetWork();
+                                if (workRock != null)
+                                {
+                                    Vector2 startPos = cw.chrPos;
+                                    Vector2 endPos = CWManager.GetCharWorkByID(pFBW->Ret_CWID).chrPos;
+                                    Rock.Init(workRock);
+                                    Rock.SetPosition(workRock, ref startPos, ref endPos, GameManager.PL_GetCW_byIndex(pFBW->PlIndex));
+                                }
+                                pFBW->State = CAT_State.Fire;
+                            }
+                            break;
+                        case CAT_State.Fire://投げ終わったら補充待ち
+                            if (cw.spLoopCounter > 0)
+                            {
+                                pFBW->State = CAT_State.NoStone;
+                                pFBW->ReadyCount = ReloadTime;
+                            }
+                            break;
+                    }
+
+                    //状態とピンチに合わせたアニメーション
+                    int anim = (int)pFBW->State + (pFBW->isPinch ? (int)CAT_AnimList.READY_NOSTONE_PINCH : 0);
+                    if (cw.spAnmNum != anim)
+                    {
+                        CWManager.Anm_SetAnim_EFF(cw, anim, CatAct);
+                    }
+                }
+            }
+        }
+
         #endregion
         
         #region 外部から操作する全般
@@ -221,6 +335,53 @@ namespace LanveNo.EnemyAlgo
                 return true;
             }
             return false;
+        }
+
+        //PLが乗る(isRideOn=true)・降りる(false)。乗れなかったらfalse
+        public static bool RideOnCatapult(CharWork cat, CharWork pl, int plIndex, bool isRideOn)
+        {
+            unsafe//ワーク構造体を定義して使いやすいようにする
+            {
+                fixed (uint* pbuffer = cat.arrayFreeBuffer)
+                {
+                    FBW* pFBW = (FBW*)pbuffer;
+                    CharWork workRet = CWManager.GetCharWorkByID(pFBW->Ret_CWID);
+                    CharWork workPLinfo = CWManager.GetCharWorkByID(pFBW->PLinfo_CWID);
+                    if (isRideOn)
+                    {
+                        //他のPLが乗っている、または降りた直後
+                        if (pFBW->PlIndex != -1 || pFBW->RideTimer > 0)
+                        {
+                            return false;
+                        }
+                        pFBW->PlIndex = plIndex;
+                        pFBW->Pl_CWID = pl.CW_ID;
+                        pFBW->RideTimer = RideUpTime;
+                        pFBW->ReticlePositionValue = 1.0f;
+                        pFBW->PadDir = Vector2.Zero;
+                        pFBW->LocalReticlePos = cat.chrPos;
+                        pl.chrPos = cat.chrPos;
+                        //照準を出す
+                        CWManager.Anm_SetAnim_EFF(workRet, (int)CAT_AnimList.Reticle);
+                        workRet.chrPos = cat.chrPos;
+                        workRet.isActive = true;
+                        //誰が乗っているかをカタパルトの上に出す
+                        CWManager.Anm_SetAnim_EFF(workPLinfo, plIndex * 6 + (int)GameManager.PL_ColorArray[plIndex]);
+                        workPLinfo.chrPos = cat.chrPos;
+                        workPLinfo.chrPos.Y -= 32;
+                        workPLinfo.isActive = true;
+                    }
+                    else
+                    {
+                        pFBW->PlIndex = -1;
+                        pFBW->Pl_CWID = -1;
+                        pFBW->RideTimer = RideUpTime;
+                        workRet.isActive = false;
+                        workPLinfo.isActive = false;
+                    }
+                    return true;
+                }
+            }
         }
         #endregion        
 

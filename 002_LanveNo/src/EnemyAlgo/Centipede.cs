@@ -446,5 +446,125 @@ namespace LanveNo.EnemyAlgo
         {
             cDmgPoint_Body += DmgPoint;
         }
+
+        // 更新関数: 頭が舵を取り、体はWayArrayに残った頭の進路を遅れてなぞる
+        private static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (uint* IxPtrUint0 = cw.arrayFreeBuffer)
+            {
+                FBW* ptrFreeBufW = (FBW*)IxPtrUint0;
+                CWManager.Anm_UpdateAnimation(cw);
+
+                if (0 == ptrFreeBufW->BodyNumber)
+                {
+                    #region Head
+                    // 進路の履歴を1フレーム送る([0]が今の頭)
+                    for (int i = WayArray.Length - 1; i > 0; i--)
+                    {
+                        WayArray[i] = WayArray[i - 1];
+                        XRevArray[i] = XRevArray[i - 1];
+                        YRevArray[i] = YRevArray[i - 1];
+                    }
+
+                    // 体が受けたダメージも頭の体力から引く
+                    int dmg = cw.Prm_GetDmg_Point + cDmgPoint_Body;
+                    cDmgPoint_Body = 0;
+                    if (dmg > 0)
+                    {
+                        cw.Prm_HP -= dmg;
+                        if (cw.Prm_HP <= 0)
+                        {
+                            GameManager.Combo_Add(ref cw.chrPos);
+                            if (Dead(cw))
+                            {
+                                return;
+                            }
+                        }
+                        else if (cw.Prm_GetDmg_Point > 0 && 0 == ptrFreeBufW->AnimNumOffset)
+                        {
+                            // 頭を殴られたら引き返す(その間は攻撃しない)
+                            XRevArray[0] = !XRevArray[0];
+                            YRevArray[0] = !YRevArray[0];
+                            ptrFreeBufW->AnimNumOffset = ANM_FLASH_OFFSET;
+                            ptrFreeBufW->WaitTimer = MAX_WAIT_TIMER;
+                        }
+                    }
+
+                    // 近くのプレイヤーへ舵を切る
+                    ptrFreeBufW->WaitTimer--;
+                    if (ptrFreeBufW->WaitTimer < 0)
+                    {
+                        ptrFreeBufW->AnimNumOffset = 0;
+                        ptrFreeBufW->WaitTimer = rnd.Next(MIN_WAIT_TIMER, MAX_WAIT_TIMER);
+                        GameManager.PL_GetNearestPlayerPos(out ptrFreeBufW->FinalTargetPos, ref cw.chrPos);
+                        Vector2 vec = ptrFreeBufW->FinalTargetPos - cw.chrPos;
+                        if (XRevArray[0]) vec.X *= -1;
+                        if (YRevArray[0]) vec.Y *= -1;
+                        ptrFreeBufW->nextWay = (float)Math.Atan2(vec.Y, vec.X);
+                    }
+                    float diff = MathHelper.WrapAngle(ptrFreeBufW->nextWay - ptrFreeBufW->cWay);
+                    if (Math.Abs(diff) <= RotSpeed)
+                    {
+                        ptrFreeBufW->cWay = ptrFreeBufW->nextWay;
+                    }
+                    else
+                    {
+                        ptrFreeBufW->cWay = MathHelper.WrapAngle(ptrFreeBufW->cWay + Math.Sign(diff) * RotSpeed);
+                    }
+
+                    // 画面の端で跳ね返る
+                    Vector2 way = WayVector(ptrFreeBufW->cWay, XRevArray[0], YRevArray[0]);
+                    Vector2 next = cw.chrPos + way * cw.Prm_WalkSpeed;
+                    if (next.X < 0 || next.X > 512)
+                    {
+                        XRevArray[0] = !XRevArray[0];
+                    }
+                    if (next.Y < 0 || next.Y > 352)
+                    {
+                        YRevArray[0] = !YRevArray[0];
+                    }
+                    WayArray[0] = ptrFreeBufW->cWay;
+
+                    cw.chrDir = WayVector(WayArray[0], XRevArray[0], YRevArray[0]);
+                    cw.chrPos += cw.chrDir * cw.Prm_WalkSpeed;
+                    ChangeWay(cw, false, 0 != ptrFreeBufW->AnimNumOffset);
+                    #endregion Head
+                }
+                else
+                {
+                    #region Body
+                    // ダメージは頭へ送り、点滅の間は攻撃しない
+                    if (cw.Prm_GetDmg_Point > 0)
+                    {
+                        RegistDamage(cw.Prm_GetDmg_Point);
+                        SetAnim(cw, ANM_FLASH_OFFSET);
+                    }
+                    else if (cw.spLoopCounter > 0)
+                    {
+                        CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._08_Nrml_Body, centBodyAct, false, true, false, true);
+                    }
+
+                    // 生まれた順に遅れて、頭の通った道をなぞる
+                    if (ptrFreeBufW->MoveWaitCounter > 0)
+                    {
+                        ptrFreeBufW->MoveWaitCounter--;
+                    }
+                    else
+                    {
+                        int old = ptrFreeBufW->BodyNumber * BODY_BORN_WAIT;
+                        cw.chrPos += WayVector(WayArray[old], XRevArray[old], YRevArray[old]) * cw.Prm_WalkSpeed;
+                    }
+                    #endregion Body
+                }
+            }
+        }
+
+        private static Vector2 WayVector(float Way, bool XRev, bool YRev)
+        {
+            Vector2 vec = new Vector2((float)Math.Cos(Way), (float)Math.Sin(Way));
+            if (XRev) vec.X *= -1;
+            if (YRev) vec.Y *= -1;
+            return vec;
+        }
     }
 }

@@ -484,5 +484,133 @@ namespace LanveNo.EnemyAlgo
         {
             cDmgPoint_Body += DmgPoint;
         }
+
+        //---------------------------------------------------
+        //  頭が舵を取り、体はWayArrayに残った頭の進路を遅れてなぞる
+        private static unsafe void Update( Main main, CharWork cw )
+        {
+            fixed (uint* lpFreeBuffer = cw.arrayFreeBuffer)
+            {
+                FBW* fbw =(FBW*)lpFreeBuffer;
+
+                CWManager.Anm_UpdateAnimation( cw );
+
+                if ( fbw->BodyNumber == 0 )
+                {
+                    // 進路の履歴を1フレーム送る([0]が今の頭)
+                    for (int i = WayArray.Length - 1; i > 0; i--)
+                    {
+                        WayArray[i] = WayArray[i - 1];
+                        XRevArray[i] = XRevArray[i - 1];
+                        YRevArray[i] = YRevArray[i - 1];
+                    }
+
+                    // 体の受けたダメージも頭の体力から
+                    int Damage = cw.Prm_GetDmg_Point + cDmgPoint_Body;
+                    cDmgPoint_Body = 0;
+
+                    if ( Damage > 0 )
+                    {
+                        cw.Prm_HP -= Damage;
+
+                        if ( cw.Prm_HP <= 0 )
+                        {
+                            GameManager.Combo_Add( ref cw.chrPos );
+
+                            if ( Dead( cw ) )
+                            {
+                                return;
+                            }
+                        }
+                        else if ( (cw.Prm_GetDmg_Point > 0) && (fbw->AnimNumOffset == 0) )
+                        {
+                            // ハメ防止：頭を殴られたら引き返す
+                            XRevArray[0] = !XRevArray[0];
+                            YRevArray[0] = !YRevArray[0];
+                            fbw->AnimNumOffset = ANM_FLASH_OFFSET;
+                            fbw->WaitTimer = MAX_WAIT_TIMER;
+                        }
+                    }
+
+                    // 近くのプレイヤーへ舵を切る
+                    fbw->WaitTimer--;
+
+                    if ( fbw->WaitTimer < 0 )
+                    {
+                        fbw->AnimNumOffset = 0;
+                        fbw->WaitTimer = rnd.Next( MIN_WAIT_TIMER, MAX_WAIT_TIMER );
+
+                        GameManager.PL_GetNearestPlayerPos( out fbw->FinalTargetPos, ref cw.chrPos );
+
+                        Vector2 v1 = fbw->FinalTargetPos - cw.chrPos;
+                        if ( XRevArray[0] ) { v1.X *= -1; }
+                        if ( YRevArray[0] ) { v1.Y *= -1; }
+
+                        fbw->nextWay = (float)Math.Atan2( v1.Y, v1.X );
+                    }
+
+                    float Turn = MathHelper.WrapAngle( fbw->nextWay - fbw->cWay );
+
+                    if ( Math.Abs( Turn ) <= RotSpeed )
+                    {
+                        fbw->cWay = fbw->nextWay;
+                    }
+                    else
+                    {
+                        fbw->cWay = MathHelper.WrapAngle( fbw->cWay + Math.Sign( Turn ) * RotSpeed );
+                    }
+
+                    // 画面の端で跳ね返る
+                    Vector2 NextPos = cw.chrPos + WayVector( fbw->cWay, XRevArray[0], YRevArray[0] ) * cw.Prm_WalkSpeed;
+
+                    if ( (NextPos.X < 0) || (NextPos.X > 512) ) { XRevArray[0] = !XRevArray[0]; }
+                    if ( (NextPos.Y < 0) || (NextPos.Y > 352) ) { YRevArray[0] = !YRevArray[0]; }
+
+                    WayArray[0] = fbw->cWay;
+
+                    cw.chrDir = WayVector( WayArray[0], XRevArray[0], YRevArray[0] );
+                    cw.chrPos += cw.chrDir * cw.Prm_WalkSpeed;
+
+                    ChangeWay( cw, false, fbw->AnimNumOffset != 0 );
+                }
+                else
+                {
+                    // ダメージは頭へ送り、点滅の間は攻撃しない
+                    if ( cw.Prm_GetDmg_Point > 0 )
+                    {
+                        RegistDamage( cw.Prm_GetDmg_Point );
+                        SetAnim( cw, ANM_FLASH_OFFSET );
+                    }
+                    else if ( cw.spLoopCounter > 0 )
+                    {
+                        CWManager.Anm_SetAnim_EFF( cw, (int)(AnimList._08_Nrml_Body), centBodyAct, false, true, false, true );
+                    }
+
+                    // 生まれた順に遅れて、頭の通った道をなぞる
+                    if ( fbw->MoveWaitCounter > 0 )
+                    {
+                        fbw->MoveWaitCounter--;
+                    }
+                    else
+                    {
+                        int Old = fbw->BodyNumber * BODY_BORN_WAIT;
+
+                        cw.chrPos += WayVector( WayArray[Old], XRevArray[Old], YRevArray[Old] ) * cw.Prm_WalkSpeed;
+                    }
+                }
+            }
+        }
+
+        //---------------------------------------------------
+        //  
+        private static Vector2 WayVector( float Way, bool XRev, bool YRev )
+        {
+            Vector2 v1 = new Vector2( (float)Math.Cos( Way ), (float)Math.Sin( Way ) );
+
+            if ( XRev ) { v1.X *= -1; }
+            if ( YRev ) { v1.Y *= -1; }
+
+            return v1;
+        }
     }
 }

@@ -48,6 +48,7 @@ namespace LanveNo.EnemyAlgo
 			public Single Length;
 		}
 		private static float BallSpeed = 3.0f;
+		private static float BallHeight = 0.25f;	// 飛距離に対する放物線の高さ
 		private static LanveNo.Action.Act BombAct = new LanveNo.Action.Act();
 
 		//--------Ctplt_Crusher初期化処理
@@ -98,6 +99,55 @@ namespace LanveNo.EnemyAlgo
 					pFreeWork->ThrowVec = ( TargetPos - cw.chrPos );
 					pFreeWork->Length = pFreeWork->ThrowVec.Length();
 					pFreeWork->ThrowVec.Normalize();	// 単位ベクトル化
+				}
+			}
+		}
+
+		//--------Ctplt_Crusher更新処理
+		private static void Update( Main main, LanveNo.System.CharWork cw )
+		{
+			unsafe
+			{
+				fixed( uint* buf = cw.arrayFreeBuffer )
+				{
+					FBW* pFreeWork = (FBW*)buf;
+
+					LanveNo.System.CWManager.Anm_UpdateAnimation( cw, 1 );
+
+					switch( cw.spAnmNum )
+					{
+						case (int)AnimList._09_CtpltCrusher_Ball:	// 目標へ放物線を描いて飛ぶ
+							pFreeWork->LoopCounter++;
+							float flown = pFreeWork->LoopCounter * BallSpeed;
+							if( flown >= pFreeWork->Length )
+							{
+								// 着弾して爆発
+								cw.chrPos = pFreeWork->TargetPos;
+								LanveNo.System.CWManager.Anm_SetAnim_EFF( cw, (int)AnimList._10_CtpltCrusher_Bomb, BombAct );
+								LanveNo.System.SoundManager.PlaySE( LanveNo.System.SoundManager.SEList.SE28_BreakRock, 1, 1 );
+							}
+							else
+							{
+								pFreeWork->CurrentPoint += pFreeWork->ThrowVec * BallSpeed;
+								cw.chrPos = pFreeWork->CurrentPoint;
+								cw.chrPos.Y -= (float)Math.Sin( Math.PI * flown / pFreeWork->Length ) * pFreeWork->Length * BallHeight;
+							}
+							break;
+
+						case (int)AnimList._10_CtpltCrusher_Bomb:	// 爆発のあとに残骸
+							if( cw.spLoopCounter > 0 )
+							{
+								LanveNo.System.CWManager.Anm_SetAnim_EFF( cw, (int)AnimList._11_CtpltCrusher_Wall, null );
+							}
+							break;
+
+						default:	// 残骸が消えたら終わり
+							if( cw.spLoopCounter > 0 )
+							{
+								LanveNo.System.CWManager.ReleaseWork( cw );
+							}
+							break;
+					}
 				}
 			}
 		}

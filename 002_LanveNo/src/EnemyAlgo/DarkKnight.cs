@@ -78,6 +78,22 @@ namespace LanveNo.EnemyAlgo
 			CWManager.ReleaseWork(cw);
 			return false;
 		}
+		const int LOVE_COUNT = 3;	//倒された時に出す愛
+		static unsafe void Update(Main main, CharWork cw)
+		{
+			fixed(uint* p= cw.arrayFreeBuffer)
+			{
+				FBW* fpt = (FBW*)p;
+
+				CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+				Walker_Shield(cw, ref (*fpt).hasShield, ref (*fpt).ShieldRepair, SHIELD_REPAIR_TIMER, Main.CHAR_KIND.ENE_DARK_KNIGHT_NOS);
+				Calc_Damage(cw);
+				Walker_PublishLove(cw, ref (*fpt).wasLovePublish, LOVE_COUNT);
+				Walker_Update(cw, ref (*fpt).FinalTargetPos, ref (*fpt).CurrentTargetPos, ref (*fpt).WaitTimer,
+					CWManager.AnmKind.Atk01, CWManager.AnmKind.Atk02);
+				cw.Prm_GetDmg_Point = 0;
+			}
+		}
 		public static void SetParm(CharWork cw, ref Vector2 Pos)
 		{
 			cw.chrPos = Pos;

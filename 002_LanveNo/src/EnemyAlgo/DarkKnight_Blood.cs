@@ -96,6 +96,27 @@ namespace LanveNo.EnemyAlgo
             return false;
         }
 
+        private const int LOVE_COUNT = 4; //倒された時に出す愛
+
+        /// <summary>
+        /// 更新処理 盾が壊れている間は盾なしの絵になり、のけぞる
+        /// </summary>
+        private static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (uint* work_32_ptr = cw.arrayFreeBuffer)
+            {
+                FBW* ptr = (FBW*)work_32_ptr;
+
+                CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+                Walker_Shield(cw, ref ptr->hasShield, ref ptr->ShieldRepair, SHIELD_REPAIR_TIMER, Main.CHAR_KIND.ENE_DARK_KNIGHT_BLOOD_NOS);
+                Calc_Damage(cw);
+                Walker_PublishLove(cw, ref ptr->wasLovePublish, LOVE_COUNT);
+                Walker_Update(cw, ref ptr->FinalTargetPos, ref ptr->CurrentTargetPos, ref ptr->WaitTimer,
+                              CWManager.AnmKind.Atk01, CWManager.AnmKind.Atk02);
+                cw.Prm_GetDmg_Point = 0;
+            }
+        }
+
         public static void SetParm(CharWork cw, ref Vector2 Pos)
         {
             cw.chrPos = Pos;

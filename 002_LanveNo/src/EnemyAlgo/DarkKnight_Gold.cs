@@ -82,6 +82,23 @@ namespace LanveNo.EnemyAlgo {
 			}
 		}
 
+		private const int LOVE_COUNT = 5;	// 倒された時に出す愛
+
+		// 盾は最初の一撃で壊れ、SHIELD_REPAIR_TIMER後に戻る。壊れている間は_NOSの絵
+		private unsafe static void Update(Main main, CharWork cw) {
+			fixed(uint* pFBW = cw.arrayFreeBuffer) {
+				FBW* pfbw = (FBW*)pFBW;
+
+				CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+				Walker_Shield(cw, ref pfbw->hasShield, ref pfbw->ShieldRepair, SHIELD_REPAIR_TIMER, Main.CHAR_KIND.ENE_DARK_KNIGHT_GOLD_NOS);
+				Calc_Damage(cw);
+				Walker_PublishLove(cw, ref pfbw->wasLovePublish, LOVE_COUNT);
+				Walker_Update(cw, ref pfbw->FinalTargetPos, ref pfbw->CurrentTargetPos, ref pfbw->WaitTimer,
+						CWManager.AnmKind.Atk01, CWManager.AnmKind.Atk02);
+				cw.Prm_GetDmg_Point = 0;
+			}
+		}
+
 		public static void SetParm(CharWork cw, ref Vector2 Pos) {
 			cw.chrPos = Pos;
 		}

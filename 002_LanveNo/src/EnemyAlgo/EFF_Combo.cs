@@ -192,4 +192,57 @@ namespace LanveNo.EnemyAlgo
         #endregion
 
     }
+
+    //コンボ数の1文字（数字0～9、10で"Hits"）
+    public static class EFF_ComboDisplay
+    {
+        #region buffer構造体
+        private struct FBW
+        {
+            public int DispTimer;   //残り表示フレーム
+        }
+        #endregion
+
+        const int DISP_TIME = 30;   //1文字の表示フレーム数
+
+        #region 初期化関数
+        public static unsafe void Init(CharWork cw)
+        {
+            cw.Init(Main.CHAR_KIND.EF_COMBO);
+            cw.CW_Group = CharWork.CW_GROUP.EFFECT;
+            cw.chrDrawLayer = 6;
+            cw.SetUpdateFunction(Update);
+            fixed (uint* pbuffer = cw.arrayFreeBuffer)
+            {
+                FBW* pFBW = (FBW*)pbuffer;
+                pFBW->DispTimer = DISP_TIME;
+            }
+        }
+        #endregion
+
+        #region 自動処理関数
+        static unsafe void Update(Main main, CharWork cw)
+        {
+            CWManager.Anm_UpdateAnimation(cw, 1);
+            fixed (uint* pbuffer = cw.arrayFreeBuffer)
+            {
+                FBW* pFBW = (FBW*)pbuffer;
+                pFBW->DispTimer--;
+                if (pFBW->DispTimer < 0)
+                {
+                    CWManager.ReleaseWork(cw);
+                }
+            }
+        }
+        #endregion
+
+        #region 外部から操作する全般
+        /// <param name="anim">0～9:数字 10:"Hits"（EFF_Combo.ComboAnim）</param>
+        public static void SetParm(CharWork cw, ref Vector2 Pos, int anim)
+        {
+            cw.chrPos = Pos;
+            CWManager.Anm_SetAnim_EFF(cw, anim, null);
+        }
+        #endregion
+    }
 }

@@ -23,6 +23,24 @@ namespace LanveNo.EnemyAlgo
 			SHIELD_BREAK_GOLD,	// シールドブレイクのヒットエフェクト
 		};
 
+		public static void Init(CharWork cw)
+		{
+			cw.Init(Main.CHAR_KIND.EF_HIT);
+			cw.CW_Group = CharWork.CW_GROUP.EFFECT;
+			cw.chrDrawLayer = 6;
+			cw.SetUpdateFunction(Update);
+		}
+
+		// アニメーションが一周したら消える
+		static void Update(Main main, CharWork cw)
+		{
+			CWManager.Anm_UpdateAnimation(cw, 1);
+			if (cw.spLoopCounter > 0)
+			{
+				CWManager.ReleaseWork(cw);
+			}
+		}
+
 		public static void SetParm(CharWork cw, ref Vector2 Pos, HIT_TYPE type)
 		{
 			cw.chrPos = Pos;

@@ -23,6 +23,8 @@ namespace LanveNo.EnemyAlgo
 
         private const int SPRITE_MOVE_SPEED =(20);
 
+        private const int FRAME_STOP_POS =((Main.FIELD_WIDTH-240)/2);		// 止まる位置（フィールドの真ん中）
+
         /// <summary>
         /// 初期化メソッド
         ///	この関数はプールで作られたキャラクタワークの初期化を行います
@@ -58,6 +60,42 @@ namespace LanveNo.EnemyAlgo
                 FBW*	pFBuffer = (FBW *)flBufferPointer;
 
                 pFBuffer->EventCounter = 0;
+            }
+        }
+        /// <summary>
+        /// 更新メソッド
+        /// 左から滑り込み、しばらく止まってから右へ抜けて消えます
+        /// </summary>
+        /// <param name="main">Mainへの参照</param>
+        /// <param name="cw">CharWorkへの参照</param>
+        unsafe static void Update(Main main, CharWork cw)
+        {
+            CWManager.Anm_UpdateAnimation( cw, 1 );
+
+            fixed ( UInt32 *flBufferPointer = cw.arrayFreeBuffer){
+
+                FBW*	pFBuffer = (FBW *)flBufferPointer;
+
+                if ( pFBuffer->EventCounter < BREAK_START_OFFSET ){
+                    if ( cw.chrPos.X < FRAME_STOP_POS ){
+                        //滑り込み
+                        cw.chrPos.X += cw.chrVelocity.X;
+                        if ( cw.chrPos.X > FRAME_STOP_POS ){
+                            cw.chrPos.X = FRAME_STOP_POS;
+                        }
+                    }
+                    else{
+                        //待ち
+                        pFBuffer->EventCounter++;
+                    }
+                }
+                else{
+                    //抜けていく
+                    cw.chrPos.X += SPRITE_MOVE_SPEED;
+                    if ( cw.chrPos.X > FRAME_OUT_POS ){
+                        CWManager.ReleaseWork( cw );
+                    }
+                }
             }
         }
     }

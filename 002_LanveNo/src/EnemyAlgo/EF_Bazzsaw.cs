@@ -25,6 +25,7 @@ namespace LanveNo.EnemyAlgo
         static float DEFAULT_SPEED = 6.0f;
         static LanveNo.Action.Act act =new LanveNo.Action.Act();
         private static int[] cBuzzsawCount = new int[4];
+        const float BOOMERANG_CURVE = 0.1f;//1フレームに曲がる角度（ラジアン）
         #endregion
 
         #region buffer構造体
@@ -73,6 +74,51 @@ namespace LanveNo.EnemyAlgo
         }
         #endregion
 
+        #region 自動処理関数
+        static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (uint* pbuffer = cw.arrayFreeBuffer)
+            {
+                FBW* pFBW = (FBW*)pbuffer;
+                CWManager.Anm_UpdateAnimation(cw, 1);
+                //一回りしたら同じ敵にもまた当たる
+                if (cw.spLoopCounter > 0)
+                {
+                    CWManager.Anm_SetAnim_EFF(cw, 2, act);
+                }
+
+                //投げたPLが動いた分だけ一緒に動く
+                cw.chrPos += cw.OwnerCW.chrPos - pFBW->PlShadowPos;
+                pFBW->PlShadowPos = cw.OwnerCW.chrPos;
+
+                if (pFBW->BoomerangLife > 0)
+                {
+                    //曲がりながら飛び、PLの周りを回り続ける
+                    pFBW->BoomerangLife--;
+                    float rad = pFBW->isRightWay ? BOOMERANG_CURVE : -BOOMERANG_CURVE;
+                    float cos = (float)Math.Cos(rad);
+                    float sin = (float)Math.Sin(rad);
+                    cw.chrDir = new Vector2(cw.chrDir.X * cos - cw.chrDir.Y * sin, cw.chrDir.X * sin + cw.chrDir.Y * cos);
+                    cw.chrPos += cw.chrDir * pFBW->Speed;
+                }
+                else
+                {
+                    //寿命が来たらPLの手元に戻る
+                    Vector2 toPl = pFBW->PlShadowPos - cw.chrPos;
+                    float length = toPl.Length();
+                    if (length <= pFBW->Speed * 1.2f)
+                    {
+                        cBuzzsawCount[pFBW->PlIndex]--;
+                        CWManager.ReleaseWork(cw);
+                        return;
+                    }
+                    cw.chrDir = toPl * (1.2f / length);
+                    cw.chrPos += cw.chrDir * pFBW->Speed;
+                }
+            }
+        }
+        #endregion
+
         public static unsafe void SetParm(CharWork cw, int PlayerIndex, ref Vector2 Pos, ref Vector2 Dir, int BoomerangLife)
         {
             unsafe//ワーク構造体を定義して使いやすいようにする
@@ -82,6 +128,7 @@ namespace LanveNo.EnemyAlgo
                     FBW* pFBW = (FBW*)pbuffer;
                     pFBW->PlIndex = PlayerIndex;
                     pFBW->PlShadowPos = Pos;
+                    cw.OwnerCW = GameManager.PL_GetCW_byIndex(PlayerIndex);
                     pFBW->BoomerangLife = BoomerangLife;
                     cw.chrDir = Dir*1.2f;
                     cw.chrPos = Pos+(Dir*BOOMERAN_ROLL_RADIUS);

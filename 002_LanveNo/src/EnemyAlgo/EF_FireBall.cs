@@ -21,6 +21,7 @@ namespace LanveNo.EnemyAlgo {
         private static Action.Act FBL_PL_act = new Action.Act();
         private static Action.Act FWact = new Action.Act();
         private static global::System.Random rnd = new global::System.Random(seed++);
+        private const float FIREWALL_FRICTION = 0.8f;   /* 飛ばされた火の壁の減速率 */
 		#endregion
 
 		#region 構造体
@@ -172,6 +173,55 @@ namespace LanveNo.EnemyAlgo {
                 else
                 { // 大火球の出現効果音
                     SoundManager.PlaySE(SoundManager.SEList.SE09_Fire_L, 2, 1);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 更新
+        /// </summary>
+        private static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (uint* buf = cw.arrayFreeBuffer) {
+                FBW* s = (FBW*)buf;
+                CWManager.Anm_UpdateAnimation(cw, 1);
+
+                if (s->type == FIREBALL_TYPE.FIREWALL) {
+                    /* 火の壁：飛ばされた勢いが止まるまで滑り、寿命の回数だけ燃える */
+                    cw.chrPos += cw.chrDir * s->Velocity;
+                    cw.chrDir *= FIREWALL_FRICTION;
+                    if (cw.spLoopCounter > 0) {
+                        s->cFireWallLife++;
+                        if (s->cFireWallLife >= s->FireWallLife) {
+                            CWManager.ReleaseWork(cw);
+                        } else {
+                            /* 燃え直し（同じ相手にもまた当たる） */
+                            CWManager.Anm_SetAnim_EFF(cw, FWact.Anm_AnmNum, FWact);
+                        }
+                    }
+                    return;
+                }
+
+                /* 火の玉：当たった所に火の壁を残す（作れる数だけ貫通） */
+                if (cw.Prm_AtkHitCount > 0) {
+                    CharWork fw = CWManager.GetWork();
+                    if (fw != null) {
+                        Vector2 stop = Vector2.Zero;
+                        Init(fw);
+                        SetParm(fw, ref cw.chrPos, ref stop, 0.0f, FIREBALL_TYPE.FIREWALL, s->FireWallLife, 1.0f, 1);
+                    }
+                    s->FireWall_Num--;
+                    if (s->FireWall_Num <= 0) {
+                        CWManager.ReleaseWork(cw);
+                        return;
+                    }
+                }
+
+                cw.chrPos += cw.chrDir * s->Speed;
+                /* 画面外で消える */
+                if (cw.chrPos.X < -32 || cw.chrPos.X > Main.FIELD_WIDTH + 32
+                    || cw.chrPos.Y < -32 || cw.chrPos.Y > Main.GAMESCREEN_HEIGHT + 32) {
+                    CWManager.ReleaseWork(cw);
                 }
             }
         }

@@ -56,6 +56,18 @@ namespace LanveNo.EnemyAlgo {
             }
         }
 
+        //Dirは向きだけ使う（次の爆発はchrPos + chrDir*32）
+        public static void SetParm(CharWork cw, ref Vector2 Pos, ref Vector2 Dir) {
+            cw.chrPos = Pos;
+            cw.chrDir = Dir;
+            cw.chrDir.Normalize();
+
+            //フィールドの外では爆発しない（連鎖はここで終わる）
+            if (!(Pos.X >= 0 && Pos.X <= Main.FIELD_WIDTH && Pos.Y >= 0 && Pos.Y <= Main.FIELD_HEIGHT)) {
+                ReleaseWork(cw);
+            }
+        }
+
         private static unsafe void Update(Main main, CharWork cw) {
             fixed (uint* p_array = cw.arrayFreeBuffer) {
                 var p_fbw = (FBW*)p_array;

@@ -23,6 +23,28 @@ namespace LanveNo.EnemyAlgo {
 		private static int seed;
 
 		/// <summary>
+		/// 初期化
+		/// </summary>
+		/// <param name="cw">キャラワーク</param>
+		public unsafe static void Init(CharWork cw) {
+			cw.Init(Main.CHAR_KIND.EF_GAMEINFO);
+			cw.CW_Group = CharWork.CW_GROUP.EFFECT;
+			cw.chrDrawLayer = 6;
+			CWManager.Anm_SetAnim_EFF(
+				cw,
+				(int)GameManager.GameInfo_Anim.PL_RESPAWN,
+				null
+			);
+			cw.SetUpdateFunction(Update);
+
+			fixed (uint* pWk = &cw.arrayFreeBuffer[0]) {
+				FBW* FB = (FBW*)pWk;
+				// 番号表示ワークはSetParmで作る
+				FB->PlNum_CWID = -1;
+			}
+		}
+
+		/// <summary>
 		/// プレイヤー出現エフェクトを子のパラメータを設定
 		/// </summary>
 		/// <param name="cw">キャラワーク</param>

@@ -11,8 +11,12 @@ namespace LanveNo.EnemyAlgo
         {
             public int PlIndex;
             public int Power;
+            public int FlyTimer;    //投げてからのフレーム数
 
         }
+
+        const float TOMAHAWK_GRAVITY = 0.25f;   //落ちる加速度
+        const int TOMAHAWK_FLY_TIME = 30;       //この時間で着地する
 
         static int seed;
         static Random rnd;
@@ -44,6 +48,49 @@ namespace LanveNo.EnemyAlgo
             }
         }
 
+        public static unsafe void Init(CharWork cw)
+        {
+            cw.Init(Main.CHAR_KIND.EF_SP_ATK);
+            cw.chrDrawLayer = 6;
+            cw.SetUpdateFunction(Update);
+            fixed (uint* pFreeBuffer = cw.arrayFreeBuffer)
+            {
+                FBW* wp = (FBW*)pFreeBuffer;
+                wp->FlyTimer = 0;
+            }
+        }
+
+        static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (uint* pFreeBuffer = cw.arrayFreeBuffer)
+            {
+                FBW* wp = (FBW*)pFreeBuffer;
+
+                CWManager.Anm_UpdateAnimation(cw, 1);
+
+                //着地したら消える
+                if (cw.spAnmNum == (int)EF_Decoy.AnimList._01_Tomahawk_END)
+                {
+                    if (cw.spLoopCounter > 0)
+                    {
+                        isActiveArray[wp->PlIndex]--;
+                        CWManager.ReleaseWork(cw);
+                    }
+                    return;
+                }
+
+                //放物線を描いて飛ぶ
+                cw.chrPos += cw.chrDir;
+                cw.chrDir.Y += TOMAHAWK_GRAVITY;
+                wp->FlyTimer++;
+
+                if (wp->FlyTimer >= TOMAHAWK_FLY_TIME)
+                {
+                    CWManager.Anm_SetAnim_EFF(cw, (int)EF_Decoy.AnimList._01_Tomahawk_END, null, true, false, cw.spXrev);
+                }
+            }
+        }
+
         public static unsafe void SetParm(CharWork cw, int PlIndex, ref Vector2 Pos, ref Vector2 Dir, int Power, int DamagePoint ,bool isDoubleTomahawk)
         {
             fixed (uint* pFreeBuffer = cw.arrayFreeBuffer)
@@ -51,6 +98,7 @@ namespace LanveNo.EnemyAlgo
                 FBW* wp = (FBW*)pFreeBuffer;
                 wp->Power = Power;
                 wp->PlIndex = PlIndex;
+                cw.OwnerCW = GameManager.PL_GetCW_byIndex(PlIndex);
                 cw.chrPos = Pos;
                 cw.chrPos.Y -= 16;
 
@@ -104,6 +152,7 @@ namespace LanveNo.EnemyAlgo
                         Init(cw2);
                         cw2.chrPos = cw.chrPos;
                         cw2.chrDir = cw.chrDir * 0.75f;
+                        cw2.OwnerCW = cw.OwnerCW;
                         wp->Power = Power;
                         wp->PlIndex = PlIndex;
                         isActiveArray[PlIndex]++;

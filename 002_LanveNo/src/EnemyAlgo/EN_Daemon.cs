@@ -101,6 +101,31 @@ namespace LanveNo.EnemyAlgo
             }
         }
 
+        //	溜まったダメージでのけぞり、FIREWAITごとに近くの敵へ火の玉を吐く
+        private unsafe static void Update(Main main, CharWork cw)
+        {
+            fixed (uint* ptr = &cw.arrayFreeBuffer[0])
+            {
+                FBW* pWK = (FBW*)ptr;
+                Vector2 FireDir;
+
+                CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+                Calc_Damage(cw);
+                Walker_RegistDamage(cw, ref pWK->RegistDamageLimit, ref pWK->RegistDamageTime, REGIST_DAMAGE_LIMIT, REGIST_DAMAGE_TIME);
+
+                Walker_StartFire(cw, ref pWK->FireWait, FIREWAIT, out FireDir);
+                //	火吹きアニメの終わりに火の玉
+                if (cw.Act_cAct.Act_ActKind == CWManager.AnmKind.Atk02 && cw.spLoopCounter > 0)
+                {
+                    Walker_ShootFire(cw, cw.chrDir, EF_FireBall.FIREBALL_TYPE.FIREBALL_S_ENEMY, 3.0f, 1);
+                }
+
+                Walker_Update(cw, ref pWK->FinalTargetPos, ref pWK->CurrentTargetPos, ref pWK->WaitTimer,
+                              CWManager.AnmKind.Atk01, CWManager.AnmKind.Atk01);
+                cw.Prm_GetDmg_Point = 0;
+            }
+        }
+
         public static void SetParm(CharWork cw, ref Vector2 Pos)
         {
             cw.chrPos = Pos;

@@ -100,6 +100,40 @@ namespace LanveNo.EnemyAlgo
             return false;
         }
 
+        //溜まったダメージでのけぞり、FIREWAITごとに近くの敵へ炎を吐く
+        static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (uint* fptr = &cw.arrayFreeBuffer[0])
+            {
+                FBW* fbw = (FBW*)fptr;
+                Vector2 FireDir;
+
+                CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+                Calc_Damage(cw);
+                Walker_RegistDamage(cw, ref fbw->RegistDamageLimit, ref fbw->RegistDamageTime, REGIST_DAMAGE_LIMIT, REGIST_DAMAGE_TIME);
+
+                //プレイヤーの方向を覚えて炎放射開始
+                if (Walker_StartFire(cw, ref fbw->FireWait, FIREWAIT, out FireDir))
+                {
+                    fbw->LastDir_Flame = FireDir;
+                    fbw->FlameHitCol_Counter = FLAME_HIT_COL_FRAME - 1;
+                }
+                //当たるフレームになったら炎を出す
+                if (cw.Act_cAct.Act_ActKind == CWManager.AnmKind.Atk02 && fbw->FlameHitCol_Counter < 0)
+                {
+                    fbw->FlameHitCol_Counter++;
+                    if (fbw->FlameHitCol_Counter == 0)
+                    {
+                        Walker_ShootFire(cw, fbw->LastDir_Flame, EF_FireBall.FIREBALL_TYPE.FIREBALL_L_ENEMY, 4.0f, 1);
+                    }
+                }
+
+                Walker_Update(cw, ref fbw->FinalTargetPos, ref fbw->CurrentTargetPos, ref fbw->WaitTimer,
+                              CWManager.AnmKind.Atk01, CWManager.AnmKind.Atk01);
+                cw.Prm_GetDmg_Point = 0;
+            }
+        }
+
         public static void SetParm(CharWork cw, ref Vector2 Pos)
         {
             cw.chrPos = Pos;

@@ -121,6 +121,45 @@ namespace LanveNo.EnemyAlgo
 
 
 		// -------------------------------------------------------------
+		// Update 溜まったダメージでのけぞり、FIREWAITごとに炎を三方向へ吐く
+		// -------------------------------------------------------------
+		private static void Update(Main main, CharWork cw)
+		{
+			unsafe
+			{
+				fixed(uint* x = cw.arrayFreeBuffer)
+				{
+					FBW *f = (FBW *)x;
+					Vector2 FireDir;
+
+					CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+					Calc_Damage(cw);
+					Walker_RegistDamage(cw, ref f->RegistDamageLimit, ref f->RegistDamageTime, REGIST_DAMAGE_LIMIT, REGIST_DAMAGE_TIME);
+
+					// プレイヤーの方向を覚えて炎放射開始
+					if(Walker_StartFire(cw, ref f->FireWait, FIREWAIT, out FireDir))
+					{
+						f->LastDir_Flame       = FireDir;
+						f->FlameHitCol_Counter = FLAME_HIT_COL_FRAME - 1;
+					}
+					// 当たるフレームで炎
+					if(cw.Act_cAct.Act_ActKind == CWManager.AnmKind.Atk02 && f->FlameHitCol_Counter < 0)
+					{
+						f->FlameHitCol_Counter++;
+						if(f->FlameHitCol_Counter == 0)
+						{
+							Walker_ShootFire(cw, f->LastDir_Flame, EF_FireBall.FIREBALL_TYPE.FIREBALL_L_ENEMY, 4.0f, 3);
+						}
+					}
+
+					Walker_Update(cw, ref f->FinalTargetPos, ref f->CurrentTargetPos, ref f->WaitTimer,
+								  CWManager.AnmKind.Atk01, CWManager.AnmKind.Atk01);
+					cw.Prm_GetDmg_Point = 0;
+				}
+			}
+		}
+
+		// -------------------------------------------------------------
 		// SetParm 動作指定
 		// -------------------------------------------------------------
 		public static void SetParm(CharWork cw, ref Vector2 Pos)

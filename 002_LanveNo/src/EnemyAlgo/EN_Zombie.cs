@@ -94,6 +94,24 @@ namespace LanveNo.EnemyAlgo
             return false;
         }
 
+        /// <summary>
+        /// 更新メソッド
+        /// 起き上がり(Make)の後は歩いてお姫様やプレイヤーを襲う
+        /// </summary>
+        private unsafe static void Update(Main main, CharWork cw)
+        {
+            fixed ( UInt32 *flBufferPointer = cw.arrayFreeBuffer){
+
+                FBW *pFBuffer = (FBW *)flBufferPointer;
+
+                CWManager.Anm_UpdateAnimation( cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1 );
+                Calc_Damage( cw );
+                Walker_Update( cw, ref pFBuffer->FinalTargetPos, ref pFBuffer->CurrentTargetPos, ref pFBuffer->WaitTimer,
+                               CWManager.AnmKind.Atk01, CWManager.AnmKind.Atk02 );
+                cw.Prm_GetDmg_Point = 0;
+            }
+        }
+
         public static void SetParm( CharWork cw, ref Vector2 Pos){
 
             cw.chrPos = Pos;

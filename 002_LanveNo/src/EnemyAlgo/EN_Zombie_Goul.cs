@@ -95,6 +95,39 @@ namespace LanveNo.EnemyAlgo
             return false;
         }
 
+        //ゲロの水たまりが残る回数（アニメのループ数）
+        private const int GERO_LIFE = 5;
+
+        /// <summary>
+        /// 更新メソッド
+        /// パンチ(Atk05)で襲い、倒れた場所にゲロを一度だけ残す
+        /// </summary>
+        private unsafe static void Update(Main main, CharWork cw)
+        {
+            fixed ( UInt32 *flBufferPointer = cw.arrayFreeBuffer){
+
+                FBW *pFBuffer = (FBW *)flBufferPointer;
+
+                CWManager.Anm_UpdateAnimation( cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1 );
+                Calc_Damage( cw );
+
+                if( cw.Act_cAct.Act_ActKind == CWManager.AnmKind.Dead && !pFBuffer->wasShootGero ){
+                    pFBuffer->wasShootGero = true;
+                    CharWork geroCW = CWManager.GetWork();
+                    if( geroCW != null ){
+                        StageObject.Init( geroCW );
+                        StageObject.SetPosition( geroCW, ref cw.chrPos, false );
+                        StageObject.SetParm( geroCW, StageObject.AnimList.Gero );
+                        StageObject.SetPoisonLife( geroCW, GERO_LIFE );
+                    }
+                }
+
+                Walker_Update( cw, ref pFBuffer->FinalTargetPos, ref pFBuffer->CurrentTargetPos, ref pFBuffer->WaitTimer,
+                               CWManager.AnmKind.Atk05, CWManager.AnmKind.Atk02 );
+                cw.Prm_GetDmg_Point = 0;
+            }
+        }
+
         //サバイバルから直接出現で使用する
         private const int MAX_BORN_CENTER_RANDOM =(10);
         private static int BornCenterRandom = MAX_BORN_CENTER_RANDOM;

@@ -111,6 +111,26 @@ namespace LanveNo.EnemyAlgo
 
         //---------------------------------------------------
         //
+        static unsafe void Update( Main main, CharWork cw )
+        {
+            fixed (uint* lpFreeBuffer = cw.arrayFreeBuffer)
+            {
+                FBW* fbw = (FBW*)lpFreeBuffer;
+
+                CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+                Calc_Damage(cw);
+
+                // プレイヤーには攻撃１、バリケードには溜め攻撃２
+                Walker_Update(cw, ref fbw->FinalTargetPos, ref fbw->CurrentTargetPos, ref fbw->WaitTimer,
+                              CWManager.AnmKind.Atk01, CWManager.AnmKind.Atk02);
+
+                cw.Prm_GetDmg_Point = 0;
+            }
+        }
+
+
+        //---------------------------------------------------
+        //
         public static void SetParm( CharWork cw, ref Vector2 Pos )
         {
             cw.chrPos = Pos;

@@ -114,6 +114,24 @@ namespace LanveNo.EnemyAlgo
         }
 
         /// <summary>
+        /// 更新関数
+        /// </summary>
+        /// <param name="cw">参照charwork</param>
+        private static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (UInt32* pI = cw.arrayFreeBuffer)
+            {
+                FBW* pF = (FBW*)pI;
+
+                CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+                Calc_Damage(cw);
+                Walker_Update(cw, ref pF->FinalTargetPos, ref pF->CurrentTargetPos, ref pF->WaitTimer,
+                              CWManager.AnmKind.Atk01, CWManager.AnmKind.Atk02);
+                cw.Prm_GetDmg_Point = 0;
+            }
+        }
+
+        /// <summary>
         /// パラメータの設定
         /// </summary>
         /// <param name="cw">参照charwork</param>

@@ -86,6 +86,22 @@ namespace LanveNo.EnemyAlgo
         }
         #endregion
 
+        #region 更新関数
+        private static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (uint* pbuffer = cw.arrayFreeBuffer)
+            {
+                FBW* pFBW = (FBW*)pbuffer;
+
+                CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+                Calc_Damage(cw);
+                Walker_Update(cw, ref pFBW->FinalTargetPos, ref pFBW->CurrentTargetPos, ref pFBW->WaitTimer,
+                              CWManager.AnmKind.Atk01, CWManager.AnmKind.Atk02);
+                cw.Prm_GetDmg_Point = 0;
+            }
+        }
+        #endregion
+
         #region 外部から操作する全般
         public static void SetParm(CharWork cw, ref Vector2 Pos)
         {

@@ -81,6 +81,81 @@ namespace LanveNo.EnemyAlgo
             }
         }
 
+        //モンスターを気球から投げ落とす（場所は気球の下の左・中心・右からランダム）
+        public static bool ShootGoblin(CharWork balloon, CharWork cw, Main.CHAR_KIND kind)
+        {
+            if (balloon == null)
+            {
+                CWManager.ReleaseWork(cw);
+                return false;
+            }
+
+            Vector2 TargetPos;
+            AnimList Anim;
+            switch ((ShootWay)rnd.Next((int)ShootWay.Random))
+            {
+                case ShootWay.Left:
+                    TargetPos = LeftBomb;
+                    Anim = AnimList.Shoot_Left;
+                    break;
+                case ShootWay.Center:
+                    TargetPos = CenterBomb;
+                    Anim = AnimList.Shoot_Center;
+                    break;
+                default:
+                    TargetPos = RightBomb;
+                    Anim = AnimList.Shoot_Right;
+                    break;
+            }
+            //落下先は気球の定位置（画面上端）から
+            TargetPos.X += balloon.chrPos.X;
+
+            MonsterShoot.SetPerm(cw, ref balloon.chrPos, ref TargetPos, kind);
+            cw.CW_Group = CharWork.CW_GROUP.MONSTER;
+            GameManager.MON_RegistMonsterCW(cw);
+
+            CWManager.Anm_SetAnim_EFF(balloon, (int)Anim, balloon.Act_cAct);
+
+            return true;
+        }
+
+        private static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (uint* pFreeBuffer = cw.arrayFreeBuffer)
+            {
+                FBW* wp = (FBW*)pFreeBuffer;
+
+                CWManager.Anm_UpdateAnimation(cw);
+
+                //投下が終わったら通常に戻る
+                if (cw.spAnmNum != (int)AnimList.Stand_LP && cw.spLoopCounter > 0)
+                {
+                    CWManager.Anm_SetAnim_EFF(cw, (int)AnimList.Stand_LP, cw.Act_cAct);
+                }
+
+                if (wp->isGetOut)
+                {
+                    //上空へ飛び去り、見えなくなったら除籍
+                    wp->BasePos.Y -= 1.5f;
+                    if (wp->BasePos.Y < -128)
+                    {
+                        GameManager.MON_UnregistGobBalloon();
+                        return;
+                    }
+                }
+                else if (wp->BasePos.Y < 0)
+                {
+                    //定位置（画面上端）まで降りてくる
+                    wp->BasePos.Y += 1.5f;
+                }
+
+                //ゆらゆら
+                wp->SinValue += 0.02f;
+                cw.chrPos.X = wp->BasePos.X + (float)Math.Sin(wp->SinValue) * 32;
+                cw.chrPos.Y = wp->BasePos.Y + (float)Math.Sin(wp->SinValue * 3) * 4;
+            }
+        }
+
        
     }
 }

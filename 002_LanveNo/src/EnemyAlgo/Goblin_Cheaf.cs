@@ -101,6 +101,20 @@ namespace LanveNo.EnemyAlgo
             return false;
         }
 
+        static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (uint* fptr = &cw.arrayFreeBuffer[0])
+            {
+                FBW* fbw = (FBW*)fptr;
+
+                CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+                Calc_Damage(cw);
+                Walker_Update(cw, ref fbw->FinalTargetPos, ref fbw->CurrentTargetPos, ref fbw->WaitTimer,
+                              CWManager.AnmKind.Atk01, CWManager.AnmKind.Atk02);
+                cw.Prm_GetDmg_Point = 0;
+            }
+        }
+
         public static void SetParm(CharWork cw, ref Vector2 Pos)
         {
             cw.chrPos = Pos;

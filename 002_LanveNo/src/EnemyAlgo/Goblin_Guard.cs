@@ -85,6 +85,23 @@ namespace LanveNo.EnemyAlgo
             return false;
         }
 
+        private static void Update(Main main, System.CharWork cw)
+        {
+            unsafe
+            {
+                fixed (uint* pBuffer = cw.arrayFreeBuffer)
+                {
+                    FBW* pFreeWork = (FBW*)pBuffer;
+
+                    System.CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+                    Calc_Damage(cw);
+                    Walker_Update(cw, ref pFreeWork->FinalTargetPos, ref pFreeWork->CurrentTargetPos, ref pFreeWork->WaitTimer,
+                                  System.CWManager.AnmKind.Atk01, System.CWManager.AnmKind.Atk02);
+                    cw.Prm_GetDmg_Point = 0;
+                }
+            }
+        }
+
         public static void SetParm(System.CharWork cw, ref Microsoft.Xna.Framework.Vector2 Pos)
         {
             cw.chrPos = Pos;

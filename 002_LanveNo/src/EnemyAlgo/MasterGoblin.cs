@@ -189,6 +189,309 @@ namespace LanveNo.EnemyAlgo
         }
 
 
+        //---------------------------------------------------
+        //
+        private static unsafe void Update( Main main, CharWork cw )
+        {
+            fixed (uint* lpFreeBuffer = cw.arrayFreeBuffer)
+            {
+                FBW* fbw =(FBW*)lpFreeBuffer;
+
+                CWManager.Anm_UpdateAnimation(cw, 1);
+
+                // 炎を吐いている間に殴られた回数
+                if ((cw.Prm_GetDmg_Point > 0) && (cw.spAnmNum == (int)AnimList.ATTACK2_ST || cw.spAnmNum == (int)AnimList.ATTACK2_LP))
+                {
+                    fbw->Fire_DamageCount++;
+                }
+
+                Calc_Damage(cw);
+
+                if (fbw->FlashTimer > 0)
+                {
+                    fbw->FlashTimer--;
+                    if ((fbw->FlashTimer & 1) == 1)
+                    {
+                        cw.color = Color.Black;
+                    }
+                    else
+                    {
+                        cw.color = Color.White;
+                    }
+                }
+
+                if (cw.spAnmNum != (int)AnimList.DEAD)
+                {
+                    fbw->GobShoot_Timer--;
+                    fbw->CtpltCrsh_Timer--;
+                    fbw->BigFlame_Timer--;
+                }
+
+                switch (cw.spAnmNum)
+                {
+                    case (int)AnimList.STAND:
+                        fbw->WaitTimer--;
+                        if (fbw->WaitTimer < 0)
+                        {
+                            Vector2 PlPos;
+                            GameManager.PL_GetNearestPlayerPos(out PlPos, ref cw.chrPos);
+                            fbw->isRightWay = (PlPos.X > cw.chrPos.X);
+
+                            CharWork Cat = CWManager.BAR_GetBarricadeCW(CWManager.BAR_TYPE.CATAPULT);
+
+                            if (fbw->GobShoot_Timer < 0)
+                            {
+                                // ゴブリムを投げる
+                                fbw->GobShoot_Timer = GOBSHOOT_WAITTIMER;
+                                CWManager.Anm_SetAnim_EFF(cw, (int)AnimList.ATTACK3, StandACT, true, true, fbw->isRightWay);
+                            }
+                            else if ((fbw->CtpltCrsh_Timer < 0) && (Cat != null))
+                            {
+                                // 地面を叩いてカタパルトへクラッシャー弾
+                                fbw->CtpltCrsh_Timer = CTPLT_CRSHR_WAITTIME;
+                                fbw->CatPos = Cat.chrPos;
+                                fbw->isRightWay = (Cat.chrPos.X > cw.chrPos.X);
+                                Main.GAME_EARTHQUAKE = 0.5f;
+                                CWManager.Anm_SetAnim_EFF(cw, (int)AnimList.ATTACK1, StumpACT, true, true, fbw->isRightWay);
+                            }
+                            else if (fbw->BigFlame_Timer < 0)
+                            {
+                                // 炎を吐く
+                                fbw->BigFlame_Timer = BIGFLAME_WAITTIME;
+                                fbw->Fire_DamageCount = FIRE_DAMAGECOUNT;
+                                fbw->FireWay = PlPos - GetMouthPos(cw, fbw);
+                                fbw->FireWay.Normalize();
+                                CWManager.Anm_SetAnim_EFF(cw, (int)AnimList.ATTACK2_ST, StandACT, true, true, fbw->isRightWay);
+                            }
+                            else if (rnd.Next(3) == 0)
+                            {
+                                // 反対側へ飛び移る
+                                if (cw.chrPos.X < 256f)
+                                {
+                                    SetNextPos(cw, fbw, new Vector2(rnd.Next(352, 453), rnd.Next(80, 289)));
+                                }
+                                else
+                                {
+                                    SetNextPos(cw, fbw, new Vector2(rnd.Next(60, 161), rnd.Next(80, 289)));
+                                }
+                                fbw->isRightWay = (fbw->NextPos.X > cw.chrPos.X);
+                                CWManager.Anm_SetAnim_EFF(cw, (int)AnimList.JUMP_READY, StandACT, true, true, fbw->isRightWay);
+                            }
+                            else
+                            {
+                                // 一歩プレイヤーの方へ（WALK1:下 WALK2:横 WALK3:上）
+                                Vector2 Way = PlPos - cw.chrPos;
+                                Vector2 Next = cw.chrPos;
+                                AnimList Walk;
+                                if (Math.Abs(Way.X) > Math.Abs(Way.Y))
+                                {
+                                    Next.X += (Way.X > 0) ? WALK_LENGTH : -WALK_LENGTH;
+                                    Walk = AnimList.WALK2;
+                                }
+                                else if (Way.Y > 0)
+                                {
+                                    Next.Y += WALK_LENGTH;
+                                    Walk = AnimList.WALK1;
+                                }
+                                else
+                                {
+                                    Next.Y -= WALK_LENGTH;
+                                    Walk = AnimList.WALK3;
+                                }
+                                Next.X = MathHelper.Clamp(Next.X, 60f, 452f);
+                                Next.Y = MathHelper.Clamp(Next.Y, 80f, 288f);
+                                SetNextPos(cw, fbw, Next);
+                                SoundManager.PlaySE(SoundManager.SEList.SE13_BossWalk, 2, 1);
+                                CWManager.Anm_SetAnim_EFF(cw, (int)Walk, StandACT, true, true, fbw->isRightWay);
+                            }
+                        }
+                        break;
+
+                    case (int)AnimList.JUMP_READY:
+                        if (cw.spLoopCounter > 0)
+                        {
+                            fbw->JumpSpeed = 4.75f * cw.Prm_WalkSpeed;
+                            SoundManager.PlaySE(SoundManager.SEList.SE50_Drgnd_Jump, 2, 1);
+                            CWManager.Anm_SetAnim_EFF(cw, (int)AnimList.JUMP, null, true, true, fbw->isRightWay);
+                            cw.chrDrawLayer = (int)Main.CHAR_DRAWORDER.HIGHER_OVER;
+                        }
+                        break;
+
+                    case (int)AnimList.JUMP:
+                        {
+                            fbw->CrntPos += fbw->WayVec * fbw->JumpSpeed;
+                            cw.chrPos = fbw->CrntPos;
+                            float RestLen = (fbw->NextPos - fbw->CrntPos).Length();
+
+                            float Par = (fbw->Length - RestLen) / (fbw->Length + 0.001f);
+                            cw.chrPos.Y += (float)Math.Sin(Par * -Math.PI) * fbw->Length * 0.5f;
+
+                            if (RestLen < fbw->JumpSpeed)
+                            {
+                                // 着地の衝撃
+                                cw.chrPos = fbw->CrntPos = fbw->NextPos;
+                                cw.chrDrawLayer = (int)Main.CHAR_DRAWORDER.ENEMY;
+                                Main.GAME_EARTHQUAKE = 0.5f;
+                                SoundManager.PlaySE(SoundManager.SEList.SE13_BossWalk, 2, 1);
+                                CWManager.Anm_SetAnim_EFF(cw, (int)AnimList.LANDING, StumpACT, true, true, fbw->isRightWay);
+                            }
+                        }
+                        break;
+
+                    case (int)AnimList.WALK1:
+                    case (int)AnimList.WALK2:
+                    case (int)AnimList.WALK3:
+                        fbw->Length -= cw.Prm_WalkSpeed;
+                        if (fbw->Length <= 0)
+                        {
+                            cw.chrPos = fbw->CrntPos = fbw->NextPos;
+                            SetStand(cw, fbw);
+                        }
+                        else
+                        {
+                            fbw->CrntPos += fbw->WayVec * cw.Prm_WalkSpeed;
+                            cw.chrPos = fbw->CrntPos;
+                        }
+                        break;
+
+                    case (int)AnimList.ATTACK1:
+                        if (cw.spLoopCounter > 0)
+                        {
+                            CharWork Crusher = CWManager.GetWork();
+                            if (Crusher != null)
+                            {
+                                Ctplt_Crusher.Init(Crusher);
+                                Ctplt_Crusher.SetParm(Crusher, ref cw.chrPos, ref fbw->CatPos);
+                            }
+                            SetStand(cw, fbw);
+                        }
+                        break;
+
+                    case (int)AnimList.ATTACK2_ST:
+                    case (int)AnimList.ATTACK2_LP:
+                        if (fbw->Fire_DamageCount >= 0)
+                        {
+                            // 殴られすぎて怯む
+                            fbw->Fire_DamageCount = FIRE_DAMAGECOUNT;
+                            CWManager.Anm_SetAnim_EFF(cw, (int)AnimList.DAMAGE, StandACT, true, true, fbw->isRightWay);
+                        }
+                        else if (cw.spAnmNum == (int)AnimList.ATTACK2_ST)
+                        {
+                            if (cw.spLoopCounter > 0)
+                            {
+                                CWManager.Anm_SetAnim_EFF(cw, (int)AnimList.ATTACK2_LP, StandACT, true, true, fbw->isRightWay);
+                            }
+                        }
+                        else
+                        {
+                            if (cw.spAnmFrame % 12 == 0)
+                            {
+                                CharWork Fire = CWManager.GetWork();
+                                if (Fire != null)
+                                {
+                                    Vector2 Mouth = GetMouthPos(cw, fbw);
+                                    EF_FireBall.Init(Fire);
+                                    EF_FireBall.SetParm(Fire, ref Mouth, ref fbw->FireWay, 4.0f, EF_FireBall.FIREBALL_TYPE.FIREBALL_L_ENEMY);
+                                }
+                            }
+                            if (cw.spLoopCounter > 0)
+                            {
+                                CWManager.Anm_SetAnim_EFF(cw, (int)AnimList.ATTACK2_ED, StandACT, true, true, fbw->isRightWay);
+                            }
+                        }
+                        break;
+
+                    case (int)AnimList.ATTACK3:
+                        if (cw.spLoopCounter > 0)
+                        {
+                            // 子分のゴブリムを戦場へ投げ込む
+                            for (int i = 0; i < 3; i++)
+                            {
+                                CharWork Gob = CWManager.GetWork();
+                                if (Gob == null)
+                                {
+                                    break;
+                                }
+                                Main.CHAR_KIND Kind = Main.CHAR_KIND.ENE_GOBLIN2;
+                                int r = rnd.Next(6);
+                                if (r == 4)
+                                {
+                                    Kind = Main.CHAR_KIND.ENE_GOBLIN2_CF;
+                                }
+                                else if (r == 5)
+                                {
+                                    Kind = Main.CHAR_KIND.ENE_GOBLIN2_GD;
+                                }
+                                Vector2 Mouth = GetMouthPos(cw, fbw);
+                                Vector2 Target = new Vector2(rnd.Next(1, 15) * 32, rnd.Next(1, 10) * 32);
+                                MonsterShoot.SetPerm(Gob, ref Mouth, ref Target, Kind);
+                                Gob.CW_Group = CharWork.CW_GROUP.LASTBOSS_CHILD;
+                            }
+                            SetStand(cw, fbw);
+                        }
+                        break;
+
+                    case (int)AnimList.LANDING:
+                    case (int)AnimList.ATTACK2_ED:
+                    case (int)AnimList.DAMAGE:
+                        if (cw.spLoopCounter > 0)
+                        {
+                            SetStand(cw, fbw);
+                        }
+                        break;
+
+                    case (int)AnimList.DEAD:
+                        if (cw.spAnmFrame == 0)
+                        {
+                            // 倒れた瞬間、子分も吹き飛ぶ
+                            CWManager.BlowLastBossChild();
+                            GameManager.Love_PublishLove(50);
+                        }
+                        if (cw.spLoopCounter > 0)
+                        {
+                            GameManager.MON_unRegistMonster(cw);
+                        }
+                        break;
+                }
+
+                cw.Prm_GetDmg_Point = 0;
+            }
+        }
+
+
+        //---------------------------------------------------
+        //  次の移動先（跳ぶ・歩く）
+        private static unsafe void SetNextPos( CharWork cw, FBW* fbw, Vector2 NextPos )
+        {
+            fbw->LastPos = fbw->CrntPos = cw.chrPos;
+            fbw->NextPos = NextPos;
+
+            fbw->WayVec = fbw->NextPos - fbw->LastPos;
+            fbw->Length = fbw->WayVec.Length();
+            fbw->WayVec.Normalize();
+        }
+
+        //---------------------------------------------------
+        //
+        private static unsafe void SetStand( CharWork cw, FBW* fbw )
+        {
+            fbw->WaitTimer = rnd.Next(20) + 30;
+            CWManager.Anm_SetAnim_EFF(cw, (int)AnimList.STAND, StandACT, true, true, fbw->isRightWay);
+        }
+
+        //---------------------------------------------------
+        //  口の位置（左向きなら左右反転）
+        private static unsafe Vector2 GetMouthPos( CharWork cw, FBW* fbw )
+        {
+            Vector2 Mouth = cw.chrPos + MOUTH_OFFSET;
+            if (!fbw->isRightWay)
+            {
+                Mouth.X -= MOUTH_OFFSET.X * 2;
+            }
+            return Mouth;
+        }
+
+
 
         //---------------------------------------------------
         //

@@ -158,6 +158,30 @@ namespace LanveNo.EnemyAlgo
 
 
         //============================================================
+        //更新処理
+        //プレイヤーにはパンチ(攻撃1)か、時々溜めパンチ(攻撃2)。バリケードは溜めパンチで壊す
+
+        private const int LOVE_COUNT = 5;		//倒された時に出す愛
+
+        private static unsafe void Update(Main main, LanveNo.System.CharWork cw)
+        {
+            fixed (uint* pW = cw.arrayFreeBuffer)
+            {
+                FBW* pBW = (FBW*)pW;
+
+                LanveNo.System.CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+                Calc_Damage(cw);
+                Walker_PublishLove(cw, ref pBW->wasLovePublish, LOVE_COUNT);
+                Walker_Update(cw, ref pBW->FinalTargetPos, ref pBW->CurrentTargetPos, ref pBW->WaitTimer,
+                    (rnd.Next(3) == 0) ? LanveNo.System.CWManager.AnmKind.Atk02 : LanveNo.System.CWManager.AnmKind.Atk01,
+                    LanveNo.System.CWManager.AnmKind.Atk02);
+                cw.Prm_GetDmg_Point = 0;
+            }
+        }
+
+
+
+        //============================================================
         //ダメージ計算
 
         protected static unsafe void Calc_Damage(LanveNo.System.CharWork cw)

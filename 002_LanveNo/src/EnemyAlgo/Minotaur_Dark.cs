@@ -112,6 +112,27 @@ namespace LanveNo.EnemyAlgo
             return false;
         }
 
+        private const int LOVE_COUNT = 7; // 倒された時に出す愛
+
+        /// <summary>
+        /// 更新 のけぞらずに歩き、パンチか溜めパンチで攻撃する
+        /// </summary>
+        private unsafe static void Update(Main main, CharWork cw)
+        {
+            fixed (uint* pFreeBuff = cw.arrayFreeBuffer)
+            {
+                FBW* pFBW = (FBW*)pFreeBuff;
+
+                CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
+                Calc_Damage(cw);
+                Walker_PublishLove(cw, ref pFBW->wasLovePublish, LOVE_COUNT);
+                Walker_Update(cw, ref pFBW->FinalTargetPos, ref pFBW->CurrentTargetPos, ref pFBW->WaitTimer,
+                    (rnd.Next(2) == 0) ? CWManager.AnmKind.Atk02 : CWManager.AnmKind.Atk01,
+                    CWManager.AnmKind.Atk02);
+                cw.Prm_GetDmg_Point = 0;
+            }
+        }
+
         /// <summary>
         /// パラレル用の再初期化
         /// </summary>

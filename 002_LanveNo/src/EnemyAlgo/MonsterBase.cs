@@ -407,5 +407,257 @@ namespace LanveNo.EnemyAlgo
 				cw.chrPos = NewPos;
 			}
 		}
+
+		//お姫様を目指し、近くのプレイヤーには寄り道する距離
+		private const float WALKER_PLAYER_REACH = 96;
+
+		//歩くモンスター共通の行動（Stand/Walk/攻撃/Damage/Dead）
+		//PlayerAtk：プレイヤー（お姫様）への攻撃、BarricadeAtk：バリケードへの攻撃
+		protected static void Walker_Update (System.CharWork cw,
+			ref Vector2 FinalTargetPos,
+			ref Vector2 CurrentTargetPos,
+			ref int WaitTimer,
+			System.CWManager.AnmKind PlayerAtk,
+			System.CWManager.AnmKind BarricadeAtk)
+		{
+			switch (cw.Act_cAct.Act_ActKind) {
+			case System.CWManager.AnmKind.Stand:
+				if (cw.Act_newAct) {
+					cw.Act_newAct = false;
+				}
+				WaitTimer--;
+				if (WaitTimer < 0) {
+					Walker_Think (cw, ref FinalTargetPos, ref CurrentTargetPos, ref WaitTimer, PlayerAtk, BarricadeAtk);
+				}
+				break;
+
+			case System.CWManager.AnmKind.Walk:
+				if (cw.Act_newAct) {
+					cw.Act_newAct = false;
+				}
+				//予約していないマスへは行かない（ダメージ等で予約がずれた時）
+				if (System.FieldManager.GetCharIDFromPosition ((int)CurrentTargetPos.X, (int)CurrentTargetPos.Y) != cw.CW_ID) {
+					Walker_Think (cw, ref FinalTargetPos, ref CurrentTargetPos, ref WaitTimer, PlayerAtk, BarricadeAtk);
+				} else if (Algo_CheckReachCurrentTarget (cw, ref CurrentTargetPos)) {
+					//マスに着いたら次を決める
+					cw.chrPos = CurrentTargetPos;
+					Walker_Think (cw, ref FinalTargetPos, ref CurrentTargetPos, ref WaitTimer, PlayerAtk, BarricadeAtk);
+				} else {
+					CharaMove2Way (cw, ref CurrentTargetPos);
+				}
+				break;
+
+			case System.CWManager.AnmKind.Damage:
+				if (cw.Act_newAct) {
+					cw.Act_newAct = false;
+					//ノックバック
+					Vector2 v = cw.chrPos - cw.Prm_GetDmg_EnemyPos;
+					if (v != Vector2.Zero) {
+						v.Normalize ();
+						cw.chrVelocity = v * 3;
+					}
+				}
+				if (cw.spLoopCounter > 0) {
+					WaitTimer = 0;
+					System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Stand, ref cw.chrDir);
+				}
+				break;
+
+			case System.CWManager.AnmKind.Dead:
+				if (cw.Act_newAct) {
+					cw.Act_newAct = false;
+					System.FieldManager.RemoveAll (cw.CW_ID);
+					System.CWManager.BlowChara (cw, ref cw.Prm_GetDmg_EnemyPos, cw.Prm_GetDmg_Point * 2);
+				}
+				//吹っ飛び
+				cw.chrVelocity *= 1.1f;
+				cw.chrVelocity.Y += 0.2f;
+				if (cw.spLoopCounter > 0) {
+					System.FieldManager.RemoveAll (cw.CW_ID);
+					System.GameManager.MON_unRegistMonster (cw);
+				}
+				break;
+
+			default:	//攻撃など：アニメが終わったら待機へ
+				if (cw.Act_newAct) {
+					cw.Act_newAct = false;
+				}
+				if (cw.spLoopCounter > 0) {
+					WaitTimer = rnd.Next (30);
+					System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Stand, ref cw.chrDir);
+				}
+				break;
+			}
+		}
+
+		//次の行動を決める：攻撃、バリケード破壊、移動、待ち
+		private static void Walker_Think (System.CharWork cw,
+			ref Vector2 FinalTargetPos,
+			ref Vector2 CurrentTargetPos,
+			ref int WaitTimer,
+			System.CWManager.AnmKind PlayerAtk,
+			System.CWManager.AnmKind BarricadeAtk)
+		{
+			//プレイヤー（お姫様）が届くところにいれば攻撃
+			if (Algo_CheckDistanceToAttackPlayer (cw)) {
+				System.CWManager.Anm_SetAnim_CHR (cw, PlayerAtk, ref cw.chrDir);
+				return;
+			}
+			//正面のバリケードを壊す
+			if (Algo_CheckFrontIsBarricade (cw)) {
+				System.CWManager.Anm_SetAnim_CHR (cw, BarricadeAtk, ref cw.chrDir);
+				return;
+			}
+			//画面外なら中へ
+			if (Algo_CheckInsideScreen (cw, ref FinalTargetPos, ref CurrentTargetPos)) {
+				return;
+			}
+
+			//近くのプレイヤーへ、いなければお姫様へ
+			Vector2 plPos;
+			float d = System.GameManager.PL_GetNearestPlayerPos (out plPos, ref cw.chrPos);
+			if (d >= 0 && d < WALKER_PLAYER_REACH) {
+				FinalTargetPos = plPos;
+			} else {
+				System.CharWork prnCW = System.GameManager.PL_GetCW_byIndex (4);
+				FinalTargetPos = (prnCW != null) ? prnCW.chrPos : Main.PRINCESS_POS;
+			}
+			if (System.CWManager.ChrAlgo_WhereWillIGo (ref cw.chrPos, ref FinalTargetPos, out CurrentTargetPos, cw.CW_ID)) {
+				if (cw.Act_cAct.Act_ActKind != System.CWManager.AnmKind.Walk) {
+					Vector2 dir = CurrentTargetPos - cw.chrPos;
+					System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Walk, ref dir);
+				}
+				return;
+			}
+
+			//進めない：横のバリケードを壊す
+			Vector2 barPos = Vector2.Zero;
+			if (Algo_CheckSideIsBarricade (cw, ref barPos)) {
+				cw.chrDir = barPos - cw.chrPos;
+				cw.chrDir.Normalize ();
+				System.CWManager.Anm_SetAnim_CHR (cw, BarricadeAtk, ref cw.chrDir);
+				return;
+			}
+			//適当な場所へ回り込む
+			if (Algo_GoRandomPosition (cw, ref FinalTargetPos, ref CurrentTargetPos)) {
+				return;
+			}
+			//何もできなければ少し待つ
+			WaitTimer = 10 + rnd.Next (20);
+			if (cw.Act_cAct.Act_ActKind != System.CWManager.AnmKind.Stand) {
+				System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Stand, ref cw.chrDir);
+			}
+		}
+
+		//死んだ時に一度だけ、その場から愛を出す
+		protected static void Walker_PublishLove (System.CharWork cw, ref bool wasLovePublish, int LoveCount)
+		{
+			if (!wasLovePublish && cw.Act_cAct.Act_ActKind == System.CWManager.AnmKind.Dead) {
+				wasLovePublish = true;
+				System.GameManager.Love_Publish (LoveCount, ref cw.chrPos);
+			}
+		}
+
+		//盾：最初の一撃を防いで壊れ（盾なしの絵に）、その後はのけぞる。RepairTimeで直る
+		protected static void Walker_Shield (System.CharWork cw,
+			ref bool hasShield,
+			ref int ShieldRepair,
+			int RepairTime,
+			Main.CHAR_KIND NoShieldKind)
+		{
+			if (cw.Act_cAct.Act_ActKind == System.CWManager.AnmKind.Dead) {
+				return;
+			}
+			if (hasShield) {
+				if (cw.Prm_GetDmg_Point > 0) {
+					cw.Prm_GetDmg_Point = 0;
+					hasShield = false;
+					ShieldRepair = RepairTime;
+					cw.Prm_isDamageRegist = false;
+					cw.LoadSp (NoShieldKind);
+					System.SoundManager.PlaySE (System.SoundManager.SEList.SE26_BarBreak, 1, 1);
+				}
+			} else {
+				ShieldRepair--;
+				if (ShieldRepair <= 0) {
+					hasShield = true;
+					cw.Prm_isDamageRegist = true;
+					cw.LoadSp (cw.kind);
+				}
+			}
+		}
+
+		//溜まったダメージが限界を超えた時だけのけぞる（RegistTimeごとに1ずつ回復）
+		protected static void Walker_RegistDamage (System.CharWork cw,
+			ref int RegistDamageLimit,
+			ref int RegistDamageTime,
+			int MaxLimit,
+			int MaxTime)
+		{
+			RegistDamageTime--;
+			if (RegistDamageTime < 0) {
+				RegistDamageTime = MaxTime;
+				if (RegistDamageLimit < MaxLimit) {
+					RegistDamageLimit++;
+				}
+			}
+			if (cw.Prm_GetDmg_Point > 0 && cw.Act_cAct.Act_ActKind != System.CWManager.AnmKind.Dead) {
+				RegistDamageLimit -= cw.Prm_GetDmg_Point;
+				if (RegistDamageLimit <= 0) {
+					RegistDamageLimit = MaxLimit;
+					System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Damage, ref cw.chrDir);
+				}
+			}
+		}
+
+		//火吹き：待ち時間が過ぎ、近くに敵がいれば攻撃２を始める。FireDirは敵への向き
+		protected static bool Walker_StartFire (System.CharWork cw, ref int FireWait, int WaitTime, out Vector2 FireDir)
+		{
+			FireDir = cw.chrDir;
+			if (FireWait > 0) {
+				FireWait--;
+				return false;
+			}
+			if (cw.Act_cAct.Act_ActKind != System.CWManager.AnmKind.Stand
+				&& cw.Act_cAct.Act_ActKind != System.CWManager.AnmKind.Walk) {
+				return false;
+			}
+			Vector2 plPos;
+			float d = System.GameManager.PL_GetNearestPlayerPos (out plPos, ref cw.chrPos);
+			if (d <= 0 || d > WALKER_PLAYER_REACH * 2) {
+				return false;
+			}
+			FireDir = plPos - cw.chrPos;
+			FireDir.Normalize ();
+			//体の向きは縦横
+			cw.chrDir = FireDir;
+			if (Math.Abs (FireDir.X) > Math.Abs (FireDir.Y)) {
+				cw.chrDir.Y = 0;
+			} else {
+				cw.chrDir.X = 0;
+			}
+			cw.chrDir.Normalize ();
+			FireWait = WaitTime + rnd.Next (WaitTime);
+			System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Atk02, ref cw.chrDir);
+			return true;
+		}
+
+		//Dir方向へWay発の火の玉を扇状に撃つ
+		internal static void Walker_ShootFire (System.CharWork cw, Vector2 Dir, EF_FireBall.FIREBALL_TYPE Type, float Speed, int Way)
+		{
+			if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL) {
+				Speed *= 2;
+			}
+			for (int i = 0; i < Way; i++) {
+				float s = (i - (Way - 1) * 0.5f) * 0.35f;
+				Vector2 d = new Vector2 (Dir.X - Dir.Y * s, Dir.Y + Dir.X * s);
+				System.CharWork efWork = System.CWManager.GetWork ();
+				if (efWork == null) {
+					return;
+				}
+				EF_FireBall.Init (efWork);
+				EF_FireBall.SetParm (efWork, ref cw.chrPos, ref d, Speed, Type, 3, 1.0f, 1);
+			}
+		}
 	}
 }

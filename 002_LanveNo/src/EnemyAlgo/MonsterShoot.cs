@@ -46,5 +46,78 @@ namespace LanveNo.EnemyAlgo
                 CWManager.Anm_SetAnim_CHR(cw, CWManager.AnmKind.Dead, ref cw.chrDir);
             }
         }
+
+        private static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (uint* work_32_ptr = cw.arrayFreeBuffer)
+            {
+                FBW* work_ptr = (FBW*)work_32_ptr;
+
+                CWManager.Anm_UpdateAnimation(cw);
+
+                //目標地点へ放物線を描いて飛ぶ
+                work_ptr->cPos += cw.chrDir * MoveSpeed;
+                Vector2 Rest = work_ptr->tPos - work_ptr->cPos;
+                float RestLength = Rest.Length();
+                if (RestLength > MoveSpeed && Vector2.Dot(Rest, cw.chrDir) > 0)
+                {
+                    float Par = (work_ptr->TotalLength - RestLength) / (work_ptr->TotalLength + 0.001f);
+                    cw.chrPos = work_ptr->cPos;
+                    cw.chrPos.Y -= (float)Math.Sin(Par * Math.PI) * work_ptr->TotalLength * 0.3f;
+                    return;
+                }
+
+                //着地したらその種類のモンスターになる（InitでFBWは上書きされる）
+                Main.CHAR_KIND Kind = work_ptr->kind;
+                Vector2 Pos = work_ptr->tPos;
+                bool isMonster = (cw.CW_Group == CharWork.CW_GROUP.MONSTER);
+                bool isBorn = false;
+                switch (Kind)
+                {
+                    case Main.CHAR_KIND.ENE_GOBLIN:
+                        isBorn = Goblin.Init(cw);
+                        break;
+                    case Main.CHAR_KIND.ENE_GOBLIN_CF:
+                        isBorn = Goblin_Cheaf.Init(cw);
+                        break;
+                    case Main.CHAR_KIND.ENE_GOBLIN_GD:
+                        isBorn = Goblin_Guard.Init(cw);
+                        break;
+                    case Main.CHAR_KIND.ENE_GOBLIN2:
+                        isBorn = Goblin2.Init(cw);
+                        break;
+                    case Main.CHAR_KIND.ENE_GOBLIN2_CF:
+                        isBorn = Goblin2_Cheaf.Init(cw);
+                        break;
+                    case Main.CHAR_KIND.ENE_GOBLIN2_GD:
+                        isBorn = Goblin2_Guard.Init(cw);
+                        break;
+                    case Main.CHAR_KIND.ENE_MINOTAUR:
+                        isBorn = Minotaur.Init(cw);
+                        break;
+                    case Main.CHAR_KIND.ENE_MINOTAUR_DARK:
+                        isBorn = Minotaur_Dark.Init(cw);
+                        break;
+                }
+                if (!isBorn)
+                {
+                    //生まれなかったら管理から外す
+                    if (isMonster)
+                    {
+                        GameManager.MON_unRegistMonster(cw);
+                    }
+                    else
+                    {
+                        CWManager.ReleaseWork(cw);
+                    }
+                    return;
+                }
+
+                //Initが決めた出現位置ではなく着地点に置く
+                FieldManager.RemoveAll(cw.CW_ID);
+                cw.chrPos = Pos;
+                FieldManager.SetPosition((int)Pos.X, (int)Pos.Y, cw.CW_ID);
+            }
+        }
     }
 }

@@ -21,6 +21,8 @@ namespace LanveNo.EnemyAlgo
         }
 
         private static Act BombAction = new Act();
+        private const float ROCK_SPEED = 6.0f;     // 1フレームに進む地上距離
+        private const float ROCK_HEIGHT = 0.3f;    // 飛距離に対する放物線の高さ
         public static unsafe void Init(CharWork cw)
         {
             fixed (uint* p = cw.arrayFreeBuffer)
@@ -48,6 +50,48 @@ namespace LanveNo.EnemyAlgo
             BombAction.Snd_InterruptPriority = 2;
             CWManager.Anm_SetAnim_EFF(cw, (int)EFF_START_NO.PHANTOM_BREAK,null);
             cw.SetUpdateFunction(Update);
+        }
+        private static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (uint* p = cw.arrayFreeBuffer)
+            {
+                FBW* fpt = (FBW*)p;
+                CWManager.Anm_UpdateAnimation(cw, 1);
+
+                // カタパルトの投げモーションを待ってから出る
+                if ((*fpt).ThrowDelay > 0)
+                {
+                    (*fpt).ThrowDelay--;
+                    cw.isActive = (*fpt).ThrowDelay == 0;
+                    return;
+                }
+
+                if ((*fpt).isBroken)
+                {
+                    // 砕けるアニメが終わったら消える
+                    if (cw.spLoopCounter > 0)
+                    {
+                        CWManager.ReleaseWork(cw);
+                    }
+                    return;
+                }
+
+                // 照準に向かって放物線を描いて飛ぶ
+                (*fpt).CurrentPoint += (*fpt).ThrowVec * ROCK_SPEED;
+                float flown = ((*fpt).CurrentPoint - (*fpt).StartPoint).Length();
+                if (flown >= (*fpt).Length)
+                {
+                    // 着弾、周りにダメージ
+                    (*fpt).isBroken = true;
+                    cw.chrPos = (*fpt).DropPoint;
+                    CWManager.Anm_SetAnim_EFF(cw, (int)Catapult.CAT_AnimList.BRAKE_ROCK, BombAction);
+                }
+                else
+                {
+                    cw.chrPos = (*fpt).CurrentPoint;
+                    cw.chrPos.Y -= (float)Math.Sin(Math.PI * flown / (*fpt).Length) * (*fpt).Length * ROCK_HEIGHT;
+                }
+            }
         }
         public static unsafe void SetPosition(CharWork cw, ref Vector2 StartPos, ref Vector2 EndPos,CharWork OwnerChar)
         {

@@ -75,5 +75,13 @@ namespace LanveNo.EnemyAlgo
         {
             cw.chrPos = Pos;
         }
+
+        #region 更新関数
+        //動作はサキュバス共通、弾は３方向
+        private static void Update(Main main, CharWork cw)
+        {
+            Succubus.UpdateFloating(cw, 3.0f, true, false);
+        }
+        #endregion
     }
 }

@@ -97,5 +97,11 @@ namespace LanveNo.EnemyAlgo
     {
       cw.chrPos = Pos;
     }
+
+    //		動作はサキュバス共通、リリスの弾を撃つ
+    private static void Update(Main main, CharWork cw)
+    {
+      Succubus.UpdateFloating(cw, 2.5f, false, true);
+    }
   }
 }

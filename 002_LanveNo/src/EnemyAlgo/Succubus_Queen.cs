@@ -167,5 +167,63 @@ namespace LanveNo.EnemyAlgo
         {
             cw.chrPos = Pos;
         }
+
+
+        /// <summary>
+        /// 更新関数（浮遊と３方向弾はサキュバス共通、クイーンは猫さんも粉砕する）
+        /// </summary>
+        /// <param name="cw">参照charwork</param>
+        private static unsafe void Update(Main main, CharWork cw)
+        {
+            fixed (UInt32* pI = cw.arrayFreeBuffer)
+            {
+                FBW* pF = (FBW*)pI;
+
+                // 倒されたら愛を振りまく
+                if (cw.Act_cAct.Act_ActKind == CWManager.AnmKind.Dead && !pF->isLovePublish)
+                {
+                    pF->isLovePublish = true;
+                    GameManager.Love_Publish(10, ref cw.chrPos);
+                }
+
+                if (!Succubus.UpdateFloating(cw, 3.5f, true, false))
+                {
+                    return;
+                }
+
+                switch (cw.Act_cAct.Act_ActKind)
+                {
+                    case CWManager.AnmKind.Stand:
+                        // 猫さん（カタパルト）があれば粉砕弾の構え
+                        pF->CatCrsh_Timer--;
+                        if (pF->CatCrsh_Timer < 0)
+                        {
+                            pF->CatCrsh_Timer = CAT_CRUSH_TIME;
+                            CharWork cat = CWManager.BAR_GetBarricadeCW(CWManager.BAR_TYPE.CATAPULT);
+                            if (cat != null)
+                            {
+                                pF->CatPos = cat.chrPos;
+                                cw.chrDir = pF->CatPos - cw.chrPos;
+                                CWManager.Anm_SetAnim_CHR(cw, CWManager.AnmKind.Atk02, ref cw.chrDir);
+                            }
+                        }
+                        break;
+                    case CWManager.AnmKind.Atk02:
+                        cw.Act_newAct = false;
+                        if (cw.spLoopCounter > 0)
+                        {
+                            CharWork nCw = CWManager.GetWork();
+                            if (nCw != null)
+                            {
+                                Ctplt_Crusher.Init(nCw);
+                                Ctplt_Crusher.SetParm(nCw, ref cw.chrPos, ref pF->CatPos);
+                            }
+                            pF->WaitTimer = 60 + rnd.Next(120);
+                            CWManager.Anm_SetAnim_CHR(cw, CWManager.AnmKind.Stand, ref cw.chrDir);
+                        }
+                        break;
+                }
+            }
+        }
     }
 }

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+using LanveNo;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LanveNo.Tests
+{
+	// Runs each test on one thread with a fresh Main in a real window: MonoGame ties its window
+	// and GL context to the first thread that makes a Game.
+	static class GameHost
+	{
+		static readonly BlockingCollection<global::System.Action> work = new BlockingCollection<global::System.Action>();
+		static readonly MethodInfo setKeys = typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static);
+
+		static GameHost()
+		{
+			var thread = new Thread(() => { foreach (var job in work.GetConsumingEnumerable()) job(); });
+			thread.IsBackground = true;
+			thread.Start();
+		}
+
+		public static void Run(Action<Main> test)
+		{
+			ExceptionDispatchInfo error = null;
+			using (var done = new ManualResetEventSlim())
+			{
+				work.Add(() =>
+				{
+					try
+					{
+						using (var game = new Main(false))
+						{
+							game.IsFixedTimeStep = false;
+							game.RunOneFrame();
+							test(game);
+						}
+					}
+					catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
+					finally { Hold(); SetPaid(false); done.Set(); }
+				});
+				done.Wait();
+			}
+			error?.Throw();
+		}
+
+		public static void Frames(this Main game, int count)
+		{
+			for (int i = 0; i < count; i++) game.RunOneFrame();
+		}
+
+		// The keyboard as the game reads it (player 4's pad).
+		public static void Hold(params Keys[] keys)
+		{
+			setKeys.Invoke(null, new object[] { new List<Keys>(keys) });
+		}
+
+		public static void Press(this Main game, Keys key)
+		{
+			Hold(key);
+			game.Frames(1);
+			Hold();
+			game.Frames(1);
+		}
+
+		// Only a test may make the GamerServices stand-in answer "paid".
+		public static void SetPaid(bool paid)
+		{
+			typeof(Guide).GetField("isPurchased", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, paid);
+		}
+	}
+}
