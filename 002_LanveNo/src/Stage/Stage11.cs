@@ -46,34 +46,13 @@ namespace LanveNo.Stage
         /// MAP OBJ Config.
         /// -1　地形なし
         /// -9  OutArea
-        /// 16 rows of 21 columns: the default grid of Stage12/14/15/16, a small ring of codes 1 and
-        /// 2 around one -9 cell near the middle. It is the layout registered by StageManager.Init
+        /// The default grid that Stage12/14/15/16 share: the layout registered by StageManager.Init
         /// and the first of the twenty that GameManager picks from in survive mode.
         /// </summary>
-        public static int[] MapObjArray =
-        {
-            -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9,
-            -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9,
-            -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9,
-            -9, -9, -9, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -9, -9, -9,
-            -9, -9, -9, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -9, -9, -9,
-            -9, -9, -9, -1, -1, -1, -1, -1, -1,  1,  2,  1, -1, -1, -1, -1, -1, -1, -9, -9, -9,
-            -9, -9, -9, -1, -1, -1, -1, -1,  1, -1, -1, -1,  1, -1, -1, -1, -1, -1, -9, -9, -9,
-            -9, -9, -9, -1, -1, -1, -1, -1,  2, -1, -9, -1,  2, -1, -1, -1, -1, -1, -9, -9, -9,
-            -9, -9, -9, -1, -1, -1, -1, -1,  1, -1, -1, -1,  1, -1, -1, -1, -1, -1, -9, -9, -9,
-            -9, -9, -9, -1, -1, -1, -1, -1, -1,  1,  2,  1, -1, -1, -1, -1, -1, -1, -9, -9, -9,
-            -9, -9, -9, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -9, -9, -9,
-            -9, -9, -9, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -9, -9, -9,
-            -9, -9, -9, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -9, -9, -9,
-            -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9,
-            -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9,
-            -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9, -9,
-        };
+        public static int[] MapObjArray = Stage12.MapObjArray;
 
         /// <summary>
-        /// The other nineteen survive layouts. Each slot keeps the default grid above; they share
-        /// its array, which is safe because SetMapObject only reads a layout. Give a slot its own
-        /// array literal to make it a different layout.
+        /// The other nineteen survive layouts: no other layout stands, so each keeps the default grid.
         /// </summary>
         public static int[] MapObjArray1 = MapObjArray;
         public static int[] MapObjArray2 = MapObjArray;
