@@ -128,7 +128,6 @@ namespace LanveNo.EnemyAlgo
                     FBW* pFBW = (FBW*)pbuffer;
                     pFBW->PlIndex = PlayerIndex;
                     pFBW->PlShadowPos = Pos;
-                    cw.OwnerCW = GameManager.PL_GetCW_byIndex(PlayerIndex);
                     pFBW->BoomerangLife = BoomerangLife;
                     cw.chrDir = Dir*1.2f;
                     cw.chrPos = Pos+(Dir*BOOMERAN_ROLL_RADIUS);

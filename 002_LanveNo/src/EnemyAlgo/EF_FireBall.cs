@@ -22,6 +22,7 @@ namespace LanveNo.EnemyAlgo {
         private static Action.Act FWact = new Action.Act();
         private static global::System.Random rnd = new global::System.Random(seed++);
         private const float FIREWALL_FRICTION = 0.8f;   /* 飛ばされた火の壁の減速率 */
+        private const float FIREWALL_SPREAD = 5.0f;     /* 火の壁を散らす勢い（デコイと同じ） */
 		#endregion
 
 		#region 構造体
@@ -202,22 +203,27 @@ namespace LanveNo.EnemyAlgo {
                     return;
                 }
 
-                /* 火の玉：当たった所に火の壁を残す（作れる数だけ貫通） */
+                /* 火の玉：当たったら消えて、その場に火の壁を作れる数だけ残す（２つ目からは周りに散る） */
                 if (cw.Prm_AtkHitCount > 0) {
-                    CharWork fw = CWManager.GetWork();
-                    if (fw != null) {
-                        Vector2 stop = Vector2.Zero;
+                    for (int i = 0; i < s->FireWall_Num; i++) {
+                        CharWork fw = CWManager.GetWork();
+                        if (fw == null) {
+                            break;
+                        }
+                        Vector2 spread = Vector2.Zero;
+                        if (i > 0) {
+                            spread.X = rnd.Next(-100, 100) * 0.020f;    /* -2 ~ 2 */
+                            spread.Y = rnd.Next(-100, 100) * 0.020f;
+                        }
                         Init(fw);
-                        SetParm(fw, ref cw.chrPos, ref stop, 0.0f, FIREBALL_TYPE.FIREWALL, s->FireWallLife, 1.0f, 1);
+                        SetParm(fw, ref cw.chrPos, ref spread, 0.0f, FIREBALL_TYPE.FIREWALL, s->FireWallLife, FIREWALL_SPREAD, 1);
                     }
-                    s->FireWall_Num--;
-                    if (s->FireWall_Num <= 0) {
-                        CWManager.ReleaseWork(cw);
-                        return;
-                    }
+                    CWManager.ReleaseWork(cw);
+                    return;
                 }
 
                 cw.chrPos += cw.chrDir * s->Speed;
+                s->Speed *= s->Velocity;
                 /* 画面外で消える */
                 if (cw.chrPos.X < -32 || cw.chrPos.X > Main.FIELD_WIDTH + 32
                     || cw.chrPos.Y < -32 || cw.chrPos.Y > Main.GAMESCREEN_HEIGHT + 32) {
