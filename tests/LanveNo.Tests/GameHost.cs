@@ -7,6 +7,7 @@ using System.Threading;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using LanveNo;
+using LanveNo.System;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -35,6 +36,9 @@ namespace LanveNo.Tests
 				{
 					try
 					{
+						// The program makes one Main: what its statics hold at start, a new Main must find too.
+						GameManager.PL_Count = 0;
+						GameManager.GameState = GameManager.GAME_State.DEBUG_MENU;
 						using (var game = new Main(false))
 						{
 							game.IsFixedTimeStep = false;

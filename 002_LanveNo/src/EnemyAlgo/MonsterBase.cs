@@ -474,7 +474,11 @@ namespace LanveNo.EnemyAlgo
 				cw.chrVelocity.Y += 0.2f;
 				if (cw.spLoopCounter > 0) {
 					System.FieldManager.RemoveAll (cw.CW_ID);
-					System.GameManager.MON_unRegistMonster (cw);
+					//ラスボスの子分（MasterGoblinが投げる）は管理に登録されていないので自分で消える
+					if (cw.CW_Group == System.CharWork.CW_GROUP.LASTBOSS_CHILD)
+						System.CWManager.ReleaseWork (cw);
+					else
+						System.GameManager.MON_unRegistMonster (cw);
 				}
 				break;
 
