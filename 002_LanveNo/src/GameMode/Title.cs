@@ -402,7 +402,7 @@ namespace LanveNo.GameMode
 			int joinCounter = 0;
 			for(int i=0; i<4; i++)
 			{
-				if(GameManager.PL_StateArray[i] != GameManager.PL_State.Entry) {
+				if(GameManager.PL_StateArray[i] != GameManager.PL_State.NotEntry) {
 					joinCounter++;
 					DemoLoopTimer = DemoLoopTimer_Default;
 				}
