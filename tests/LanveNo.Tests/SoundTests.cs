@@ -13,6 +13,7 @@ namespace LanveNo.Tests
 			{
 				var kind = SoundManager.SEList.SE07_Damage;
 				SoundEffectInstance se = SoundManager.seInstance[kind];
+				SoundManager.SetBaseVolume_SE(1.0f);		// a title test may have left it lower
 
 				SoundManager.PlaySE(kind, 3, 3, 1.0f);
 				Assert.Equal(SoundState.Playing, se.State);

@@ -526,6 +526,14 @@ namespace LanveNo.EnemyAlgo
 				System.CharWork prnCW = System.GameManager.PL_GetCW_byIndex (4);
 				FinalTargetPos = (prnCW != null) ? prnCW.chrPos : Main.PRINCESS_POS;
 			}
+			//目的地への向きをバリケードがふさいでいれば壊す（回り道で行き来し続けないように）
+			Vector2 lastDir = cw.chrDir;
+			Algo_GetNearestWay (cw, ref FinalTargetPos, ref cw.chrDir);
+			if (Algo_CheckFrontIsBarricade (cw)) {
+				System.CWManager.Anm_SetAnim_CHR (cw, BarricadeAtk, ref cw.chrDir);
+				return;
+			}
+			cw.chrDir = lastDir;
 			if (System.CWManager.ChrAlgo_WhereWillIGo (ref cw.chrPos, ref FinalTargetPos, out CurrentTargetPos, cw.CW_ID)) {
 				if (cw.Act_cAct.Act_ActKind != System.CWManager.AnmKind.Walk) {
 					Vector2 dir = CurrentTargetPos - cw.chrPos;

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using LanveNo.Action;
+using LanveNo.EnemyAlgo;
+using LanveNo.System;
+using Xunit;
+using GS = LanveNo.System.GameManager.GAME_State;
+using Msg = LanveNo.GameSystem.Interface.WndMsg;
+
+namespace LanveNo.Tests
+{
+	// The walking monsters in a stage (issue 10), their parameter rows and the COMMON collision rule (issue 8).
+	public class MonsterTests
+	{
+		static int Until(Main game, Func<bool> cond, int max, string what)
+		{
+			for (int i = 0; i < max; i++) { if (cond()) return i; game.Frames(1); }
+			throw new Exception("timed out: " + what + " mode=" + game.gameMode + " state=" + GameManager.GameState);
+		}
+
+		// From power-on to stage 1 in play with the keyboard: join, pick the Fighter, start;
+		// 'harder' presses Down on the difficulty screen.
+		static void ToStage(Main game, int harder = 0)
+		{
+			game.Frames(30);
+			game.Press(Keys.Enter);
+			Until(game, () => GameManager.GameState == GS.TITLE, 300, "title");
+			game.Press(Keys.Enter);
+			Until(game, () => LanveNo.GameSystem.Interface.GetMessage(3) == Msg.SELECT_CLASS, 300, "class");
+			game.Press(Keys.Right);
+			game.Press(Keys.Enter);
+			Until(game, () => LanveNo.GameSystem.Interface.GetMessage(3) == Msg.SELECT_COLOR, 300, "color");
+			for (int i = 0; i < 300 && game.gameMode != Main.GAMEMODE.GameModeSelect; i++) game.Press(Keys.Enter);
+			Until(game, () => game.cModeChangeTimer == 0, 100, "fade");
+			game.Press(Keys.Enter);
+			Until(game, () => game.cModeChangeTimer == 0, 100, "fade");
+			for (int i = 0; i < harder; i++) game.Press(Keys.Down);
+			for (int i = 0; i < 300 && game.gameMode != Main.GAMEMODE.Dungeon; i++) game.Press(Keys.Enter);
+			Until(game, () => GameManager.GameState == GS.MG_PLAYING, 600, "playing");
+		}
+
+		static CharWork Princess { get { return GameManager.PL_GetCW_byIndex(4); } }
+
+		static List<CharWork> Monsters()
+		{
+			var list = new List<CharWork>();
+			for (int i = 0; i < 512; i++) { CharWork cw = CWManager.GetCharWorkByID(i); if (cw != null && cw.CW_Group == CharWork.CW_GROUP.MONSTER) list.Add(cw); }
+			return list;
+		}
+
+		// A monster as the stage sends it (StageManager -> GameManager.MON_RegistMonster -> the kind's Init).
+		static CharWork Spawn(Main.CHAR_KIND kind)
+		{
+			var before = Monsters();
+			Assert.True(GameManager.MON_RegistMonster(kind, GameManager.MonsterSpawnPoint.RANDOM));
+			return Monsters().Find(cw => cw.kind == kind && !before.Contains(cw));
+		}
+
+		// A goblin as a thrown one lands (MonsterShoot): its own Init, then set on a field cell and registered.
+		static CharWork Goblin(float x, float y)
+		{
+			CharWork cw = CWManager.GetWork();
+			Assert.True(LanveNo.EnemyAlgo.Goblin.Init(cw));
+			FieldManager.RemoveAll(cw.CW_ID);
+			MonsterBase.SetCharaPosition(cw, new Vector2(x, y));
+			GameManager.MON_RegistMonsterCW(cw);
+			return cw;
+		}
+
+		[Fact]
+		public void Goblin_WalksTowardThePrincess_AndHitsHerWhenBesideHer()
+		{
+			GameHost.Run(game =>
+			{
+				ToStage(game);
+				CharWork g = Spawn(Main.CHAR_KIND.ENE_GOBLIN);
+				float far = Vector2.Distance(g.chrPos, Princess.chrPos);
+				game.Frames(60);
+				Assert.Equal(CWManager.AnmKind.Walk, g.Act_cAct.Act_ActKind);
+				Assert.True(Vector2.Distance(g.chrPos, Princess.chrPos) < far - 16);
+
+				CharWork near = Goblin(224, 128);	// inside the ring of barricades and rocks round her
+				Until(game, () => Princess.Prm_HP < 300, 60, "princess hit");
+				Assert.Equal(CWManager.AnmKind.Atk01, near.Act_cAct.Act_ActKind);
+			});
+		}
+
+		[Fact]
+		public void Goblin_HitIsKnockedBack_AndWithNoHPLeftLeavesTheFieldAndTheCount()
+		{
+			GameHost.Run(game =>
+			{
+				ToStage(game);
+				CharWork g = Spawn(Main.CHAR_KIND.ENE_GOBLIN);
+				int hp = g.Prm_HP, left = GameManager.GM_LastMonsterCount;
+				// what the collision pass leaves for the monster's own Update: a hit from above
+				g.Prm_GetDmg_Point = 1;
+				g.Prm_GetDmg_EnemyPos = g.chrPos - new Vector2(0, 20);
+				game.Frames(1);
+				Assert.Equal(hp - 1, g.Prm_HP);
+				Assert.Equal(CWManager.AnmKind.Damage, g.Act_cAct.Act_ActKind);
+				Assert.True(g.chrVelocity.Y > 1);
+
+				g.Prm_GetDmg_Point = g.Prm_HP;
+				game.Frames(1);
+				Assert.Equal(CWManager.AnmKind.Dead, g.Act_cAct.Act_ActKind);
+				Until(game, () => g.kind == Main.CHAR_KIND.CK_NOP, 200, "goblin gone");
+				Assert.Equal(left - 1, GameManager.GM_LastMonsterCount);
+				Assert.Equal(Monsters().Count, GameManager.MON_MonsterCount);
+			});
+		}
+
+		[Fact]
+		public void Walker_WithABarricadeInItsWayToThePrincess_BreaksIt()
+		{
+			GameHost.Run(game =>
+			{
+				ToStage(game);
+				CharWork bar = CWManager.GetCharWorkByID(FieldManager.GetCharIDFromPosition(192, 160));
+				Assert.Equal(Main.CHAR_KIND.EF_BARRICADE, bar.kind);
+				int hp = bar.Prm_HP;
+				CharWork g = Goblin(160, 160);	// facing down, the barricade on its right, the princess beyond it
+				Until(game, () => bar.Prm_HP < hp, 120, "barricade hit");
+				Assert.Equal(CWManager.AnmKind.Atk02, g.Act_cAct.Act_ActKind);
+			});
+		}
+
+		[Fact]
+		public void Minotaur_Init_ReadsItsOwnParameterRow_ForDifficultyAndPlayerCount()
+		{
+			GameHost.Run(game =>
+			{
+				try
+				{
+					ToStage(game, 1);
+					Assert.Equal((int)Main.GAME_Difficult.HARD, Main.GAME_Difficulty);
+					Assert.Equal(1, GameManager.PL_Count);
+					CharWork m = Spawn(Main.CHAR_KIND.ENE_MINOTAUR);
+					Main.EnemyParm row = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR];
+					Assert.Equal((int)(row.MaxHP[2] * row.MultiPlay_HP_Value[0]), m.Prm_MaxHP);
+					Assert.Equal(m.Prm_MaxHP, m.Prm_HP);
+					Assert.Equal(row.WalkSpeed[2], m.Prm_WalkSpeed);
+					Assert.Equal(row.BaseAtk[2] * row.MultiPlay_Atk_Value[0], m.Prm_BaseAtk);
+				}
+				finally { Main.GAME_Difficulty = (int)Main.GAME_Difficult.NORMAL; }
+			});
+		}
+
+		// Two works on one spot off the field, the first striking, the second with a damage (or guard) box
+		// of the given group; one frame of the game runs CWManager.Update and its collision pass.
+		static bool Hits(Main game, Act.COL_GROUP atk, Act.COL_GROUP box, bool guard = false)
+		{
+			CharWork a = CWManager.GetWork(), d = CWManager.GetWork();
+			a.Init(Main.CHAR_KIND.EF_ROCK);
+			d.Init(Main.CHAR_KIND.EF_ROCK);
+			a.chrPos = d.chrPos = new Vector2(-400, -400);
+			CWManager.Anm_SetAnim_EFF(a, 0, new Act { DmgCol_HasDmgCol = false, AtkCol_HasAtkCol = true, AtkCol_Prop = atk });
+			CWManager.Anm_SetAnim_EFF(d, 0, guard ? new Act { DmgCol_HasDmgCol = false, GrdCol_HasGrdCol = true, GrdCol_Prop = box } : new Act { DmgCol_Prop = box });
+			game.Frames(1);
+			bool hit = guard ? d.Prm_GrdHitCount > 0 : d.Prm_GetDmg_Point > 0;
+			CWManager.ReleaseWork(a);
+			CWManager.ReleaseWork(d);
+			return hit;
+		}
+
+		[Fact]
+		public void Collision_CommonHitsAndIsHitByAll_OtherGroupsSpareTheirOwn()
+		{
+			GameHost.Run(game =>
+			{
+				ToStage(game);
+				Assert.True(Hits(game, Act.COL_GROUP.COMMON, Act.COL_GROUP.COMMON));
+				Assert.True(Hits(game, Act.COL_GROUP.COMMON, Act.COL_GROUP.ENEMY));
+				Assert.True(Hits(game, Act.COL_GROUP.PLAYER, Act.COL_GROUP.COMMON));
+				Assert.True(Hits(game, Act.COL_GROUP.PLAYER, Act.COL_GROUP.ENEMY));
+				Assert.False(Hits(game, Act.COL_GROUP.ENEMY, Act.COL_GROUP.ENEMY));
+				Assert.True(Hits(game, Act.COL_GROUP.COMMON, Act.COL_GROUP.COMMON, true));
+				Assert.True(Hits(game, Act.COL_GROUP.ENEMY, Act.COL_GROUP.COMMON, true));
+				Assert.False(Hits(game, Act.COL_GROUP.ENEMY, Act.COL_GROUP.ENEMY, true));
+			});
+		}
+	}
+}
