@@ -6,6 +6,7 @@ using LanveNo.Action;
 using LanveNo.EnemyAlgo;
 using LanveNo.System;
 using Xunit;
+using static LanveNo.Tests.GameHost;
 using GS = LanveNo.System.GameManager.GAME_State;
 using Msg = LanveNo.GameSystem.Interface.WndMsg;
 
@@ -14,33 +15,6 @@ namespace LanveNo.Tests
 	// The walking monsters in a stage (issue 10), their parameter rows and the COMMON collision rule (issue 8).
 	public class MonsterTests
 	{
-		static int Until(Main game, Func<bool> cond, int max, string what)
-		{
-			for (int i = 0; i < max; i++) { if (cond()) return i; game.Frames(1); }
-			throw new Exception("timed out: " + what + " mode=" + game.gameMode + " state=" + GameManager.GameState);
-		}
-
-		// From power-on to stage 1 in play with the keyboard: join, pick the Fighter, start;
-		// 'harder' presses Down on the difficulty screen.
-		static void ToStage(Main game, int harder = 0)
-		{
-			game.Frames(30);
-			game.Press(Keys.Enter);
-			Until(game, () => GameManager.GameState == GS.TITLE, 300, "title");
-			game.Press(Keys.Enter);
-			Until(game, () => LanveNo.GameSystem.Interface.GetMessage(3) == Msg.SELECT_CLASS, 300, "class");
-			game.Press(Keys.Right);
-			game.Press(Keys.Enter);
-			Until(game, () => LanveNo.GameSystem.Interface.GetMessage(3) == Msg.SELECT_COLOR, 300, "color");
-			for (int i = 0; i < 300 && game.gameMode != Main.GAMEMODE.GameModeSelect; i++) game.Press(Keys.Enter);
-			Until(game, () => game.cModeChangeTimer == 0, 100, "fade");
-			game.Press(Keys.Enter);
-			Until(game, () => game.cModeChangeTimer == 0, 100, "fade");
-			for (int i = 0; i < harder; i++) game.Press(Keys.Down);
-			for (int i = 0; i < 300 && game.gameMode != Main.GAMEMODE.Dungeon; i++) game.Press(Keys.Enter);
-			Until(game, () => GameManager.GameState == GS.MG_PLAYING, 600, "playing");
-		}
-
 		static CharWork Princess { get { return GameManager.PL_GetCW_byIndex(4); } }
 
 		static List<CharWork> Monsters()
@@ -134,7 +108,7 @@ namespace LanveNo.Tests
 			{
 				try
 				{
-					ToStage(game, 1);
+					ToStage(game, harder: 1);
 					Assert.Equal((int)Main.GAME_Difficult.HARD, Main.GAME_Difficulty);
 					Assert.Equal(1, GameManager.PL_Count);
 					CharWork m = Spawn(Main.CHAR_KIND.ENE_MINOTAUR);

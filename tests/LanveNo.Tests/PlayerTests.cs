@@ -4,6 +4,7 @@ using Microsoft.Xna.Framework.Input;
 using LanveNo.System;
 using LanveNo.EnemyAlgo;
 using Xunit;
+using static LanveNo.Tests.GameHost;
 using GS = LanveNo.System.GameManager.GAME_State;
 using PS = LanveNo.System.GameManager.PL_State;
 using Msg = LanveNo.GameSystem.Interface.WndMsg;
@@ -13,35 +14,6 @@ namespace LanveNo.Tests
 	// Issues 9, 12, 13: the player's loop, the princess, the catapult and its rock, in stage 1 played from the keyboard.
 	public class PlayerTests
 	{
-		static void Until(Main game, Func<bool> cond, int max, string what)
-		{
-			for (int i = 0; i < max; i++) { if (cond()) return; game.Frames(1); }
-			throw new Exception("timed out: " + what + " mode=" + game.gameMode + " state=" + GameManager.GameState);
-		}
-
-		static void HoldFor(Main game, int frames, params Keys[] keys) { GameHost.Hold(keys); game.Frames(frames); GameHost.Hold(); game.Frames(1); }
-
-		// From power-on to stage 1 in play with the keyboard: join, pick the Fighter, start.
-		// Player 4 stands at (288,192), below and right of the princess.
-		static CharWork ToStage(Main game)
-		{
-			game.Frames(30);
-			game.Press(Keys.Enter);
-			Until(game, () => GameManager.GameState == GS.TITLE, 300, "title");
-			game.Press(Keys.Enter);
-			Until(game, () => LanveNo.GameSystem.Interface.GetMessage(3) == Msg.SELECT_CLASS, 300, "class");
-			game.Press(Keys.Right);
-			game.Press(Keys.Enter);
-			Until(game, () => LanveNo.GameSystem.Interface.GetMessage(3) == Msg.SELECT_COLOR, 300, "color");
-			for (int i = 0; i < 300 && game.gameMode != Main.GAMEMODE.GameModeSelect; i++) game.Press(Keys.Enter);
-			Until(game, () => game.cModeChangeTimer == 0, 100, "fade");
-			game.Press(Keys.Enter);
-			Until(game, () => game.cModeChangeTimer == 0, 100, "fade");
-			for (int i = 0; i < 300 && game.gameMode != Main.GAMEMODE.Dungeon; i++) game.Press(Keys.Enter);
-			Until(game, () => GameManager.GameState == GS.MG_PLAYING, 600, "playing");
-			return GameManager.PL_GetCW_byIndex(3);
-		}
-
 		// A goblin as the game makes one (its own Init), moved onto a free field cell.
 		static CharWork Goblin(float x, float y)
 		{

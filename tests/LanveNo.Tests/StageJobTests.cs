@@ -4,6 +4,7 @@ using Microsoft.Xna.Framework.Input;
 using LanveNo.System;
 using LanveNo.Stage;
 using Xunit;
+using static LanveNo.Tests.GameHost;
 using GS = LanveNo.System.GameManager.GAME_State;
 using Msg = LanveNo.GameSystem.Interface.WndMsg;
 
@@ -11,41 +12,10 @@ namespace LanveNo.Tests
 {
 	public class StageJobTests
 	{
-		static int Until(Main game, Func<bool> cond, int max, string what)
-		{
-			for (int i = 0; i < max; i++) { if (cond()) return i; game.Frames(1); }
-			throw new Exception("timed out: " + what + " mode=" + game.gameMode + " state=" + GameManager.GameState);
-		}
-
 		static void PressUntil(Main game, Keys key, Func<bool> cond, int max, string what)
 		{
 			for (int i = 0; i < max; i++) { if (cond()) return; game.Press(key); }
 			throw new Exception("timed out: " + what + " mode=" + game.gameMode + " state=" + GameManager.GameState);
-		}
-
-		static void HoldFor(Main game, int frames, params Keys[] keys) { GameHost.Hold(keys); game.Frames(frames); GameHost.Hold(); game.Frames(1); }
-
-		// From power-on to a stage in play, with the keyboard: join, pick the Fighter, start.
-		static CharWork ToStage(Main game, bool survive = false)
-		{
-			game.Frames(30);
-			game.Press(Keys.Enter);
-			Until(game, () => GameManager.GameState == GS.TITLE, 300, "title");
-			game.Press(Keys.Enter);
-			Until(game, () => LanveNo.GameSystem.Interface.GetMessage(3) == Msg.SELECT_CLASS, 300, "class");
-			game.Press(Keys.Right);	// player 4 starts on the Mage: the next class round is the Fighter
-			game.Press(Keys.Enter);
-			Until(game, () => LanveNo.GameSystem.Interface.GetMessage(3) == Msg.SELECT_COLOR, 300, "color");
-			game.Press(Keys.Enter);
-			PressUntil(game, Keys.Enter, () => game.gameMode == Main.GAMEMODE.GameModeSelect, 300, "mode select");
-			Until(game, () => game.cModeChangeTimer == 0, 100, "fade");
-			if (survive) game.Press(Keys.Down);
-			game.Press(Keys.Enter);
-			Until(game, () => game.cModeChangeTimer == 0, 100, "fade");
-			game.Press(Keys.Enter);
-			PressUntil(game, Keys.Enter, () => game.gameMode == Main.GAMEMODE.Dungeon, 300, "dungeon");
-			Until(game, () => GameManager.GameState == GS.MG_PLAYING, 600, "playing");
-			return GameManager.PL_GetCW_byIndex(3);
 		}
 
 		// Deals each monster on the field a lethal hit, as the collision pass would: its own Update takes it.
