@@ -160,7 +160,9 @@ namespace LanveNo.Tests
 
 				// Its goblins die with it, and the stage clears once it has gone.
 				Until(game, () => GameManager.GameState == GameManager.GAME_State.MG_STAGECLEAR, 1000, "stage clear");
-				Assert.Null(Find(c => c.CW_Group == CharWork.CW_GROUP.LASTBOSS_CHILD || c.kind == Main.CHAR_KIND.ENE_MASTER_GOBLIN));
+				// (One blown late may still be flying off: the game frees them all on leaving the clear.)
+				Assert.Null(Find(c => (c.CW_Group == CharWork.CW_GROUP.LASTBOSS_CHILD && c.Act_cAct.Act_ActKind != CWManager.AnmKind.Dead)
+					|| c.kind == Main.CHAR_KIND.ENE_MASTER_GOBLIN));
 				Assert.Equal(0, GameManager.GM_LastMonsterCount);
 
 				Until(game, () => game.gameMode == Main.GAMEMODE.Result, 1000, "result");
