@@ -246,6 +246,16 @@ namespace LanveNo.Tests
 				Hit(gob);
 				Until(game, () => gob.kind == Main.CHAR_KIND.CK_NOP, 300, "death");
 				Assert.Equal(before - 1, GameManager.MON_MonsterCount);
+
+				// Thrown (as MasterGoblin throws) onto a taken cell, the princess's: it stays on the cell its Init gave it.
+				CharWork late = CWManager.GetWork();
+				Vector2 from = new Vector2(240, 0), to = GameManager.PL_GetCW_byIndex(4).chrPos;
+				LanveNo.EnemyAlgo.MonsterShoot.SetPerm(late, ref from, ref to, Main.CHAR_KIND.ENE_GOBLIN);
+				late.CW_Group = CharWork.CW_GROUP.MONSTER;
+				GameManager.MON_RegistMonsterCW(late);
+				Until(game, () => late.Act_cAct.Act_ActKind != CWManager.AnmKind.Dead, 200, "landing on a taken cell");
+				Assert.NotEqual(to, late.chrPos);
+				Assert.Equal(late.CW_ID, FieldManager.GetCharIDFromPosition((int)late.chrPos.X, (int)late.chrPos.Y));
 			});
 		}
 	}

@@ -528,6 +528,7 @@ namespace LanveNo.EnemyAlgo
                     cw.chrDir = WayVector(WayArray[0], XRevArray[0], YRevArray[0]);
                     cw.chrPos += cw.chrDir * cw.Prm_WalkSpeed;
                     ChangeWay(cw, false, 0 != ptrFreeBufW->AnimNumOffset);
+                    cw.spAnmNum += ptrFreeBufW->AnimNumOffset;
                     #endregion Head
                 }
                 else

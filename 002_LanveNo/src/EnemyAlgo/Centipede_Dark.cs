@@ -572,6 +572,7 @@ namespace LanveNo.EnemyAlgo
                     cw.chrPos += cw.chrDir * cw.Prm_WalkSpeed;
 
                     ChangeWay( cw, false, fbw->AnimNumOffset != 0 );
+                    cw.spAnmNum += fbw->AnimNumOffset;
                 }
                 else
                 {

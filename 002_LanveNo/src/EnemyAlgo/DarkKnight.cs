@@ -86,7 +86,7 @@ namespace LanveNo.EnemyAlgo
 				FBW* fpt = (FBW*)p;
 
 				CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
-				Walker_Shield(cw, ref (*fpt).hasShield, ref (*fpt).ShieldRepair, SHIELD_REPAIR_TIMER, Main.CHAR_KIND.ENE_DARK_KNIGHT_NOS);
+				Walker_Shield(cw, ref (*fpt).hasShield, ref (*fpt).ShieldRepair, SHIELD_REPAIR_TIMER, Main.CHAR_KIND.ENE_DARK_KNIGHT_NOS, EFF_Hit.HIT_TYPE.SHIELD_BREAK_DARK);
 				Calc_Damage(cw);
 				Walker_PublishLove(cw, ref (*fpt).wasLovePublish, LOVE_COUNT);
 				Walker_Update(cw, ref (*fpt).FinalTargetPos, ref (*fpt).CurrentTargetPos, ref (*fpt).WaitTimer,

@@ -108,7 +108,7 @@ namespace LanveNo.EnemyAlgo
                 FBW* ptr = (FBW*)work_32_ptr;
 
                 CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
-                Walker_Shield(cw, ref ptr->hasShield, ref ptr->ShieldRepair, SHIELD_REPAIR_TIMER, Main.CHAR_KIND.ENE_DARK_KNIGHT_BLOOD_NOS);
+                Walker_Shield(cw, ref ptr->hasShield, ref ptr->ShieldRepair, SHIELD_REPAIR_TIMER, Main.CHAR_KIND.ENE_DARK_KNIGHT_BLOOD_NOS, EFF_Hit.HIT_TYPE.SHIELD_BREAK_BLOOD);
                 Calc_Damage(cw);
                 Walker_PublishLove(cw, ref ptr->wasLovePublish, LOVE_COUNT);
                 Walker_Update(cw, ref ptr->FinalTargetPos, ref ptr->CurrentTargetPos, ref ptr->WaitTimer,

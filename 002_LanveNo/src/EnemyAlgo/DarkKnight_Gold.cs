@@ -90,7 +90,7 @@ namespace LanveNo.EnemyAlgo {
 				FBW* pfbw = (FBW*)pFBW;
 
 				CWManager.Anm_UpdateAnimation(cw, Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL ? 2 : 1);
-				Walker_Shield(cw, ref pfbw->hasShield, ref pfbw->ShieldRepair, SHIELD_REPAIR_TIMER, Main.CHAR_KIND.ENE_DARK_KNIGHT_GOLD_NOS);
+				Walker_Shield(cw, ref pfbw->hasShield, ref pfbw->ShieldRepair, SHIELD_REPAIR_TIMER, Main.CHAR_KIND.ENE_DARK_KNIGHT_GOLD_NOS, EFF_Hit.HIT_TYPE.SHIELD_BREAK_GOLD);
 				Calc_Damage(cw);
 				Walker_PublishLove(cw, ref pfbw->wasLovePublish, LOVE_COUNT);
 				Walker_Update(cw, ref pfbw->FinalTargetPos, ref pfbw->CurrentTargetPos, ref pfbw->WaitTimer,

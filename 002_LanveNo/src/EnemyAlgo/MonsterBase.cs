@@ -575,7 +575,8 @@ namespace LanveNo.EnemyAlgo
 			ref bool hasShield,
 			ref int ShieldRepair,
 			int RepairTime,
-			Main.CHAR_KIND NoShieldKind)
+			Main.CHAR_KIND NoShieldKind,
+			EFF_Hit.HIT_TYPE BreakHit)
 		{
 			if (cw.Act_cAct.Act_ActKind == System.CWManager.AnmKind.Dead) {
 				return;
@@ -588,6 +589,11 @@ namespace LanveNo.EnemyAlgo
 					cw.Prm_isDamageRegist = false;
 					cw.LoadSp (NoShieldKind);
 					System.SoundManager.PlaySE (System.SoundManager.SEList.SE26_BarBreak, 1, 1);
+					System.CharWork efWork = System.CWManager.GetWork ();
+					if (efWork != null) {
+						EFF_Hit.Init (efWork);
+						EFF_Hit.SetParm (efWork, ref cw.chrPos, BreakHit);
+					}
 				}
 			} else {
 				ShieldRepair--;

@@ -71,6 +71,7 @@ namespace LanveNo.EnemyAlgo
                 Main.CHAR_KIND Kind = work_ptr->kind;
                 Vector2 Pos = work_ptr->tPos;
                 bool isMonster = (cw.CW_Group == CharWork.CW_GROUP.MONSTER);
+                int ID = cw.CW_ID;
                 bool isBorn = false;
                 switch (Kind)
                 {
@@ -101,22 +102,20 @@ namespace LanveNo.EnemyAlgo
                 }
                 if (!isBorn)
                 {
-                    //生まれなかったら管理から外す
+                    //生まれなかったら（ワークはInitが開放済み）元のIDで管理から外す
                     if (isMonster)
                     {
+                        cw.CW_ID = ID;
                         GameManager.MON_unRegistMonster(cw);
-                    }
-                    else
-                    {
-                        CWManager.ReleaseWork(cw);
                     }
                     return;
                 }
 
-                //Initが決めた出現位置ではなく着地点に置く
-                FieldManager.RemoveAll(cw.CW_ID);
-                cw.chrPos = Pos;
-                FieldManager.SetPosition((int)Pos.X, (int)Pos.Y, cw.CW_ID);
+                //着地点が空いていればInitが決めた出現位置ではなくそこに置く
+                if (FieldManager.SetPosition((int)Pos.X, (int)Pos.Y, cw.CW_ID))
+                {
+                    cw.chrPos = Pos;
+                }
             }
         }
     }
