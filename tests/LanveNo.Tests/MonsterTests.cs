@@ -62,7 +62,7 @@ namespace LanveNo.Tests
 		}
 
 		[Fact]
-		public void Goblin_HitIsKnockedBack_AndWithNoHPLeftLeavesTheFieldAndTheCount()
+		public void Goblin_HitTakesDamage_AndWithNoHPLeftLeavesTheFieldAndTheCount()
 		{
 			GameHost.Run(game =>
 			{
@@ -75,7 +75,6 @@ namespace LanveNo.Tests
 				game.Frames(1);
 				Assert.Equal(hp - 1, g.Prm_HP);
 				Assert.Equal(CWManager.AnmKind.Damage, g.Act_cAct.Act_ActKind);
-				Assert.True(g.chrVelocity.Y > 1);
 
 				g.Prm_GetDmg_Point = g.Prm_HP;
 				game.Frames(1);

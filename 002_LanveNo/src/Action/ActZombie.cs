@@ -427,7 +427,7 @@ namespace LanveNo.Action
 			act.Act_Velocity = 8f;
 			act.Act_Friction = 0.9f;
 			act.Anm_AnmNum =
-				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp04];
+				CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp03];
 			act.Anm_ResetFrame = true;
 			act.Anm_PlayLoop = true;
 			act.AtkCol_HasAtkCol = true;

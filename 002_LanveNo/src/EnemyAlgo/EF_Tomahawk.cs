@@ -98,7 +98,6 @@ namespace LanveNo.EnemyAlgo
                 FBW* wp = (FBW*)pFreeBuffer;
                 wp->Power = Power;
                 wp->PlIndex = PlIndex;
-                cw.OwnerCW = GameManager.PL_GetCW_byIndex(PlIndex);
                 cw.chrPos = Pos;
                 cw.chrPos.Y -= 16;
 

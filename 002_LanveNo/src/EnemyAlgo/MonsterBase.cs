@@ -450,12 +450,6 @@ namespace LanveNo.EnemyAlgo
 			case System.CWManager.AnmKind.Damage:
 				if (cw.Act_newAct) {
 					cw.Act_newAct = false;
-					//ノックバック
-					Vector2 v = cw.chrPos - cw.Prm_GetDmg_EnemyPos;
-					if (v != Vector2.Zero) {
-						v.Normalize ();
-						cw.chrVelocity = v * 3;
-					}
 				}
 				if (cw.spLoopCounter > 0) {
 					WaitTimer = 0;

@@ -341,9 +341,9 @@ namespace LanveNo.EnemyAlgo
                                 if (tcw != null)
                                 {
                                     EF_Tomahawk.Init(tcw);
+                                    tcw.OwnerCW = cw;
                                     EF_Tomahawk.SetParm(tcw, pl, ref cw.chrPos, ref cw.chrDir, pfbw->GeneralCounter,
                                         (Int32)(EF_Tomahawk.BASE_DAMAGE * Main.SKL_F3_ATK[pfbw->SKL3LV]), Main.SKL_F3_W_Tomahawk[pfbw->SKL3LV]);
-                                    tcw.OwnerCW = cw;
                                 }
                                 cw.Prm_MP -= GetMPCost(pfbw);
                                 CWManager.Anm_SetAnim_CHR(cw, CWManager.AnmKind.Sp02, ref cw.chrDir);

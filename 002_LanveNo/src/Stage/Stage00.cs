@@ -1,8 +1,8 @@
 /*
  * Stage index 0: StageManager.Init registers it in both branches so that the stage lists line up
  * with the stage numbers, but play starts at stage 1, so it is never played. It still carries the
- * full stage form (grid, walls, background and a short non-empty event list ending in the closing
- * wait entry), so SetNewStageEventList and CountMonster can read it like any other stage.
+ * full stage form (grid, walls, background and an event list of the closing wait entry alone),
+ * so SetNewStageEventList and CountMonster can read it like any other stage.
  */
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
@@ -13,7 +13,7 @@ namespace LanveNo.Stage
 {
     /// <summary>
     /// Every member is static, so callers read the stage data straight off the type after
-    /// calling Init. A plain goblin stage.
+    /// calling Init.
     /// </summary>
     class Stage00
     {
@@ -53,30 +53,8 @@ namespace LanveNo.Stage
             //stgEvent配列
             EventList = new List<StgEvent>();
 
-            //ゴブリンを出す
-            StgEvent se = new StgEvent();
-            se.WaitTimer = 10;
-            se.kind = Main.CHAR_KIND.ENE_GOBLIN;
-            se.SpawnCount = new int[] { 4, 4, 4, 4 };
-            se.MultiplayIncreaseValue = new float[] { 1.0f, 1.5f, 2f, 3f };
-            se.SpawnDelay = 30;
-            se.WaitMonsterCount = -1;
-            se.point = GameManager.MonsterSpawnPoint.RANDOM;
-            EventList.Add(se);
-
-            //ゴブリン集団2組目
-            se = new StgEvent();
-            se.WaitTimer = 200;
-            se.kind = Main.CHAR_KIND.ENE_GOBLIN;
-            se.SpawnCount = new int[] { 6, 6, 6, 6 };
-            se.MultiplayIncreaseValue = new float[] { 1.0f, 1.5f, 2f, 3f };
-            se.SpawnDelay = 20;
-            se.WaitMonsterCount = -1;
-            se.point = GameManager.MonsterSpawnPoint.RANDOM;
-            EventList.Add(se);
-
             //終了
-            se = new StgEvent();
+            StgEvent se = new StgEvent();
             // The closing wait entry every stage ends with: CK_NOP, -1 counts and delay, and
             // WaitMonsterCount 0, so it completes only once the field is empty. Keep it last.
             se.WaitTimer = 0;

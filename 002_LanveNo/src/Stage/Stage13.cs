@@ -1,8 +1,8 @@
 /*
  * Stage index 13: StageManager.Init registers it in the full branch between Stage12 and Stage14,
  * past Main.MAX_STAGE_COUNT, so normal play never reaches it. It still carries the full stage
- * form (grid, walls, background and a short non-empty event list ending in the closing wait
- * entry), so CountMonster and SetNewStageEventList can read it like any other stage.
+ * form (grid, walls, background and an event list of the closing wait entry alone), so
+ * CountMonster and SetNewStageEventList can read it like any other stage.
  */
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
@@ -13,7 +13,7 @@ namespace LanveNo.Stage
 {
     /// <summary>
     /// Every member is static, so callers read the stage data straight off the type after
-    /// calling Init. Goblins and CF goblins, then one minotaur.
+    /// calling Init.
     /// </summary>
     class Stage13
     {
@@ -53,41 +53,8 @@ namespace LanveNo.Stage
             //stgEvent配列
             EventList = new List<StgEvent>();
 
-            //ゴブリンを出す
-            StgEvent se = new StgEvent();
-            se.WaitTimer = 10;
-            se.kind = Main.CHAR_KIND.ENE_GOBLIN;
-            se.SpawnCount = new int[] { 4, 4, 6, 8 };
-            se.MultiplayIncreaseValue = new float[] { 1.0f, 1.5f, 2f, 3f };
-            se.SpawnDelay = 30;
-            se.WaitMonsterCount = -1;
-            se.point = GameManager.MonsterSpawnPoint.RANDOM;
-            EventList.Add(se);
-
-            //カミカゼゴブリン
-            se = new StgEvent();
-            se.WaitTimer = 200;
-            se.kind = Main.CHAR_KIND.ENE_GOBLIN_CF;
-            se.SpawnCount = new int[] { 2, 2, 3, 4 };
-            se.MultiplayIncreaseValue = new float[] { 1.0f, 1.5f, 2f, 3f };
-            se.SpawnDelay = 30;
-            se.WaitMonsterCount = -1;
-            se.point = GameManager.MonsterSpawnPoint.RANDOM;
-            EventList.Add(se);
-
-            //ミノタウロス
-            se = new StgEvent();
-            se.WaitTimer = 200;
-            se.kind = Main.CHAR_KIND.ENE_MINOTAUR;
-            se.SpawnCount = new int[] { 1, 1, 1, 2 };
-            se.MultiplayIncreaseValue = new float[] { 1.0f, 1.5f, 2f, 3f };
-            se.SpawnDelay = 5;
-            se.WaitMonsterCount = -1;
-            se.point = GameManager.MonsterSpawnPoint.RANDOM;
-            EventList.Add(se);
-
             //終了
-            se = new StgEvent();
+            StgEvent se = new StgEvent();
             // The closing wait entry every stage ends with: CK_NOP, -1 counts and delay, and
             // WaitMonsterCount 0, so it completes only once the field is empty. Keep it last.
             se.WaitTimer = 0;
