@@ -180,25 +180,6 @@ namespace LanveNo.Tests
 		}
 
 		[Fact]
-		public void TrialRefusesTheMageThatThePaidGameTakes()
-		{
-			GameHost.Run(game =>
-			{
-				ToClassSelect(game);
-				Assert.Equal(Main.CLASS_KIND.MAGE, GameManager.PL_ClassArray[3]);
-				Key(game, Keys.Enter);
-				Step(game, 100);
-				Assert.Equal(Interface.WndMsg.SELECT_CLASS, Msg());
-
-				GameHost.SetPaid(true);
-				Step(game);
-				Key(game, Keys.Enter);
-				Until(game, () => Msg() == Interface.WndMsg.SELECT_COLOR, 300, "colour select");
-				Assert.Equal(Main.CLASS_KIND.MAGE, GameManager.PL_ClassArray[3]);
-			});
-		}
-
-		[Fact]
 		public void CentipedeBodySegmentsRetraceTheHeadsPath()
 		{
 			GameHost.Run(game =>

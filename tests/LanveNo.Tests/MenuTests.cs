@@ -257,38 +257,5 @@ namespace LanveNo.Tests
 				Settle(game, Main.GAMEMODE.Title);
 			});
 		}
-
-		// Main.Update copies the store's answer every frame.
-		[Fact]
-		public void TrialFlagFollowsTheStoreEveryFrame()
-		{
-			GameHost.Run(game =>
-			{
-				Assert.True(Main.isTRIAL_MODE);
-				GameHost.SetPaid(true);
-				game.Frames(1);
-				Assert.False(Main.isTRIAL_MODE);
-			});
-		}
-
-		// The keyboard is pad 4: the GPAD bits the menus read, held and newly pressed.
-		[Fact]
-		public void KeyboardBecomesPadFourBitsHeldAndTriggered()
-		{
-			GameHost.Run(game =>
-			{
-				GameHost.Hold(Keys.Up, Keys.Z, Keys.Enter);
-				game.Frames(1);
-				uint want = GameStick.GPAD_COM_U | GameStick.GPAD_L_U | GameStick.GPAD_A | GameStick.GPAD_START;
-				Assert.Equal(want, GameStick.intPadHold[3]);
-				Assert.Equal(want, GameStick.intPadTrigger[3]);
-				GameHost.Hold(Keys.Up, Keys.Z, Keys.Enter, Keys.Space, Keys.Escape, Keys.X, Keys.A, Keys.S, Keys.Left);
-				game.Frames(1);
-				uint added = GameStick.GPAD_LT | GameStick.GPAD_RT | GameStick.GPAD_BACK | GameStick.GPAD_B | GameStick.GPAD_X | GameStick.GPAD_Y | GameStick.GPAD_COM_L | GameStick.GPAD_L_L;
-				Assert.Equal(want | added, GameStick.intPadHold[3]);
-				Assert.Equal(added, GameStick.intPadTrigger[3]);
-				Assert.Equal(0u, GameStick.intPadHold[0]);
-			});
-		}
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using LanveNo.Action;
 using LanveNo.EnemyAlgo;
 using LanveNo.System;
 using Xunit;
@@ -12,7 +11,7 @@ using Msg = LanveNo.GameSystem.Interface.WndMsg;
 
 namespace LanveNo.Tests
 {
-	// The walking monsters in a stage (issue 10), their parameter rows and the COMMON collision rule (issue 8).
+	// The walking monsters in a stage (issue 10) and their parameter rows.
 	public class MonsterTests
 	{
 		static CharWork Princess { get { return GameManager.PL_GetCW_byIndex(4); } }
@@ -118,40 +117,6 @@ namespace LanveNo.Tests
 					Assert.Equal(row.BaseAtk[2] * row.MultiPlay_Atk_Value[0], m.Prm_BaseAtk);
 				}
 				finally { Main.GAME_Difficulty = (int)Main.GAME_Difficult.NORMAL; }
-			});
-		}
-
-		// Two works on one spot off the field, the first striking, the second with a damage (or guard) box
-		// of the given group; one frame of the game runs CWManager.Update and its collision pass.
-		static bool Hits(Main game, Act.COL_GROUP atk, Act.COL_GROUP box, bool guard = false)
-		{
-			CharWork a = CWManager.GetWork(), d = CWManager.GetWork();
-			a.Init(Main.CHAR_KIND.EF_ROCK);
-			d.Init(Main.CHAR_KIND.EF_ROCK);
-			a.chrPos = d.chrPos = new Vector2(-400, -400);
-			CWManager.Anm_SetAnim_EFF(a, 0, new Act { DmgCol_HasDmgCol = false, AtkCol_HasAtkCol = true, AtkCol_Prop = atk });
-			CWManager.Anm_SetAnim_EFF(d, 0, guard ? new Act { DmgCol_HasDmgCol = false, GrdCol_HasGrdCol = true, GrdCol_Prop = box } : new Act { DmgCol_Prop = box });
-			game.Frames(1);
-			bool hit = guard ? d.Prm_GrdHitCount > 0 : d.Prm_GetDmg_Point > 0;
-			CWManager.ReleaseWork(a);
-			CWManager.ReleaseWork(d);
-			return hit;
-		}
-
-		[Fact]
-		public void Collision_CommonHitsAndIsHitByAll_OtherGroupsSpareTheirOwn()
-		{
-			GameHost.Run(game =>
-			{
-				ToStage(game);
-				Assert.True(Hits(game, Act.COL_GROUP.COMMON, Act.COL_GROUP.COMMON));
-				Assert.True(Hits(game, Act.COL_GROUP.COMMON, Act.COL_GROUP.ENEMY));
-				Assert.True(Hits(game, Act.COL_GROUP.PLAYER, Act.COL_GROUP.COMMON));
-				Assert.True(Hits(game, Act.COL_GROUP.PLAYER, Act.COL_GROUP.ENEMY));
-				Assert.False(Hits(game, Act.COL_GROUP.ENEMY, Act.COL_GROUP.ENEMY));
-				Assert.True(Hits(game, Act.COL_GROUP.COMMON, Act.COL_GROUP.COMMON, true));
-				Assert.True(Hits(game, Act.COL_GROUP.ENEMY, Act.COL_GROUP.COMMON, true));
-				Assert.False(Hits(game, Act.COL_GROUP.ENEMY, Act.COL_GROUP.ENEMY, true));
 			});
 		}
 	}

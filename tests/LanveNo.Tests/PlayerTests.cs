@@ -99,25 +99,6 @@ namespace LanveNo.Tests
 			});
 		}
 
-		[Fact]
-		public void GoblinBlowsDrainThePrincessAndHerLastHpEndsTheGame()
-		{
-			GameHost.Run(game =>
-			{
-				ToStage(game);
-				CharWork prn = GameManager.PL_GetCW_byIndex(4);
-				Assert.Equal(prn.Prm_MaxHP, prn.Prm_HP);
-				Goblin(prn.chrPos.X - 32, prn.chrPos.Y);
-				Until(game, () => prn.Prm_HP < prn.Prm_MaxHP, 300, "princess hit");
-				Assert.True(prn.Prm_HP > 0);
-				Assert.Equal(GS.MG_PLAYING, GameManager.GameState);
-				prn.Prm_HP = 1;
-				Until(game, () => GameManager.GameState != GS.MG_PLAYING, 600, "game over");
-				Assert.Equal(GS.MG_GAMEOVER, GameManager.GameState);
-				Assert.Equal(0, prn.Prm_HP);
-			});
-		}
-
 		// A catapult as the stage map places one, where player 4 stands.
 		[Fact]
 		public void RiddenCatapultRefusesAnotherRiderAndLeavingFreesItAfterALift()

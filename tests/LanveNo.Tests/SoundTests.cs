@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Reflection;
 using Microsoft.Xna.Framework.Audio;
 using LanveNo.System;
 using Xunit;
@@ -12,7 +14,8 @@ namespace LanveNo.Tests
 			GameHost.Run(game =>
 			{
 				var kind = SoundManager.SEList.SE07_Damage;
-				SoundEffectInstance se = SoundManager.seInstance[kind];
+				var sounds = typeof(SoundManager).GetField("seInstance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+				SoundEffectInstance se = ((Dictionary<SoundManager.SEList, SoundEffectInstance>)sounds)[kind];
 				SoundManager.SetBaseVolume_SE(1.0f);		// a title test may have left it lower
 
 				SoundManager.PlaySE(kind, 3, 3, 1.0f);

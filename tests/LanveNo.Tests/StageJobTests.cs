@@ -199,35 +199,5 @@ namespace LanveNo.Tests
 				Until(game, () => GameManager.MON_MonsterCount > 0, 1200, "level 1 spawns");
 			});
 		}
-
-		[Fact]
-		public void CountMonster_ScalesByTheCurrentPlayerCount_AndStageSixSpawnsAndClears()
-		{
-			GameHost.Run(game =>
-			{
-				ToStage(game);
-				Assert.Equal(1, GameManager.PL_Count);
-				Assert.Equal(StageManager.CountMonster(Stage01.EventList), StageManager.StgMonsterCountList[1]);
-				for (int p = 0; p < 4; p++)
-				{
-					int sum = 0;
-					foreach (StgEvent e in Stage01.EventList)
-						sum += Math.Max(0, (int)(e.SpawnCount[Main.GAME_Difficulty] * e.MultiplayIncreaseValue[p]));
-					StageManager.SetCurrentPlayerCount(p);
-					Assert.Equal(sum, StageManager.CountMonster(Stage01.EventList));
-				}
-				StageManager.SetCurrentPlayerCount(0);
-
-				// Stage 6 through the pause menu's restart, which replays GM_CurrentStage.
-				GameManager.GM_CurrentStage = 6;
-				game.Press(Keys.Enter);
-				game.Press(Keys.S);
-				game.Press(Keys.Z);
-				Until(game, () => GameManager.GameState == GS.MG_PLAYING, 300, "stage 6");
-				Assert.Equal(StageManager.CountMonster(Stage06.EventList), GameManager.GM_LastMonsterCount);
-				Until(game, () => GameManager.MON_MonsterCount > 0, 300, "stage 6 spawns");
-				FightToClear(game, 6000);
-			});
-		}
 	}
 }

@@ -56,7 +56,7 @@ namespace LanveNo.System
 
 		const int TRACK_COUNT = (int)BGMList.RANDOM_PLAY;
 
-		internal static Dictionary<SEList, SoundEffectInstance> seInstance;
+		static Dictionary<SEList, SoundEffectInstance> seInstance;
 		static Dictionary<SEList, int> seStopPriority;
 		static SoundEffect[] bgmSound;
 		static SoundEffectInstance bgm;
