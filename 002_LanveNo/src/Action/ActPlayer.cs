@@ -407,7 +407,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Sp04;                   //アクションの名前 ：特殊4
             Act.Act_Velocity = 8.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.9f;                                    //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[13];            //対応するアニメーション：特殊4
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[14];            //対応するアニメーション：特殊4
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
