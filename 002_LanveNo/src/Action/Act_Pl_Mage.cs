@@ -473,7 +473,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Sp04;
 			actWork.Act_Velocity = 8;
 			actWork.Act_Friction = 0.9f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[13];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[14];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = true;
