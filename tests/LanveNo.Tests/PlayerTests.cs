@@ -33,6 +33,14 @@ namespace LanveNo.Tests
 			return n;
 		}
 
+		// The catapult's reticle: the other active work of its kind.
+		static CharWork Reticle(CharWork cat)
+		{
+			CharWork ret = null;
+			for (int i = 0; i < 512; i++) { CharWork c = CWManager.GetCharWorkByID(i); if (c != null && c != cat && c.kind == Main.CHAR_KIND.EF_CATAPULT && c.isActive) ret = c; }
+			return ret;
+		}
+
 		[Fact]
 		public void WalkedPlayerAttackHitsTheGoblinInFrontNotTheOneBehind()
 		{
@@ -101,7 +109,7 @@ namespace LanveNo.Tests
 
 		// A catapult as the stage map places one, where player 4 stands.
 		[Fact]
-		public void RiddenCatapultRefusesAnotherRiderAndLeavingFreesItAfterALift()
+		public void RiddenCatapultRefusesAnotherRider_ItsReticleTurnsBackFromTheEdge_AndLeavingFreesItAfterALift()
 		{
 			GameHost.Run(game =>
 			{
@@ -117,6 +125,11 @@ namespace LanveNo.Tests
 				CharWork other = CWManager.GetWork();
 				other.Init(Main.CHAR_KIND.PL_FIG_BLU);
 				Assert.False(Catapult.RideOnCatapult(cat, other, 0, true));
+				HoldFor(game, 200, Keys.Right);
+				CharWork ret = Reticle(cat);
+				Assert.Equal(480, ret.chrPos.X);	// held at the right edge
+				HoldFor(game, 40, Keys.Left);
+				Assert.True(ret.chrPos.X < 470, "reticle " + ret.chrPos);	// and turns back at once
 				game.Frames(15);
 				game.Press(Keys.A);	// leave
 				Assert.Equal(PS.Playing, GameManager.PL_StateArray[3]);
@@ -151,8 +164,7 @@ namespace LanveNo.Tests
 				Assert.Equal(PS.RideOn, GameManager.PL_StateArray[3]);
 				HoldFor(game, 40, Keys.Down, Keys.Right);	// aim
 				game.Frames(30);
-				CharWork ret = null;
-				for (int i = 0; i < 512; i++) { CharWork c = CWManager.GetCharWorkByID(i); if (c != null && c != cat && c.kind == Main.CHAR_KIND.EF_CATAPULT && c.isActive) ret = c; }
+				CharWork ret = Reticle(cat);
 				Assert.True(ret.chrPos.X > cat.chrPos.X + 20 && ret.chrPos.Y > cat.chrPos.Y + 20, "reticle " + ret.chrPos);
 				CharWork gob = Goblin(((int)ret.chrPos.X + 16) / 32 * 32, ((int)ret.chrPos.Y + 16) / 32 * 32);
 				Vector2 aim = ret.chrPos;

@@ -206,6 +206,10 @@ namespace LanveNo.EnemyAlgo
                         {
                             workRet.chrPos.Y = 320;
                         }
+                        if (PositionValue == 0.0f)
+                        {
+                            pFBW->LocalReticlePos = workRet.chrPos;
+                        }
                     }                    
                 }
             }
