@@ -39,7 +39,7 @@ namespace LanveNo.EnemyAlgo
 			cw.SetUpdateFunction(Update);
 			cw.CW_Group = CharWork.CW_GROUP.MONSTER;
 			cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
-			cw.Prm_HP = cw.Prm_MaxHP /2;
+			cw.Prm_HP = cw.Prm_MaxHP;
 			if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL) cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].WalkSpeed[Main.GAME_Difficulty] * 2;
 			else cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].WalkSpeed[Main.GAME_Difficulty];
 			cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
