@@ -85,6 +85,23 @@ namespace LanveNo.Tests
 		}
 
 		[Fact]
+		public void Ghost_Hit_TakesItsOwnCellNotTheFieldCorner()
+		{
+			GameHost.Run(game =>
+			{
+				ToStage(game);
+				CharWork g = Spawn(Main.CHAR_KIND.ENE_GHOST);
+				Assert.Equal(-1, FieldManager.GetCharIDFromPosition(64, 64));
+				g.chrPos = new Vector2(64, 64);
+				g.Prm_GetDmg_Point = 1;
+				g.Prm_GetDmg_EnemyPos = g.chrPos - new Vector2(0, 20);
+				game.Frames(2);
+				Assert.Equal(CWManager.AnmKind.Damage, g.Act_cAct.Act_ActKind);
+				Assert.Equal(g.CW_ID, FieldManager.GetCharIDFromPosition(64, 64));
+			});
+		}
+
+		[Fact]
 		public void Walker_WithABarricadeInItsWayToThePrincess_BreaksIt()
 		{
 			GameHost.Run(game =>

@@ -299,6 +299,7 @@ namespace LanveNo.EnemyAlgo
                         case CWManager.AnmKind.Damage:
                           {
                             if( cw.Act_newAct==true ) {
+                              fbw->CurrentTargetPos = cw.chrPos;
                               FieldManager.SetPosition((int)fbw->CurrentTargetPos.X, (int)fbw->CurrentTargetPos.Y, cw.CW_ID);
                               cw.Act_newAct = false;//	初期化OKの印
                             }
