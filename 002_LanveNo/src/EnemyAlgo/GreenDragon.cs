@@ -313,7 +313,7 @@ namespace LanveNo.EnemyAlgo
                         }
                         else
                         {
-                            Jhny = (cw.chrPos.X + 256f) / 256f;
+                            Jhny = (cw.chrPos.X + 256f) / 512f;
                         }
                         Jhny += 0.25f;
                         Jhny *= (float)cw.Prm_HP / (float)cw.Prm_MaxHP;
