@@ -46,6 +46,7 @@ namespace LanveNo.EnemyAlgo
                 (*fpt).Rot_Velocity = 20;
                 (*fpt).Trns_Velocity = 7;
                 (*fpt).LoopCounter = 0;
+                (*fpt).CW00 = (*fpt).CW01 = (*fpt).CW02 = (*fpt).CW03 = (*fpt).CW04 = (*fpt).CW05 = (*fpt).CW06 = (*fpt).CW07 = cw.CW_ID;
 
                 CharWork LoveCW00 = CWManager.GetWork();
                 if (LoveCW00 != null)
@@ -143,6 +144,7 @@ namespace LanveNo.EnemyAlgo
                 }
                 for(int i=0;i<LOVE_COUNT;i++)
                 {
+                    if (LoveCWArray[i] == cw) continue;
                     CWManager.Anm_UpdateAnimation(LoveCWArray[i], (int)EFF_START_NO.HORN_CRASH_BLACK);
                 }
 
@@ -156,6 +158,7 @@ namespace LanveNo.EnemyAlgo
                 Matrix.CreateTranslation((*fpt).HeartLength, 0, 0 ,out m1);
                 for(int i=0;i<LOVE_COUNT;i++)
                 {
+                    if (LoveCWArray[i] == cw) continue;
                     Matrix.CreateRotationZ(MathHelper.ToRadians((*fpt).Rot + (i * (360 / LOVE_COUNT))), out m2);
                     mo = m1 * m2;
                     LoveCWArray[i].chrPos.X = mo.M41 + cw.chrPos.X;
@@ -165,6 +168,7 @@ namespace LanveNo.EnemyAlgo
                 {
                     for (int i = 0; i < LOVE_COUNT; i++)
                     {
+                        if (LoveCWArray[i] == cw) continue;
                         CWManager.ReleaseWork(LoveCWArray[i]);
                     }
                     CWManager.ReleaseWork(cw);
