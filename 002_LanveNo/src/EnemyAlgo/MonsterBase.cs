@@ -254,7 +254,7 @@ namespace LanveNo.EnemyAlgo
 		{
 			Vector2 CurrentPos = cw.chrPos;
 			Vector2 f = (tPos) - CurrentPos;
-			nextPos = Vector2.Zero;
+			nextPos = CurrentPos;
 			float d = Math.Abs (CurrentPos.X % 32);
 			if (d > 0) {
 				if (f.X > 0) {
