@@ -1155,7 +1155,7 @@ namespace LanveNo.GameMode
                 }
 
                 // 曲終了後は経過時間を固定
-                if (MusicTimer > MUSIC_OVER)
+                if (MusicTimer > 5600)
                 {
                     MusicTimer = 5600;
                 }
