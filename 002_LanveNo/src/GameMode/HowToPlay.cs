@@ -171,7 +171,7 @@ namespace LanveNo.GameMode
                     }
                     break;
                 case ScreenState.WAIT:
-                    for (int i = 0; i < 4; i++)
+                    for (int i = 0; i < 4 && cScreentState == ScreenState.WAIT; i++)
                     {
                         if ((GameStick.intPadTrigger[i] & 20480u) != 0)
                         {
