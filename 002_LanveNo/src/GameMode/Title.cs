@@ -234,6 +234,8 @@ namespace LanveNo.GameMode
 			LanveNo.System.GameManager.SetGameState(GameManager.GAME_State.INTRO);
 			
 			Goblins = new LanveNo.System.CharWork[MAX_GOBLIN];
+			Hero = null;
+			Princess = null;
 			GobTargetPos = new Vector2(220, 248);
 			cGobWaitTimer = 0;
 			isMenuEnable = false;
@@ -336,7 +338,7 @@ namespace LanveNo.GameMode
 			}
 
 			//タイトルアニメ描画
-			LanveNo.System.CWManager.Anm_UpdateAnimation(Title_SaveMe);
+			if(Title_SaveMe!=null) LanveNo.System.CWManager.Anm_UpdateAnimation(Title_SaveMe);
 			LanveNo.System.CWManager.Anm_UpdateAnimation(Title_Logo);
 			LanveNo.System.CWManager.Anm_UpdateAnimation(Title_Castle);
 			LanveNo.System.CWManager.Anm_UpdateAnimation(Title_Goblin);
@@ -483,6 +485,7 @@ namespace LanveNo.GameMode
 					GeneralCounter++;
 					if(GeneralCounter > 15){
 			            LanveNo.System.CWManager.ReleaseWork(Title_SaveMe);
+						Title_SaveMe = null;
 						EventCounter++;
 					}
 					break;
