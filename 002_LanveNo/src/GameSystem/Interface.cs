@@ -314,7 +314,7 @@ namespace LanveNo.GameSystem
             LastMonster = 0;
             CWManager.Anm_SetAnim_EFF(PrnWnd, (int)AnimList.PrincessWnd_Normal, null);
             CWManager.Anm_SetAnim_EFF(PrnHPGauge, (int)AnimList.Gauge_0 + PrnHP, null);
-            CWManager.Anm_SetAnim_EFF(BlackBase, 8, null);
+            if (BlackBase != null) CWManager.Anm_SetAnim_EFF(BlackBase, 8, null);
         }
 
         // 指定職業と指定信仰の、顔グラフィックアニメ番号の取得
@@ -359,7 +359,7 @@ namespace LanveNo.GameSystem
                     case WndMsg.SELECT_COLOR_APPLY:
                         if (IFdata[loop].WindowCW.spLoopCounter > 0)
                         {
-                            CWManager.Anm_SetAnim_EFF(IFdata[loop].WindowCW, (int)AnimList.MainGame, null);
+                            CWManager.Anm_SetAnim_EFF(IFdata[loop].WindowCW, (int)AnimList.GetReady, null);
                             IFdata[loop].state = WndMsg.GET_READY;
                         }
                         break;
@@ -649,7 +649,7 @@ namespace LanveNo.GameSystem
                     break;
                 case WndMsg.MAIN_GAME_PINCH:
                     IFdata[PlayerIndex].state = msg;
-                    CWManager.Anm_SetAnim_EFF(IFdata[PlayerIndex].WindowCW, (int)AnimList.MainGame, null);
+                    CWManager.Anm_SetAnim_EFF(IFdata[PlayerIndex].WindowCW, (int)AnimList.MainGamePinch, null);
                     break;
             }
         }
@@ -723,7 +723,7 @@ namespace LanveNo.GameSystem
             }
             PrnHPGauge.isVisible = _isVisible;
             PrnWnd.isVisible = _isVisible;
-            BlackBase.isVisible = _isVisible;
+            if (BlackBase != null) BlackBase.isVisible = _isVisible;
         }
 
 
