@@ -601,19 +601,19 @@ namespace LanveNo.Stage
 								if ( Catapult != null )
 								{
 									CharWork newChr = CWManager.GetWork();		// サバイブは無限ループ>cWを大切に
-									Barricade.Init( newChr );
 									if ( newChr != null )
 									{
+										Barricade.Init( newChr );
 										FieldManager.RemovePosition( (int)Catapult.chrPos.X, (int)Catapult.chrPos.Y, Catapult.CW_ID );
 										GameManager.GMINFO_DeleteCatapult();
 										GameManager.GMINFO_DeletFieldObject();			// 置く前に減らしておかないと防御しながら・・・
 
 										Barricade.SetParm( newChr, ref Catapult.chrPos );
 										FieldManager.SetNewPosition( (int)newChr.chrPos.X, (int)newChr.chrPos.Y, newChr.CW_ID );
-									}
-									Barricade.UpgradeSuperBarricade( newChr );
+										Barricade.UpgradeSuperBarricade( newChr );
 
-									CWManager.ReleaseWork( Catapult );
+										CWManager.ReleaseWork( Catapult );
+									}
 								}
 							}
 							}
@@ -1021,6 +1021,8 @@ namespace LanveNo.Stage
 				CW_Ready.chrDrawLayer = 7;
 				CWManager.Anm_SetAnim_EFF( CW_Ready, (int)GO_AnimList.START);
 			}
+			if ( CW_StgName == null || CW_StgNum0 == null || CW_StgNum00 == null || CW_Ready == null )
+				Release_StageNum();
 		}
 		/// <summary>
 		/// Returns all four banner CharWorks and clears the flag, so Update stops animating them.
