@@ -547,7 +547,7 @@ namespace LanveNo.System
 												l = Math.Abs(ColPos1.Y - ColPos2.Y);
 												if(cWork.Act_cAct.AtkCol_Shape == Act.COL_SHAPE.SQUARE)
 												{
-													if(l < (cWork.Act_cAct.AtkCol_SizeHeight + cWork2.Act_cAct.DmgCol_Size) * 0.5)
+													if(l < (cWork.Act_cAct.AtkCol_SizeHeight + (cWork2.Act_cAct.DmgCol_Shape == Act.COL_SHAPE.SQUARE ? cWork2.Act_cAct.DmgCol_SizeHeight : cWork2.Act_cAct.DmgCol_Size)) * 0.5)
 														HitFlag = true;
 												}
 												else
@@ -562,7 +562,7 @@ namespace LanveNo.System
 										}
 										else
 										{
-											continue;
+											HitFlag = false;
 										}
 												
 										if(HitFlag){
@@ -1021,22 +1021,22 @@ namespace LanveNo.System
 			{
 				if(v.X > 0)
 				{
-					nextPos.X = (int)(cPos.X / 32) * 32 + 32;
+					nextPos.X = (int)Math.Floor(cPos.X / 32) * 32 + 32;
 					if(nextPos.X <= 576)
 					{
 						if(FieldManager.SetPosition((int)nextPos.X, (int)nextPos.Y,CharID))
 							return true;
-						nextPos.X = (int)(cPos.X / 32) * 32;
+						nextPos.X = (int)Math.Floor(cPos.X / 32) * 32;
 						if(FieldManager.SetPosition((int)nextPos.X, (int)nextPos.Y,CharID))
 							return true;
 					}
 				} else {
-					nextPos.X = (int)(cPos.X / 32) * 32;
+					nextPos.X = (int)Math.Floor(cPos.X / 32) * 32;
 					if(nextPos.X >= -64)
 					{
 						if(FieldManager.SetPosition((int)nextPos.X, (int)nextPos.Y,CharID))
 							return true;
-						nextPos.X = (int)(cPos.X / 32) * 32 + 32;
+						nextPos.X = (int)Math.Floor(cPos.X / 32) * 32 + 32;
 						if(FieldManager.SetPosition((int)nextPos.X, (int)nextPos.Y,CharID))
 							return true;
 					}
@@ -1048,23 +1048,23 @@ namespace LanveNo.System
 			{
 				if(v.Y > 0)
 				{
-					nextPos.Y = (int)(cPos.Y / 32) * 32 + 32;
+					nextPos.Y = (int)Math.Floor(cPos.Y / 32) * 32 + 32;
 					if(nextPos.Y <= 416)
 						if(FieldManager.SetPosition((int)nextPos.X, (int)nextPos.Y,CharID))
 							return true;
 					
 					//念のため
-					nextPos.Y = (int)(cPos.Y / 32) * 32;
+					nextPos.Y = (int)Math.Floor(cPos.Y / 32) * 32;
 					if(nextPos.Y >= -64)
 						if(FieldManager.SetPosition((int)nextPos.X, (int)nextPos.Y,CharID))
 							return true;
 				} else {
-					nextPos.Y = (int)(cPos.Y / 32) * 32;
+					nextPos.Y = (int)Math.Floor(cPos.Y / 32) * 32;
 					if(nextPos.Y >= -64)
 						if(FieldManager.SetPosition((int)nextPos.X, (int)nextPos.Y,CharID))
 							return true;
 					
-					nextPos.Y = (int)(cPos.Y / 32) * 32 + 32;
+					nextPos.Y = (int)Math.Floor(cPos.Y / 32) * 32 + 32;
 					if(nextPos.Y <= 416)
 						if(FieldManager.SetPosition((int)nextPos.X, (int)nextPos.Y,CharID))
 							return true;
