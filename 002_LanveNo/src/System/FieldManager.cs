@@ -83,10 +83,10 @@ namespace LanveNo.System
             }
 
             //ここにいるなら、指定しておいて？
-            if( Position[NewX,NewY] >=0 ){
+            if( Target[NewX,NewY] >=0 ){
                 return false;   //いますよ
             }
-            Position[NewX,NewY] = CharID;
+            Target[NewX,NewY] = CharID;
 
             return true;
         }
@@ -142,6 +142,9 @@ namespace LanveNo.System
             PositionX = (PositionX/32) + 2;
             PositionY = (PositionY/32) + 2;
 
+            if( PositionX < 0 || PositionX >= FIELD_WIDTH || PositionY < 0 || PositionY >= FIELD_HEIGHT ){
+                return;   //描画場所からはみ出している
+            }
             if( Position[PositionX,PositionY] == CharID ){
                 Position[PositionX,PositionY] = -1;
             }
