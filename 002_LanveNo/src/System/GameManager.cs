@@ -1501,7 +1501,7 @@ namespace LanveNo.System
 					GOCW_0.chrPos.X -= 20;
 					GOCW_00.chrPos.X -= 20;
 					if(GOCW_STAGE.chrPos.X < 256 - 24) {
-						SoundManager.PlayBGM(StageBGMList[GM_CurrentStage]);
+						SoundManager.PlayBGM(StageBGMList[GM_CurrentStage - 1]);
 						GO_EventState = 2;
 					}
 					break;
