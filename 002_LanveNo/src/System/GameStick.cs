@@ -135,7 +135,7 @@ namespace LanveNo.System
                 intPadRelease[i] = ( intPadPrev[i] ^ intPadHold[i] ) & intPadPrev[i];
 
 				intPadTermArray[i, cTerm] = intPadTrigger[i];
-				cTerm += 1;
+				if (i == PAD_MAX - 1) { cTerm += 1; }
 
 				if (cTerm >= MAX_TERM)
 				{
