@@ -264,6 +264,7 @@ namespace LanveNo.EnemyAlgo
                         case CWManager.AnmKind.Damage:
                             if (cw.Act_newAct == true)
                             {
+                                fbw->CurrentTargetPos = cw.chrPos;
                                 FieldManager.SetPosition((Int32)fbw->CurrentTargetPos.X, (Int32)fbw->CurrentTargetPos.Y, cw.CW_ID);
                                 cw.Act_newAct = false;
                             }
