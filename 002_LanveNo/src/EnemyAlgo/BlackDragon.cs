@@ -279,7 +279,7 @@ namespace LanveNo.EnemyAlgo
                             }
                             else
                             {
-                                gsv = (cw.chrPos.X + Main.FIELD_WIDTH / 2 ) / (Main.FIELD_WIDTH / 2);
+                                gsv = (cw.chrPos.X + Main.FIELD_WIDTH / 2 ) / Main.FIELD_WIDTH;
                             }
 
                             gsv += 0.25f;

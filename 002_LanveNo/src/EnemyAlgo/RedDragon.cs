@@ -287,7 +287,7 @@ namespace LanveNo.EnemyAlgo
                         }
                         else
                         {
-                            vib = (float)(cw.chrPos.X - 512 * -0.5f) / (float)(512 * 0.5f);
+                            vib = (float)(cw.chrPos.X - 512 * -0.5f) / (float)(512 * 1.0f);
                         }
                         vib += 0.25f;
                         vib *= ((float)cw.Prm_HP / (float)cw.Prm_MaxHP);
