@@ -271,7 +271,7 @@ namespace LanveNo.System
 		{
 			GM_isInitStage = false;
 			GM_LastMonsterCount = -1;
-			GM_CurrentStage = 1;
+			GM_CurrentStage = Main.GAME_START_STAGENUM;
 
 			YK2Man_CallPoint = 1;
 			YK2Man_CallPoint_LastStage = 1;
@@ -359,7 +359,7 @@ namespace LanveNo.System
 					default: LanveNo.Stage.StageManager.StgMapObjList[11] = LanveNo.Stage.Stage11.MapObjArray; break;
 				}
 				LanveNo.Stage.StageManager.SetMapObject(11);
-				GM_CurrentStage = 1;
+				GM_CurrentStage = Main.GAME_START_STAGENUM;
 
 				PL_ResetSkillParm_Survive();
 
@@ -441,7 +441,7 @@ namespace LanveNo.System
 									GameStick.SetVibrate(0);
 									GOCW_PAUSE.isActive = true;
 									SoundManager.PlaySE(SoundManager.SEList.SE00_Entry,4,4);
-									CWManager.Anm_SetAnim_EFF(GOCW_PAUSE, 7);
+									CWManager.Anm_SetAnim_EFF(GOCW_PAUSE, (int)GO_AnimList.PAUSE_PUSHBACK);
 								}
 							}
 						}
@@ -529,7 +529,7 @@ namespace LanveNo.System
 			}
 			for(int i = 0;i < 4;i++)
 			{
-				PL_LovePoint[i] = 50;
+				PL_LovePoint[i] = Main.GAME_DEFAULT_LOVEPOINT;
 				PL_cLoveFlashCost[i] = Main.LOVE_FLASH_COST[Main.GAME_Difficulty];
 				PL_cLoveFlashCost_LastStage[i] = Main.LOVE_FLASH_COST[Main.GAME_Difficulty];
 				LanveNo.GameSystem.Interface.SetFace(i, PL_ClassArray[i], PL_ColorArray[i]);
@@ -600,8 +600,8 @@ namespace LanveNo.System
 							for(int mm = 0;mm < 4;mm++) {
 								if(rnd.Next(5) == 0) {
 									SKL_cSkillLevel[PlayerIndex, mm]++;
-									if(SKL_cSkillLevel[PlayerIndex, mm] > 7) {
-										SKL_cSkillLevel[PlayerIndex, mm] = 7;
+									if(SKL_cSkillLevel[PlayerIndex, mm] > Main.GAME_MAX_SKILL_LEVEL) {
+										SKL_cSkillLevel[PlayerIndex, mm] = Main.GAME_MAX_SKILL_LEVEL;
 									}
 									m--;
 								}
@@ -610,7 +610,7 @@ namespace LanveNo.System
 					}
 					if(PL_BurstMode[PlayerIndex]) {
 						for(int i = 0;i < 4;i++) {
-							SKL_cSkillLevel[PlayerIndex, i] = 7;
+							SKL_cSkillLevel[PlayerIndex, i] = Main.GAME_MAX_SKILL_LEVEL;
 						}
 					}
 					for(int i = 0;i < 4;i++)
@@ -865,8 +865,8 @@ namespace LanveNo.System
 							for(int mm = 0;mm < 4;mm++) {
 								if(rnd.Next(5) == 0) {
 									SKL_cSkillLevel[i, mm]++;
-									if(SKL_cSkillLevel[i, mm] > 7) {
-										SKL_cSkillLevel[i, mm] = 7;
+									if(SKL_cSkillLevel[i, mm] > Main.GAME_MAX_SKILL_LEVEL) {
+										SKL_cSkillLevel[i, mm] = Main.GAME_MAX_SKILL_LEVEL;
 									}
 									m--;
 								}
@@ -875,7 +875,7 @@ namespace LanveNo.System
 					}
 					if(PL_BurstMode[i]) {
 						for(int ii = 0;ii < 4;ii++) {
-							SKL_cSkillLevel[i, ii] = 7;
+							SKL_cSkillLevel[i, ii] = Main.GAME_MAX_SKILL_LEVEL;
 						}
 					}
 					for(int ii = 0;ii < 4;ii++)
@@ -1362,7 +1362,7 @@ namespace LanveNo.System
 					if(Main.GAME_isSURVIVEMODE) {
 						for(int i = 0;i < 4;i++) {
 							if((GameStick.intPadRelease[i] & GameStick.GPAD_A) > 0) {
-								if(Survive_Score >= 3000)
+								if(Survive_Score >= Main.SURVIVE_ENDING_SCORE)
 								{
 									CWManager.ReleaseGameWork(CharWork.CW_GROUP.OBJECT);
 									CWManager.ReleaseGameWork(CharWork.CW_GROUP.EFFECT);
@@ -1429,7 +1429,7 @@ namespace LanveNo.System
 												}
 											}
 											YK2Man_ClearStageCount = 0;
-											GM_CurrentStage = 1;
+											GM_CurrentStage = Main.GAME_START_STAGENUM;
 											GM_CurrentCatapultCount = 0;
 											GM_CurrentFieldObjectCount = 0;
 											LanveNo.Stage.StageManager.SV_ResetParm();
@@ -1808,7 +1808,7 @@ namespace LanveNo.System
 								SoundManager.StopBGM();
 								GOCW_PAUSE.isActive = false;
 								if(Main.GAME_isSURVIVEMODE) {
-									GM_CurrentStage = 1;
+									GM_CurrentStage = Main.GAME_START_STAGENUM;
 									GM_CurrentCatapultCount = 0;
 									GM_CurrentFieldObjectCount = 0;
 									YK2Man_ClearStageCount = 0;
@@ -2257,16 +2257,16 @@ namespace LanveNo.System
 
 					int upCombo = 0;
 					if(ComboCount == 5) {
-						upCombo = 2; //コンボが遅いのでピッチ上がってもらうようにしてみたよ
+						upCombo = Main.GAME_COMBO_HEARTPOINT_5; //コンボが遅いのでピッチ上がってもらうようにしてみたよ
 					}
 					if(ComboCount % 10 == 0 && ComboCount < 20) {
-						upCombo = 5;
+						upCombo = Main.GAME_COMBO_HEARTPOINT_10;
 					}
 					else if(ComboCount % 50 == 0) {
-						upCombo = 20;
+						upCombo = Main.GAME_COMBO_HEARTPOINT_50;
 					}
 					else if(ComboCount % 25 == 0) {
-						upCombo = 15;
+						upCombo = Main.GAME_COMBO_HEARTPOINT_25;
 					}
 					if(upCombo > 0) {
 						Love_PublishLove(upCombo);
@@ -2372,7 +2372,7 @@ namespace LanveNo.System
 			}
 			if(cw == null) {
 				if(Main.GAME_isSURVIVEMODE) {
-					if(GM_CurrentFieldObjectCount >= 40) {
+					if(GM_CurrentFieldObjectCount >= Main.SURVIVE_MAX_FIELDOBJECT_COUNT) {
 						CWManager.Anm_SetAnim_EFF(GameInfo[PlIndex], (int)GameInfo_Anim.CANT_MAKE_THERE);
 						GameInfo[PlIndex].isActive = true;
 						return;
@@ -2386,8 +2386,8 @@ namespace LanveNo.System
 					cst = Main.GAME_BARRICADE_COST[Main.GAME_Difficulty];
 				}
 
-				if(cst >= (int)(Main.GAME_MAKECOST_MP_VALUE[a] * 40)) {
-					cst = (int)(Main.GAME_MAKECOST_MP_VALUE[a] * 40);
+				if(cst >= (int)(Main.GAME_MAKECOST_MP_VALUE[a] * Main.GAME_BARRICADE_COST_MAX)) {
+					cst = (int)(Main.GAME_MAKECOST_MP_VALUE[a] * Main.GAME_BARRICADE_COST_MAX);
 				}
 				if(PL_LovePoint[PlIndex] >= cst) {
 					CWManager.Anm_SetAnim_EFF(GameInfo[PlIndex], (int)GameInfo_Anim.MAKE_BARRICADE);
@@ -2425,7 +2425,7 @@ namespace LanveNo.System
 			}
 			else if(cw.kind == Main.CHAR_KIND.CK_NOP) {
 				if(Main.GAME_isSURVIVEMODE) {
-					if(GM_CurrentFieldObjectCount >= 40) {
+					if(GM_CurrentFieldObjectCount >= Main.SURVIVE_MAX_FIELDOBJECT_COUNT) {
 						CWManager.Anm_SetAnim_EFF(GameInfo[PlIndex], (int)GameInfo_Anim.CANT_MAKE_THERE);
 						GameInfo[PlIndex].isActive = true;
 						return;
@@ -2438,8 +2438,8 @@ namespace LanveNo.System
 				else {
 					cst = Main.GAME_BARRICADE_COST[Main.GAME_Difficulty];
 				}
-				if(cst >= (int)(Main.GAME_MAKECOST_MP_VALUE[a] * 40)) {
-					cst = (int)(Main.GAME_MAKECOST_MP_VALUE[a] * 40);
+				if(cst >= (int)(Main.GAME_MAKECOST_MP_VALUE[a] * Main.GAME_BARRICADE_COST_MAX)) {
+					cst = (int)(Main.GAME_MAKECOST_MP_VALUE[a] * Main.GAME_BARRICADE_COST_MAX);
 				}
 				if(PL_LovePoint[PlIndex] >= cst) {
 					CWManager.Anm_SetAnim_EFF(GameInfo[PlIndex], (int)GameInfo_Anim.MAKE_BARRICADE);
@@ -2483,8 +2483,8 @@ namespace LanveNo.System
 				else {
 					cstS = Main.GAME_S_BARRICADE_COST[Main.GAME_Difficulty];
 				}
-				if(cstS >= (int)(Main.GAME_MAKECOST_MP_VALUE[a] * 60)) {
-					cstS = (int)(Main.GAME_MAKECOST_MP_VALUE[a] * 60);
+				if(cstS >= (int)(Main.GAME_MAKECOST_MP_VALUE[a] * Main.GAME_S_BARRICADE_COST_MAX)) {
+					cstS = (int)(Main.GAME_MAKECOST_MP_VALUE[a] * Main.GAME_S_BARRICADE_COST_MAX);
 				}
 				int cstC;
 				if(Main.GAME_isSURVIVEMODE) {
@@ -2493,8 +2493,8 @@ namespace LanveNo.System
 				else {
 					cstC = Main.GAME_CATPULT_COST[Main.GAME_Difficulty];
 				}
-				if(cstC >= (int)(Main.GAME_MAKECOST_MP_VALUE[a] * 80)) {
-					cstC = (int)(Main.GAME_MAKECOST_MP_VALUE[a] * 80);
+				if(cstC >= (int)(Main.GAME_MAKECOST_MP_VALUE[a] * Main.GAME_CATPULT_COST_MAX)) {
+					cstC = (int)(Main.GAME_MAKECOST_MP_VALUE[a] * Main.GAME_CATPULT_COST_MAX);
 				}
 				if(PL_LovePoint[PlIndex] >= cstS && EnemyAlgo.Barricade.GetBarricadeType(cw) == EnemyAlgo.Barricade.BarricadeType.Barricade) {
 					CWManager.Anm_SetAnim_EFF(GameInfo[PlIndex], (int)GameInfo_Anim.UPGRADE_SUPERBARRICADE);
@@ -2520,7 +2520,7 @@ namespace LanveNo.System
 				}
 				else if(PL_LovePoint[PlIndex] >= cstC && EnemyAlgo.Barricade.GetBarricadeType(cw) == EnemyAlgo.Barricade.BarricadeType.SuperBarricade) {
 					if(Main.GAME_isSURVIVEMODE) {
-						if(GM_CurrentCatapultCount >= 1) {
+						if(GM_CurrentCatapultCount >= Main.MAX_CATPULT_COUNT) {
 							CWManager.Anm_SetAnim_EFF(GameInfo[PlIndex], (int)GameInfo_Anim.CANT_MAKE_THERE);
 							GameInfo[PlIndex].isActive = true;
 							return;
@@ -2693,8 +2693,8 @@ namespace LanveNo.System
 			if(NewSkillLevel < 0) { //不正なスキルレベルが決まらないように
 				NewSkillLevel = 0;
 			}
-			else if(NewSkillLevel > 7) { //不正なスキルレベルが決まらないように
-				NewSkillLevel = 7;
+			else if(NewSkillLevel > Main.GAME_MAX_SKILL_LEVEL) { //不正なスキルレベルが決まらないように
+				NewSkillLevel = Main.GAME_MAX_SKILL_LEVEL;
 			}
 			SKL_cSkillLevel[PlayerNum, SkillSlot] = NewSkillLevel;
 			LanveNo.GameSystem.Interface.SetSkillLV(PlayerNum, SkillSlot, NewSkillLevel);
@@ -2710,8 +2710,8 @@ namespace LanveNo.System
 				int rr = rnd.Next(4);
 				do {
 					SKL_cSkillLevel[PlayerNum, rr]++;
-					if(SKL_cSkillLevel[PlayerNum, rr] > 7) {
-						SKL_cSkillLevel[PlayerNum, rr] = 7;
+					if(SKL_cSkillLevel[PlayerNum, rr] > Main.GAME_MAX_SKILL_LEVEL) {
+						SKL_cSkillLevel[PlayerNum, rr] = Main.GAME_MAX_SKILL_LEVEL;
 						rr = rnd.Next(4);
 						for(int i = 0;i < 4;i++) {
 							if(SKL_cSkillLevel[PlayerNum, i] == 7) {
@@ -2738,8 +2738,8 @@ namespace LanveNo.System
 				for(int i = 0;i < 4;i++)
 				{
 					SKL_cSkillLevel[PlayerNum, i]++;
-					if(SKL_cSkillLevel[PlayerNum, i] > 7) {
-						SKL_cSkillLevel[PlayerNum, i] = 7;
+					if(SKL_cSkillLevel[PlayerNum, i] > Main.GAME_MAX_SKILL_LEVEL) {
+						SKL_cSkillLevel[PlayerNum, i] = Main.GAME_MAX_SKILL_LEVEL;
 					}
 					LanveNo.GameSystem.Interface.SetSkillLV(PlayerNum, i, SKL_cSkillLevel[PlayerNum, i]);
 				}
@@ -2751,8 +2751,8 @@ namespace LanveNo.System
 		public static void SKL_SkillLevelIncrement(int PlayerNum, int SklNum)
 		{
 			SKL_cSkillLevel[PlayerNum, SklNum]++;
-			if(SKL_cSkillLevel[PlayerNum, SklNum] > 7) {
-				SKL_cSkillLevel[PlayerNum, SklNum] = 7;
+			if(SKL_cSkillLevel[PlayerNum, SklNum] > Main.GAME_MAX_SKILL_LEVEL) {
+				SKL_cSkillLevel[PlayerNum, SklNum] = Main.GAME_MAX_SKILL_LEVEL;
 			}
 			LanveNo.GameSystem.Interface.SetSkillLV(PlayerNum, SklNum, SKL_cSkillLevel[PlayerNum, SklNum]);
 			LanveNo.EnemyAlgo.Player.SetParm_SKLLevel(PL_CWarray[PlayerNum],
@@ -2762,7 +2762,7 @@ namespace LanveNo.System
 
 		public static void GScr_Init()
 		{
-			GScr_gameScore.LovePoint_Total = 50;
+			GScr_gameScore.LovePoint_Total = Main.GAME_DEFAULT_LOVEPOINT;
 			GScr_gameScore.LovePoint_Current = 0;
 			GScr_gameScore.MAX_Combo = 0;
 			GScr_gameScore.Dead_Count = 0;
