@@ -67,19 +67,19 @@ namespace LanveNo.System
         private static int[] ArrayNum;
         public static void Init(Main _main)
         {
-            arrayCharwork = new CharWork[512];
-            CW_IDarray = new bool[512];
-            for (int i = 0; i < 512; i++)
+            arrayCharwork = new CharWork[Main.CHARWORK_MAX];
+            CW_IDarray = new bool[Main.CHARWORK_MAX];
+            for (int i = 0; i < Main.CHARWORK_MAX; i++)
             {
                 arrayCharwork[i] = new CharWork();
                 arrayCharwork[i].CW_Group = CharWork.CW_GROUP.NOT_USED;	// とりあえず空に
                 CW_IDarray[i] = false;
             }
 
-			YParm = new int[512];
-			ArrayNum = new int[512];
+			YParm = new int[Main.CHARWORK_MAX];
+			ArrayNum = new int[Main.CHARWORK_MAX];
             SortList = new List<SortData>();
-            for (int i = 0; i < 512; i++)
+            for (int i = 0; i < Main.CHARWORK_MAX; i++)
             {
                 SortData data = new SortData();
                 SortList.Add(data);
@@ -89,7 +89,7 @@ namespace LanveNo.System
         public static CharWork GetWork()
         {
             //最後に作成した場所から探す
-            for (int i = cCW_IDnum; i < 512; i++)
+            for (int i = cCW_IDnum; i < Main.CHARWORK_MAX; i++)
             {
                 if (!CW_IDarray[i])
                 {
@@ -99,7 +99,7 @@ namespace LanveNo.System
                         arrayCharwork[i].CW_ID = i;
                         arrayCharwork[i].Act_cAct = null;
                         cCW_IDnum++;  // 自身のIDを作成（前回作成したところの次ID)
-                        if (cCW_IDnum >= 512)
+                        if (cCW_IDnum >= Main.CHARWORK_MAX)
                             cCW_IDnum = 0;
                         return arrayCharwork[i];
                     }
@@ -107,7 +107,7 @@ namespace LanveNo.System
             }
 
             //見つからなければ先頭から探す
-            for (int i = 0; i < 512; i++)
+            for (int i = 0; i < Main.CHARWORK_MAX; i++)
             {
                 if (!CW_IDarray[i])
                 {
@@ -137,7 +137,7 @@ namespace LanveNo.System
 
         public static void ReleaseWorkAll()
         {
-            for (int i = 0; i < 512; i++)
+            for (int i = 0; i < Main.CHARWORK_MAX; i++)
             {
                 if(arrayCharwork[i].CW_ID >= 0)
                     CW_IDarray[arrayCharwork[i].CW_ID] = false;
@@ -227,7 +227,7 @@ namespace LanveNo.System
             UpdateTime = 0;
             
             if (Main.isDebugPause == false) {
-                for (int act_i = 0; act_i < 512; act_i++) {
+                for (int act_i = 0; act_i < Main.CHARWORK_MAX; act_i++) {
                     if (arrayCharwork[act_i].kind != Main.CHAR_KIND.CK_NOP) {
 						debug_CheckActiveCount++;
 					
@@ -304,9 +304,9 @@ namespace LanveNo.System
             }  //if (Main.isDebugPause == false)
 			
 			//描画レイヤー毎にY座標で並べ替えてスプライトを登録する
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < Main.MAX_DRAWLAYERNUM; i++)
 			{
-			    for (int j = 0; j < 512; j++)
+			    for (int j = 0; j < Main.CHARWORK_MAX; j++)
 			    {
 			        SortList[j].ArrayNum = -1;
 			        SortList[j].Key = -1;
@@ -314,7 +314,7 @@ namespace LanveNo.System
 
 			    //まずはY値の並べ替えで
 			    counter = 0;
-			    for (int j = 0; j < 512; j++)
+			    for (int j = 0; j < Main.CHARWORK_MAX; j++)
 			    {
 			        if (arrayCharwork[j].kind != Main.CHAR_KIND.CK_NOP
 			          && arrayCharwork[j].isActive && arrayCharwork[j].isVisible
@@ -331,7 +331,7 @@ namespace LanveNo.System
 			    }
 
                 Sprite sp;  //フレーム毎に参照が変わるので消さずにおいておく
-				for (int j = 0; j < 512; j++)
+				for (int j = 0; j < Main.CHARWORK_MAX; j++)
 				{
 				    if(SortList[j].ArrayNum != -1 
 				      && arrayCharwork[SortList[j].ArrayNum].kind != Main.CHAR_KIND.CK_NOP 
@@ -358,7 +358,7 @@ namespace LanveNo.System
 
             if (Main.isDISPLAY_CHARWORK_COUNT)
             {
-                String s = "CharWork[" + debug_CheckActiveCount + "/" + 512 + "]";
+                String s = "CharWork[" + debug_CheckActiveCount + "/" + Main.CHARWORK_MAX + "]";
                 main.gameFont.Draw(16, 16, s);
 			}
 		}
@@ -393,7 +393,7 @@ namespace LanveNo.System
 
 		static public void Draw(Main main) {
 		
-		    for(int i = 0 ; i < 512 ; i++)
+		    for(int i = 0 ; i < Main.CHARWORK_MAX ; i++)
 		    {
 				if(arrayCharwork[i].kind != Main.CHAR_KIND.CK_NOP
 				&& arrayCharwork[i].isActive && arrayCharwork[i].isVisible)
@@ -440,7 +440,7 @@ namespace LanveNo.System
         static private void UpdateSound()
         {
             CharWork cw;
-            for (int act_i = 0; act_i < 512; act_i++)
+            for (int act_i = 0; act_i < Main.CHARWORK_MAX; act_i++)
             {
                 cw = arrayCharwork[act_i];
                 if (cw != null && cw.Act_cAct != null)
@@ -504,7 +504,7 @@ namespace LanveNo.System
 			if (Main.isDISPLAY_FRAMERATE_COLLISION)
 				sw.Start();
 
-			for (int c_i = 0; c_i < 512; c_i++) {
+			for (int c_i = 0; c_i < Main.CHARWORK_MAX; c_i++) {
 				cWork = arrayCharwork [c_i];
 				if (cWork.kind != Main.CHAR_KIND.CK_NOP && cWork.Act_cAct != null  && cWork.isActive
 					&& cWork.Act_cAct.AtkCol_HasAtkCol && Col_GetCollisioinState(cWork, ref ColPos1, COL_GET_COLISSION_TYPE.Attack ) )
@@ -512,7 +512,7 @@ namespace LanveNo.System
 					AtkColCount++;
 					DmgColCount = 0;
 					GrdColCount = 0;
-					for (int d_i = 0; d_i < 512; d_i++) {
+					for (int d_i = 0; d_i < Main.CHARWORK_MAX; d_i++) {
 						cWork2 = arrayCharwork [d_i];
 						if (cWork2.kind != Main.CHAR_KIND.CK_NOP && cWork2.Act_cAct != null  &&  cWork.CW_ID != cWork2.CW_ID && cWork2.isActive
 							&& (cWork2.Act_cAct.DmgCol_HasDmgCol | cWork2.Act_cAct.GrdCol_HasGrdCol) )
@@ -815,7 +815,7 @@ namespace LanveNo.System
 			//デバッグ時の当たり判定描画処理
 			if(Main.isDEBUG_DISPLAY_COLLISION){
 				Vector2 v = Vector2.Zero;
-				for (int c_i = 0; c_i < 512; c_i++) {
+				for (int c_i = 0; c_i < Main.CHARWORK_MAX; c_i++) {
 					CharWork cw = arrayCharwork [c_i];
 					if (cw.kind != Main.CHAR_KIND.CK_NOP && cw.Act_cAct != null)
 					{
@@ -976,12 +976,12 @@ namespace LanveNo.System
 		static private void UpdatePushPull()
 		{
 			Vector2 vDistance = Vector2.Zero;
-			for(int c_i = 0 ; c_i < 512 ; c_i++){
+			for(int c_i = 0 ; c_i < Main.CHARWORK_MAX ; c_i++){
 				CharWork cw = arrayCharwork[c_i];
 				if(cw.kind != Main.CHAR_KIND.CK_NOP && cw.chrPushable && cw.Prm_HitStop <= 0)
 				{
 					float l;
-					for(int c_j = 0 ; c_j < 512 ; c_j++){
+					for(int c_j = 0 ; c_j < Main.CHARWORK_MAX ; c_j++){
 						CharWork cw2 = arrayCharwork[c_j];
 						if(cw2.kind != Main.CHAR_KIND.CK_NOP && c_i != c_j)
 						{
