@@ -89,12 +89,12 @@ namespace LanveNo
 		public static int Survive_AllClear_Count = 0;
 		public static int Survive_CurrentMakeCost = 0;
 
-		public static EnemyParm[] EnemyParms = new EnemyParm[ MAP_GRID_SIZE ];
+		public static EnemyParm[] EnemyParms = new EnemyParm[ (int)EnemyAlgoKind.MAX ];
 
 		private void Init_EnemyParms()
 		{
-			EnemyParms = new EnemyParm[ MAP_GRID_SIZE ];
-			for( int i = 0; i < MAP_GRID_SIZE; i++ )
+			EnemyParms = new EnemyParm[ (int)EnemyAlgoKind.MAX ];
+			for( int i = 0; i < (int)EnemyAlgoKind.MAX; i++ )
 			{
 				EnemyParms[ i ] = new EnemyParm();
 			}

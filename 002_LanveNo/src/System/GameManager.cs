@@ -137,7 +137,7 @@ namespace LanveNo.System
 			MAX
 		}
 		public static int MON_MonsterCount = 0;
-		private static CharWork[] MonsterCW = new CharWork[512];
+		private static CharWork[] MonsterCW = new CharWork[Main.CHARWORK_MAX];
 		private static CharWork MON_GobBalloon_CW = null;
 		private static bool MON_GobBalloon_isReady = false;
 		static global::System.Random rnd = new global::System.Random();
@@ -979,8 +979,8 @@ namespace LanveNo.System
 		//----------------------------------------
 		public static void SpxCollection_Init()
 		{
-			SpxCollection = new Spx[83];
-			TexsCollection = new spTextures[83];
+			SpxCollection = new Spx[(int)Main.CHAR_KIND.MAX];
+			TexsCollection = new spTextures[(int)Main.CHAR_KIND.MAX];
 		}//public static void SpxCollection_Init()
 		
 		//----------------------------------------
@@ -1908,7 +1908,7 @@ namespace LanveNo.System
 			EnemyAlgo.Centipede.alreadyActive = false;
 			EnemyAlgo.Centipede_Dark.alreadyActive = false;
 			MON_MonsterCount = 0;
-			for(int i = 0; i < 512;i++)
+			for(int i = 0; i < Main.CHARWORK_MAX;i++)
 			{
 				if(MonsterCW[i] != null) CWManager.ReleaseWork(MonsterCW[i]);
 				MonsterCW[i] = null;
