@@ -6,7 +6,7 @@ namespace LanveNo
 {
     public class GameFont
     {
-        const int STRING_LENGTH_MAX = 256;
+        const int DRAW_SET_MAX = 256;
 
         Texture2D texDrawFont;
         GameFontStruct[] arrayDrawSet;
@@ -16,9 +16,9 @@ namespace LanveNo
         {
             texDrawFont = texFont;
             intDrawCount = 0;
-            arrayDrawSet = new GameFontStruct[STRING_LENGTH_MAX];
+            arrayDrawSet = new GameFontStruct[DRAW_SET_MAX];
 
-            for (int i = 0; i < STRING_LENGTH_MAX; i++)
+            for (int i = 0; i < DRAW_SET_MAX; i++)
             {
                 arrayDrawSet[i] = new GameFontStruct();
             }
@@ -26,7 +26,7 @@ namespace LanveNo
 
         public void Draw(int x, int y, string message)
         {
-            if (intDrawCount >= STRING_LENGTH_MAX)
+            if (intDrawCount >= DRAW_SET_MAX)
             {
                 return;
             }

@@ -318,9 +318,9 @@ namespace LanveNo.GameSystem
         }
 
         // 指定職業と指定信仰の、顔グラフィックアニメ番号の取得
-        private static int GetAnimNum_ClassAndColor(int ClassNum, int FaceNum)
+        private static int GetAnimNum_ClassAndColor(int ClassNum, int ColorNum)
         {
-            return (int)AnimList.Face_FIG_RED + (4 * ClassNum + FaceNum);
+            return (int)AnimList.Face_FIG_RED + (4 * ClassNum + ColorNum);
         }
 
         // 更新

@@ -568,7 +568,7 @@ namespace LanveNo.Stage
 								// スーパーカタパルトとかけた場合は、SuperBarricadeに
 								for ( int i=0; i < GameManager.GM_CurrentFieldObjectCount +1; i++ )
 								{
-									int SBarricadeID = FieldManager.GetSuperCatpultID();
+									int SBarricadeID = FieldManager.GetSuperBarricadeID();
 									if ( SBarricadeID != -1 )
 									{
 										CharWork SBarricade = CWManager.GetCharWorkByID( SBarricadeID );
@@ -811,7 +811,7 @@ namespace LanveNo.Stage
 								// スーパーカタパルトとかけた場合は、SuperBarricadeに
 								for ( int i=0; i < GameManager.GM_CurrentFieldObjectCount +1; i++ )
 								{
-									int SBarricadeID = FieldManager.GetSuperCatpultID();
+									int SBarricadeID = FieldManager.GetSuperBarricadeID();
 									if ( SBarricadeID != -1 )
 									{
 										CharWork SBarricade = CWManager.GetCharWorkByID( SBarricadeID );

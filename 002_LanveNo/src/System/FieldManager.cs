@@ -113,9 +113,9 @@ namespace LanveNo.System
 			/* 存在しない(-1)かすでに存在する(CharID)の場合は現在地がおかしくなるのでその現在地を開けしておいて移動する */
             if( Position[NewX,NewY] == -1 || Position[NewX,NewY] == CharID)
             {
-            	for(int w = 0; w < 21; w++)
+            	for(int w = 0; w < FIELD_WIDTH; w++)
             	{
-				    for( int h = 0; h < 16; h++)
+				    for( int h = 0; h < FIELD_HEIGHT; h++)
 				    {
 				    	if(Position[w,h] == CharID)
 				    	{
@@ -156,8 +156,8 @@ namespace LanveNo.System
 		/// <param name="CharID">キャラクタID</param>
         static public void RemoveAll(int CharID)
         {
-            for(int w = 0; w < 21; w++){
-			    for( int h = 0; h < 16; h++){
+            for(int w = 0; w < FIELD_WIDTH; w++){
+			    for( int h = 0; h < FIELD_HEIGHT; h++){
 			    	if(Position[w,h] == CharID){
 						Position[w,h] = -1;
 					}
@@ -212,7 +212,7 @@ namespace LanveNo.System
 		/// スーパーバリケードのCharIDを返す
 		/// </summary>
 		/// <returns>CharID</returns>
-		static public int GetSuperCatpultID()
+		static public int GetSuperBarricadeID()
         {
 			for(int w = 0; w < FIELD_WIDTH; w++){
 			    for( int h = 0; h < FIELD_HEIGHT; h++){

@@ -1490,10 +1490,10 @@ namespace LanveNo.System
 					GOCW_0.chrPos.X =  GETREADY_StartPos.X + 128 + 32;
 					GOCW_0.chrPos.Y = GETREADY_StartPos.Y;
 
-					int pA = GM_CurrentStage % 10;
-					int pB = GM_CurrentStage / 10;
-					CWManager.Anm_SetAnim_EFF(GOCW_0, (int)GO_AnimList._0 + pA);
-					CWManager.Anm_SetAnim_EFF(GOCW_00, (int)GO_AnimList._0 + pB);
+					int StgNum0 = GM_CurrentStage % 10;
+					int StgNum10 = GM_CurrentStage / 10;
+					CWManager.Anm_SetAnim_EFF(GOCW_0, (int)GO_AnimList._0 + StgNum0);
+					CWManager.Anm_SetAnim_EFF(GOCW_00, (int)GO_AnimList._0 + StgNum10);
 					GO_EventState = 1;
 					break;
 				case 1:

@@ -126,11 +126,11 @@ namespace LanveNo.System
                 }
 
 
-				uint prev =  createButton(j);
+				uint now =  createButton(j);
 
                 // ボタンが離されたかどうかをチェック
                 intPadPrev[i] = intPadHold[i];
-                intPadHold[i] = prev;
+                intPadHold[i] = now;
                 intPadTrigger[i] = ( intPadPrev[i] ^ intPadHold[i] ) & intPadHold[i];
                 intPadRelease[i] = ( intPadPrev[i] ^ intPadHold[i] ) & intPadPrev[i];
 
