@@ -130,7 +130,7 @@ namespace LanveNo
                     else
                     {
                         // Multi-byte-code
-                        num = (int)(one) - 0x3040;
+                        num = one - 0x3040;
                         y = (num / 16) * 16;
                         lefty = (num % 16) * 8;
                         if (num < 0)

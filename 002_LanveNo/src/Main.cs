@@ -1549,7 +1549,7 @@ namespace LanveNo
 			Init_EnemyParms();
 			InitSkillParm();
 
-			funcGameMode[(int)gameMode,(int)CALLMODE_INIT](this);
+			funcGameMode[(int)gameMode,CALLMODE_INIT](this);
 			base.Initialize();
 		}
 
@@ -1787,7 +1787,6 @@ namespace LanveNo
 			objGraphics.GraphicsDevice.SetRenderTarget(null);
 			GraphicsDevice.Clear(Color.Black);
 
-			var renderTexture = target;
 			objSprite.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.PointClamp, null, null);
 			SpPos = Vector2.Zero;
 			if( GAME_EARTHQUAKE > 0 ){
@@ -1795,7 +1794,7 @@ namespace LanveNo
 				SpPos.Y = rnd.Next( -(int)(GAME_EARTHQUAKE * 10) , (int)(GAME_EARTHQUAKE * 10) );
 				GAME_EARTHQUAKE -= 0.1f;
 			}
-			objSprite.Draw(renderTexture, SpPos, rect , Color.White , 0, Vector2.Zero , 2, SpriteEffects.None, 0);
+			objSprite.Draw(target, SpPos, rect , Color.White , 0, Vector2.Zero , 2, SpriteEffects.None, 0);
 			if( isDISPLAY_SAFEAREA ){
 				objSprite.Draw(Tex_SafeArea, Vector2.Zero , Color.White );
 			}

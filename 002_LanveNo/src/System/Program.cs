@@ -16,8 +16,7 @@ static class SpriteDraw {
 	public static void Init(Game _game)
 	{
 		game		= _game;
-		GraphicsDevice	device	= game.GraphicsDevice;
-		spriteBatch		= new SpriteBatch(device);
+		spriteBatch		= new SpriteBatch(game.GraphicsDevice);
 		SpriteQueue	= new Sprite[MAX_SPRITE_QUEUE];
 		cSpriteCount	= 0;
 		for (int i=0; i<MAX_SPRITE_QUEUE; i++) {
