@@ -11,7 +11,7 @@ using Msg = LanveNo.GameSystem.Interface.WndMsg;
 
 namespace LanveNo.Tests
 {
-	// The walking monsters in a stage (issue 10) and their parameter rows.
+	// The walking monsters in a stage and their parameter rows.
 	public class MonsterTests
 	{
 		static CharWork Princess { get { return GameManager.PL_GetCW_byIndex(4); } }

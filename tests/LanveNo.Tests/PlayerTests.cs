@@ -11,7 +11,7 @@ using Msg = LanveNo.GameSystem.Interface.WndMsg;
 
 namespace LanveNo.Tests
 {
-	// Issues 9, 12, 13: the player's loop, the princess, the catapult and its rock, in stage 1 played from the keyboard.
+	// The player's loop, the princess, the catapult and its rock, in stage 1 played from the keyboard.
 	public class PlayerTests
 	{
 		// A goblin as the game makes one (its own Init), moved onto a free field cell.
