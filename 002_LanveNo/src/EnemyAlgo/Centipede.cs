@@ -158,11 +158,11 @@ namespace LanveNo.EnemyAlgo
 
                 cw.CW_Group = CharWork.CW_GROUP.MONSTER;
 
-                cw.Prm_MaxHP = (int)(Main.EnemyParms[23].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[23].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+                cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.CENTIPEDE].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.CENTIPEDE].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
                 cw.Prm_HP = cw.Prm_MaxHP;
-                cw.Prm_WalkSpeed = Main.EnemyParms[23].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = (int)(Main.EnemyParms[23].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[23].MultiPlay_Atk_Value[GameManager.PL_Count - 1]);
-                cw.Prm_BaseDef = Main.EnemyParms[23].BaseDef[Main.GAME_Difficulty];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.CENTIPEDE].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_BaseAtk = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.CENTIPEDE].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.CENTIPEDE].MultiPlay_Atk_Value[GameManager.PL_Count - 1]);
+                cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.CENTIPEDE].BaseDef[Main.GAME_Difficulty];
                 cw.Prm_FireRegist = 3;
 
                 return true;

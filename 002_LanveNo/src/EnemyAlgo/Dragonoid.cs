@@ -64,7 +64,7 @@ namespace LanveNo.EnemyAlgo
         private const int ENERGYBALL_SHOOTFRAME = 56;
         private const int GROUNDBOMB_SHOOTFRAME = 56;
         private const int DAMAGE_LIMIT = 30;
-        private const int ENEMY_PARAM_INDEX = 25;
+        private const int ENEMY_PARAM_INDEX = (int)Main.EnemyAlgoKind.DRAGONOID;
 
         public unsafe static bool Init(CharWork cw)
         {

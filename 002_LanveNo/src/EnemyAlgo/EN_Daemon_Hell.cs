@@ -52,22 +52,22 @@ namespace LanveNo.EnemyAlgo
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;
 
             //マルチプレイ時、人数に応じてHP変動
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[12].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[12].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
 
             //サバイバルの場合、最初から最速移動
             if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[12].WalkSpeed[Main.GAME_Difficulty] * 2;
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].WalkSpeed[Main.GAME_Difficulty] * 2;
             }
             else
             {
                 //通常
-                cw.Prm_WalkSpeed = Main.EnemyParms[12].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].WalkSpeed[Main.GAME_Difficulty];
             }
 
-            cw.Prm_BaseAtk = (int)((float)Main.EnemyParms[12].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[12].MultiPlay_Atk_Value[GameManager.PL_Count - 1]);
-            cw.Prm_BaseDef = Main.EnemyParms[12].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_BaseAtk = (int)((float)Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].MultiPlay_Atk_Value[GameManager.PL_Count - 1]);
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].BaseDef[Main.GAME_Difficulty];
 
             //ボスクラスは温度に極めて強く、弱体化するまで状態異常は免疫で。
             cw.Prm_FireRegist = 0.2f;

@@ -52,15 +52,15 @@ namespace LanveNo.EnemyAlgo
                 //		グループをMONSTERに
                 cw.CW_Group = CharWork.CW_GROUP.MONSTER;
                 //		最大体力
-                cw.Prm_MaxHP = (int)((float)(Main.EnemyParms[9].MaxHP[Main.GAME_Difficulty]) * Main.EnemyParms[9].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+                cw.Prm_MaxHP = (int)((float)(Main.EnemyParms[(int)Main.EnemyAlgoKind.GHOST].MaxHP[Main.GAME_Difficulty]) * Main.EnemyParms[(int)Main.EnemyAlgoKind.GHOST].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
                 //		체력 초기화
                 cw.Prm_HP = cw.Prm_MaxHP;
                 //		이동시 속도 [1타일의 이동에 몇프레임 걸리는가]
-                cw.Prm_WalkSpeed = Main.EnemyParms[9].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GHOST].WalkSpeed[Main.GAME_Difficulty];
                 //		공격력
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[9].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[9].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GHOST].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GHOST].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
                 //		방어력
-                cw.Prm_BaseDef = Main.EnemyParms[9].BaseDef[Main.GAME_Difficulty];
+                cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GHOST].BaseDef[Main.GAME_Difficulty];
 
             } //        fixed (uint* bufP = &cw.arrayFreeBuffer[0])
 

@@ -59,13 +59,13 @@ namespace LanveNo.EnemyAlgo
             cw.Act_cAct = Act_Goblin.ActList[0];
             // Grouped as LASTBOSS_CHILD, unlike the queen, which uses MONSTER.
             cw.CW_Group = CharWork.CW_GROUP.LASTBOSS_CHILD;
-            cw.Prm_MaxHP = (int)((float)Main.EnemyParms[4].MaxHP[Main.GAME_Difficulty]
-                * (float)Main.EnemyParms[4].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (int)((float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].MaxHP[Main.GAME_Difficulty]
+                * (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
-            cw.Prm_WalkSpeed = Main.EnemyParms[4].WalkSpeed[Main.GAME_Difficulty];
-            cw.Prm_BaseAtk = (float)Main.EnemyParms[4].BaseAtk[Main.GAME_Difficulty]
-                * (float)Main.EnemyParms[4].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
-            cw.Prm_BaseDef = Main.EnemyParms[4].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].WalkSpeed[Main.GAME_Difficulty];
+            cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].BaseAtk[Main.GAME_Difficulty]
+                * (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].BaseDef[Main.GAME_Difficulty];
             cw.SetUpdateFunction(Update);
 
             // temp adds up rnd.Next(12) draws of 0..11, and temp % 4 picks the edge: 0 top (Y

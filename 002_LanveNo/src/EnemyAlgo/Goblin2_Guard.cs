@@ -39,11 +39,11 @@ namespace LanveNo.EnemyAlgo
             cw.Init(Main.CHAR_KIND.ENE_GOBLIN_GD);//キャラクター初期化
             cw.Act_cAct = Act_Goblin.ActList[0];//移動アクト
             cw.CW_Group = CharWork.CW_GROUP.LASTBOSS_CHILD;
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[5].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[5].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_GUARD].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_GUARD].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
-            cw.Prm_WalkSpeed = Main.EnemyParms[5].WalkSpeed[Main.GAME_Difficulty];
-            cw.Prm_BaseAtk = (float)(Main.EnemyParms[5].BaseAtk[Main.GAME_Difficulty])* Main.EnemyParms[5].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
-            cw.Prm_BaseDef = Main.EnemyParms[5].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_GUARD].WalkSpeed[Main.GAME_Difficulty];
+            cw.Prm_BaseAtk = (float)(Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_GUARD].BaseAtk[Main.GAME_Difficulty])* Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_GUARD].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_GUARD].BaseDef[Main.GAME_Difficulty];
 
             cw.SetUpdateFunction(Update);//アルゴリズムを指定
 

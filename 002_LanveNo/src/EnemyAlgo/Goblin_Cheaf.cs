@@ -38,27 +38,27 @@ namespace LanveNo.EnemyAlgo
 
 
             //マルチプレイ時、人数に応じてHP変動
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[1].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[1].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
 
             //サバイバルの場合、最初から最速移動
             if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[1].WalkSpeed[Main.GAME_Difficulty] * 2;
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].WalkSpeed[Main.GAME_Difficulty] * 2;
 
                 //ゴブリンチーフはサバイバル時弱体化。
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[1].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[1].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.75f;
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.75f;
             }
             else
             {
                 //通常
-                cw.Prm_WalkSpeed = Main.EnemyParms[1].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].WalkSpeed[Main.GAME_Difficulty];
 
                 //ゴブリンチーフはここで設定
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[1].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[1].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
             }
 
-            cw.Prm_BaseDef = Main.EnemyParms[1].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].BaseDef[Main.GAME_Difficulty];
 
 
 

@@ -33,21 +33,21 @@ namespace LanveNo.EnemyAlgo
 
             cw.CW_Group = System.CharWork.CW_GROUP.MONSTER;
 
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[2].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[2].MultiPlay_HP_Value[System.GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].MultiPlay_HP_Value[System.GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
 
             if ((Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL))
             {
-                cw.Prm_WalkSpeed = (float)(Main.EnemyParms[2].WalkSpeed[Main.GAME_Difficulty] * 2);
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[2].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[2].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1] * 0.45f;
+                cw.Prm_WalkSpeed = (float)(Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].WalkSpeed[Main.GAME_Difficulty] * 2);
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1] * 0.45f;
             }
             else
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[2].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[2].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[2].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1];
             }
 
-            cw.Prm_BaseDef = Main.EnemyParms[2].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].BaseDef[Main.GAME_Difficulty];
 
             cw.SetUpdateFunction(Update);
 

@@ -34,11 +34,11 @@ namespace LanveNo.EnemyAlgo
 			System.CWManager.Anm_SetAnim_CHR(cw, System.CWManager.AnmKind.Make, ref cw.chrDir);
 
             cw.CW_Group = System.CharWork.CW_GROUP.MONSTER;
-            cw.Prm_MaxHP = (int)(Main.EnemyParms[10].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[10].MultiPlay_HP_Value[System.GameManager.PL_Count - 1]);
+            cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].MultiPlay_HP_Value[System.GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
-            cw.Prm_WalkSpeed = Main.EnemyParms[10].WalkSpeed[Main.GAME_Difficulty];
-            cw.Prm_BaseAtk = (float)Main.EnemyParms[10].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[10].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1];
-            cw.Prm_BaseDef = Main.EnemyParms[10].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].WalkSpeed[Main.GAME_Difficulty];
+            cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].BaseDef[Main.GAME_Difficulty];
             return (true);
         }
 

@@ -36,11 +36,11 @@ namespace LanveNo.EnemyAlgo
             cw.chrPos.Y = 100;
 
             cw.CW_Group = System.CharWork.CW_GROUP.MONSTER;
-            cw.Prm_MaxHP = Main.EnemyParms[0].MaxHP[Main.GAME_Difficulty];
+            cw.Prm_MaxHP = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].MaxHP[Main.GAME_Difficulty];
             cw.Prm_HP = cw.Prm_MaxHP;
-            cw.Prm_WalkSpeed = Main.EnemyParms[0].WalkSpeed[Main.GAME_Difficulty];
-            cw.Prm_BaseAtk = Main.EnemyParms[0].BaseAtk[Main.GAME_Difficulty];
-            cw.Prm_BaseDef = Main.EnemyParms[0].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].WalkSpeed[Main.GAME_Difficulty];
+            cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].BaseAtk[Main.GAME_Difficulty];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN].BaseDef[Main.GAME_Difficulty];
         }
 
         public static void SetParm(System.CharWork cw, ref Vector2 Pos)

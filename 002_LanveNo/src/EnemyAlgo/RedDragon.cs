@@ -105,20 +105,20 @@ namespace LanveNo.EnemyAlgo
             cw.chrDir.X = 1;
             cw.chrDir.Y = 0;
             cw.CW_Group = CharWork.CW_GROUP.EFFECT;
-            cw.Prm_MaxHP = (int)((float)Main.EnemyParms[30].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[30].MultiPlay_HP_Value[(GameManager.PL_Count - 1)]);
+            cw.Prm_MaxHP = (int)((float)Main.EnemyParms[(int)Main.EnemyAlgoKind.RED_DRAGON].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.RED_DRAGON].MultiPlay_HP_Value[(GameManager.PL_Count - 1)]);
             cw.Prm_HP = cw.Prm_MaxHP;
             if ((Main.GAME_isSURVIVEMODE) && (Main.GAME_isACCEL))
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[30].WalkSpeed[Main.GAME_Difficulty] * 2;
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[30].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[30].MultiPlay_Atk_Value[(GameManager.PL_Count - 1)] * 0.75f;
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.RED_DRAGON].WalkSpeed[Main.GAME_Difficulty] * 2;
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.RED_DRAGON].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.RED_DRAGON].MultiPlay_Atk_Value[(GameManager.PL_Count - 1)] * 0.75f;
             }
             else
             {
-                cw.Prm_WalkSpeed = Main.EnemyParms[30].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[30].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[30].MultiPlay_Atk_Value[(GameManager.PL_Count - 1)];
+                cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.RED_DRAGON].WalkSpeed[Main.GAME_Difficulty];
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.RED_DRAGON].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.RED_DRAGON].MultiPlay_Atk_Value[(GameManager.PL_Count - 1)];
             }
 
-            cw.Prm_BaseDef = Main.EnemyParms[30].BaseDef[Main.GAME_Difficulty];
+            cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.RED_DRAGON].BaseDef[Main.GAME_Difficulty];
 
 
 

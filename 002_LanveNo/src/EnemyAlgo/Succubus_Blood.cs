@@ -51,18 +51,18 @@ namespace LanveNo.EnemyAlgo
                     CWManager.Anm_SetAnim_CHR(cw, CWManager.AnmKind.Make, ref cw.chrDir);//出現アニメに設定
                     cw.SetUpdateFunction(Update);//アルゴリズムを指定
                     cw.CW_Group = CharWork.CW_GROUP.MONSTER;//モンスター属性
-                    cw.Prm_MaxHP = (int)(Main.EnemyParms[16].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[16].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+                    cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_BLOOD].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_BLOOD].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
                     cw.Prm_HP = cw.Prm_MaxHP;
                     if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
                     {
-                        cw.Prm_WalkSpeed = Main.EnemyParms[16].WalkSpeed[Main.GAME_Difficulty] * 2;
+                        cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_BLOOD].WalkSpeed[Main.GAME_Difficulty] * 2;
                     }
                     else
                     {
-                        cw.Prm_WalkSpeed = Main.EnemyParms[16].WalkSpeed[Main.GAME_Difficulty];
+                        cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_BLOOD].WalkSpeed[Main.GAME_Difficulty];
                     }
-                    cw.Prm_BaseAtk = (float)(Main.EnemyParms[16].BaseAtk[Main.GAME_Difficulty] )* Main.EnemyParms[16].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
-                    cw.Prm_BaseDef = Main.EnemyParms[16].BaseDef[Main.GAME_Difficulty];
+                    cw.Prm_BaseAtk = (float)(Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_BLOOD].BaseAtk[Main.GAME_Difficulty] )* Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_BLOOD].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                    cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_BLOOD].BaseDef[Main.GAME_Difficulty];
                     cw.chrPos.X = pFBW->FirstPoint.X;
                     cw.chrPos.Y = -32;
                 }

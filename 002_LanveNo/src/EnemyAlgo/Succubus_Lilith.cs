@@ -68,21 +68,21 @@ namespace LanveNo.EnemyAlgo
         cw.CW_Group = CharWork.CW_GROUP.MONSTER;
 
         //		最大体力
-        cw.Prm_MaxHP = (int)((float)(Main.EnemyParms[15].MaxHP[Main.GAME_Difficulty]) * Main.EnemyParms[15].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+        cw.Prm_MaxHP = (int)((float)(Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].MaxHP[Main.GAME_Difficulty]) * Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
         //		현 체력
         cw.Prm_HP = cw.Prm_MaxHP;
         //		이동시 속도 [1타일의 이동에 몇프레임 걸리는가]
         if(Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL) {
-          cw.Prm_WalkSpeed = Main.EnemyParms[15].WalkSpeed[Main.GAME_Difficulty] * 2f;
+          cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].WalkSpeed[Main.GAME_Difficulty] * 2f;
         }
         else
         {
-          cw.Prm_WalkSpeed = Main.EnemyParms[15].WalkSpeed[Main.GAME_Difficulty];
+          cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].WalkSpeed[Main.GAME_Difficulty];
         }
         //		공격력
-        cw.Prm_BaseAtk = (float)Main.EnemyParms[15].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[15].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+        cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
         //		방어력
-        cw.Prm_BaseDef = Main.EnemyParms[15].BaseDef[Main.GAME_Difficulty];
+        cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].BaseDef[Main.GAME_Difficulty];
 
 
         cw.chrPos.X = fbw->FirstPoint.X;

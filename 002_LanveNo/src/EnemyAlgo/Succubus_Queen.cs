@@ -127,27 +127,27 @@ namespace LanveNo.EnemyAlgo
                     // Survive mode takes 100 plus 25 per difficulty step off the scaled HP, so
                     // difficulty 2 subtracts 150. PL_Count - 1 indexes the multiplayer factor, so
                     // PL_Count must be at least 1.
-                    cw.Prm_MaxHP = (int)((float)Main.EnemyParms[17].MaxHP[Main.GAME_Difficulty]
-                        * (float)Main.EnemyParms[17].MultiPlay_HP_Value[GameManager.PL_Count - 1]) - (100 + Main.GAME_Difficulty * 25);
+                    cw.Prm_MaxHP = (int)((float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MaxHP[Main.GAME_Difficulty]
+                        * (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MultiPlay_HP_Value[GameManager.PL_Count - 1]) - (100 + Main.GAME_Difficulty * 25);
                 }
                 else
                 {
-                    cw.Prm_MaxHP = (int)((float)Main.EnemyParms[17].MaxHP[Main.GAME_Difficulty]
-                        * (float)Main.EnemyParms[17].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+                    cw.Prm_MaxHP = (int)((float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MaxHP[Main.GAME_Difficulty]
+                        * (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
                 }
 
                 cw.Prm_HP = cw.Prm_MaxHP;
                 if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
                 {
-                    cw.Prm_WalkSpeed = Main.EnemyParms[17].WalkSpeed[Main.GAME_Difficulty] * 2.0f;
+                    cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].WalkSpeed[Main.GAME_Difficulty] * 2.0f;
                 }
                 else
                 {
-                    cw.Prm_WalkSpeed = Main.EnemyParms[17].WalkSpeed[Main.GAME_Difficulty];
+                    cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].WalkSpeed[Main.GAME_Difficulty];
                 }
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[17].BaseAtk[Main.GAME_Difficulty]
-                    * (float)Main.EnemyParms[17].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
-                cw.Prm_BaseDef = Main.EnemyParms[17].BaseDef[Main.GAME_Difficulty];
+                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].BaseAtk[Main.GAME_Difficulty]
+                    * (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].BaseDef[Main.GAME_Difficulty];
 
                 // Only X is taken from FirstPoint, and Y -32 puts the queen above the top.
                 // FirstPoint.Y stays in the buffer.
