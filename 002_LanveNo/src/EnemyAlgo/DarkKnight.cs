@@ -35,7 +35,7 @@ namespace LanveNo.EnemyAlgo
                 (*fpt).ShieldRepair = 0;
             }
 			cw.Init(Main.CHAR_KIND.ENE_DARK_KNIGHT);
-			cw.Act_cAct = ActPlayer.ActList[0];
+			cw.Act_cAct = ActPlayer.ActList[(int)CWManager.AnmKind.Stand];
 			cw.SetUpdateFunction(Update);
 			cw.CW_Group = CharWork.CW_GROUP.MONSTER;
 			cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT].MultiPlay_HP_Value[GameManager.PL_Count - 1]);

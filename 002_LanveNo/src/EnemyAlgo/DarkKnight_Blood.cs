@@ -42,7 +42,7 @@ namespace LanveNo.EnemyAlgo
             }
 
             cw.Init(Main.CHAR_KIND.ENE_DARK_KNIGHT_BLOOD);
-            cw.Act_cAct = ActPlayer.ActList[0];
+            cw.Act_cAct = ActPlayer.ActList[(int)CWManager.AnmKind.Stand];
             cw.SetUpdateFunction(Update);
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;
 

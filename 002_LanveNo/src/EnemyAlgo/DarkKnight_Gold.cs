@@ -36,7 +36,7 @@ namespace LanveNo.EnemyAlgo {
 				}
 			}
 			cw.Init(Main.CHAR_KIND.ENE_DARK_KNIGHT_GOLD);
-			cw.Act_cAct = ActPlayer.ActList[0];
+			cw.Act_cAct = ActPlayer.ActList[(int)CWManager.AnmKind.Stand];
 			cw.SetUpdateFunction( Update );
 			cw.CW_Group = CharWork.CW_GROUP.MONSTER;
 			cw.Prm_MaxHP           = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DARK_KNIGHT_GOLD].MaxHP[Main.GAME_Difficulty] *

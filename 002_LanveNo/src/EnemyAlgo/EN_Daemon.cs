@@ -40,7 +40,7 @@ namespace LanveNo.EnemyAlgo
 
 
             //	パラメータは別途に設定
-            cw.Act_cAct = ActPlayer.ActList[0];
+            cw.Act_cAct = ActPlayer.ActList[(int)CWManager.AnmKind.Stand];
             cw.SetUpdateFunction(Update);
 
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;

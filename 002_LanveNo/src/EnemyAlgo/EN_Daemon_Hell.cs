@@ -47,7 +47,7 @@ namespace LanveNo.EnemyAlgo
 
 
             cw.Init(Main.CHAR_KIND.ENE_DAEMON_HELL);
-            cw.Act_cAct = ActPlayer.ActList[0];
+            cw.Act_cAct = ActPlayer.ActList[(int)CWManager.AnmKind.Stand];
             cw.SetUpdateFunction(new CharWork.ExecAlgo(Update));
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;
 

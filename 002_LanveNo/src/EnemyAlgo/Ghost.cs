@@ -45,7 +45,7 @@ namespace LanveNo.EnemyAlgo
                 cw.SetUpdateFunction(Update);
                 //		停止中動作設定
                 MoveGhost(cw);
-                cw.Act_cAct = ActPlayer.ActList[5];
+                cw.Act_cAct = ActPlayer.ActList[(int)CWManager.AnmKind.Make];
 
                 //		起動時アニメを設定
                 CWManager.Anm_SetAnim_CHR(cw, CWManager.AnmKind.Make, ref cw.chrDir);

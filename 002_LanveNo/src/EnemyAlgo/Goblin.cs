@@ -43,7 +43,7 @@ namespace LanveNo.EnemyAlgo
 
             cw.Init(Main.CHAR_KIND.ENE_GOBLIN);
             
-            cw.Act_cAct = Act_Goblin.ActList[0];       // アクションをセット
+            cw.Act_cAct = Act_Goblin.ActList[(int)CWManager.AnmKind.Stand];       // アクションをセット
 
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;    // グループを「敵１」に指定
 

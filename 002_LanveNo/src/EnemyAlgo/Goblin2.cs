@@ -27,7 +27,7 @@ namespace LanveNo.EnemyAlgo
 
             cw.Init(Main.CHAR_KIND.ENE_GOBLIN);
 
-            cw.Act_cAct = Action.Act_Goblin.ActList[0];
+            cw.Act_cAct = Action.Act_Goblin.ActList[(int)System.CWManager.AnmKind.Stand];
 
             cw.CW_Group = System.CharWork.CW_GROUP.LASTBOSS_CHILD;
 

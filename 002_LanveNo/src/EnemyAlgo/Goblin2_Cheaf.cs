@@ -56,7 +56,7 @@ namespace LanveNo.EnemyAlgo
             // キャラクターの行動設定（何を参照するか指定できる）
             // ActList：キャラクター一覧表示用
             // cAct：キャラク１体ずつの持っているもの
-            cw.Act_cAct = Act_Goblin.ActList[0];
+            cw.Act_cAct = Act_Goblin.ActList[(int)CWManager.AnmKind.Stand];
             // Grouped as LASTBOSS_CHILD, unlike the queen, which uses MONSTER.
             cw.CW_Group = CharWork.CW_GROUP.LASTBOSS_CHILD;
             cw.Prm_MaxHP = (int)((float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].MaxHP[Main.GAME_Difficulty]

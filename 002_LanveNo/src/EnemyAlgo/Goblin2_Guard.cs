@@ -37,7 +37,7 @@ namespace LanveNo.EnemyAlgo
                 }
             }
             cw.Init(Main.CHAR_KIND.ENE_GOBLIN_GD);//キャラクター初期化
-            cw.Act_cAct = Act_Goblin.ActList[0];//移動アクト
+            cw.Act_cAct = Act_Goblin.ActList[(int)CWManager.AnmKind.Stand];//移動アクト
             cw.CW_Group = CharWork.CW_GROUP.LASTBOSS_CHILD;
             cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_GUARD].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_GUARD].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;

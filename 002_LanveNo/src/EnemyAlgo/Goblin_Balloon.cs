@@ -49,7 +49,7 @@ namespace LanveNo.EnemyAlgo
                 wp->isGetOut = false;
             }
             cw.Init(Main.CHAR_KIND.ENE_GOBLIN_BALLOON);
-            cw.Act_cAct = ActPlayer.ActList[0];
+            cw.Act_cAct = ActPlayer.ActList[(int)CWManager.AnmKind.Stand];
             cw.SetUpdateFunction(Update);
             cw.chrPos.X = 100;
             cw.chrPos.Y = 0;

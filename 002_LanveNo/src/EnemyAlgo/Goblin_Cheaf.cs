@@ -32,7 +32,7 @@ namespace LanveNo.EnemyAlgo
             }
 
             cw.Init(Main.CHAR_KIND.ENE_GOBLIN_CF);
-            cw.Act_cAct = Act_Goblin.ActList[0];
+            cw.Act_cAct = Act_Goblin.ActList[(int)CWManager.AnmKind.Stand];
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;
 
 

@@ -106,7 +106,7 @@ namespace LanveNo.EnemyAlgo
                     break;
             }
 
-            cw.Act_cAct = ActPlayer.ActList[0];
+            cw.Act_cAct = ActPlayer.ActList[(int)CWManager.AnmKind.Stand];
             cw.SetUpdateFunction(new CharWork.ExecAlgo(Update));
             cw.chrPos.X = 100;
             cw.chrPos.Y = 100;

@@ -30,7 +30,7 @@ namespace LanveNo.EnemyAlgo
 
 			MoveGhost (cw);
 
-            cw.Act_cAct = Action.ActPlayer.ActList[5];
+            cw.Act_cAct = Action.ActPlayer.ActList[(int)System.CWManager.AnmKind.Make];
 			System.CWManager.Anm_SetAnim_CHR(cw, System.CWManager.AnmKind.Make, ref cw.chrDir);
 
             cw.CW_Group = System.CharWork.CW_GROUP.MONSTER;

@@ -58,7 +58,7 @@ namespace LanveNo.EnemyAlgo
             //############インジケーターの初期化############################
 
             cw.Init( Main.CHAR_KIND.ENE_MINOTAUR ) ;
-            cw.Act_cAct = LanveNo.Action.Act_Minotaur.ActList[0];
+            cw.Act_cAct = LanveNo.Action.Act_Minotaur.ActList[(int)System.CWManager.AnmKind.Stand];
 
             //重要
             cw.CW_Group = LanveNo.System.CharWork.CW_GROUP.MONSTER ;

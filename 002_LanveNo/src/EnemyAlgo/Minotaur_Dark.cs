@@ -55,7 +55,7 @@ namespace LanveNo.EnemyAlgo
 
             cw.Init(EnemyType.ENE_MINOTAUR_DARK);
 
-            cw.Act_cAct = Act_Minotaur.ActList[0];
+            cw.Act_cAct = Act_Minotaur.ActList[(int)CWManager.AnmKind.Stand];
             cw.CW_Group = CharWork.CW_GROUP.MONSTER;
 
             cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].MultiPlay_HP_Value[GameManager.PL_Count - 1]); // 最大HP
