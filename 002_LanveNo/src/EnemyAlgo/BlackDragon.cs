@@ -52,7 +52,7 @@ namespace LanveNo.EnemyAlgo
                 pWK->FireBallShot = false;
                 pWK->FstAction = true;
 
-                pWK->FlashTimer = 10;
+                pWK->FlashTimer = Main.BOSS_FLASHTIME;
 
                 pWK->TargetPrincess_Counter = 0;
 
@@ -142,7 +142,7 @@ namespace LanveNo.EnemyAlgo
                 {
                     cw.Prm_HP -= cw.Prm_GetDmg_Point;
 
-                    pWK->FlashTimer = 10;
+                    pWK->FlashTimer = Main.BOSS_FLASHTIME;
 
                     if (cw.Prm_HP <= 0)
                     {//	ＨＰ０だから、死亡アクション
@@ -160,7 +160,7 @@ namespace LanveNo.EnemyAlgo
 
                     }
                     cw.Prm_GetDmg_Point = 0;
-                    CWManager.Chr_SetHitStop(cw, 8);
+                    CWManager.Chr_SetHitStop(cw, Main.GAME_HIT_STOP_8FRAME);
                 }
             }
         }

@@ -142,7 +142,7 @@ namespace LanveNo.EnemyAlgo {
 									);
 							}
 						}
-						CWManager.Chr_SetHitStop(cw, 8);
+						CWManager.Chr_SetHitStop(cw, Main.GAME_HIT_STOP_8FRAME);
 					}
 			}
 		}

@@ -416,7 +416,7 @@ namespace LanveNo.EnemyAlgo
                 if (cw.Prm_GetDmg_Point > 0)
                 {
                     cw.Prm_HP -= cw.Prm_GetDmg_Point;
-                    fbw->FlashTimer=10;
+                    fbw->FlashTimer=Main.BOSS_FLASHTIME;
                     if (cw.Prm_HP <= 0)
                     {
                         //殺したプレイヤーのIDを残す処理
@@ -441,7 +441,7 @@ namespace LanveNo.EnemyAlgo
                         Calc_Damage(cw);
                     }
                     cw.Prm_GetDmg_Point = 0;
-                    CWManager.Chr_SetHitStop(cw, 8);
+                    CWManager.Chr_SetHitStop(cw, Main.GAME_HIT_STOP_8FRAME);
                 }
             }
         }

@@ -534,7 +534,7 @@ namespace LanveNo.EnemyAlgo
 			if (cw.Prm_GetDmg_Point > 0)
 			{
 				cw.Prm_HP -= cw.Prm_GetDmg_Point;
-				f->FlashTimer = 10;
+				f->FlashTimer = Main.BOSS_FLASHTIME;
 
 				// 死んだか調べる
 				if (cw.Prm_HP <= 0)
@@ -572,7 +572,7 @@ namespace LanveNo.EnemyAlgo
 				cw.Prm_GetDmg_Point=0;
 
 				// ヒットストップをセットする
-				CWManager.Chr_SetHitStop(cw,8);
+				CWManager.Chr_SetHitStop(cw,Main.GAME_HIT_STOP_8FRAME);
 			}
 		} }
 		

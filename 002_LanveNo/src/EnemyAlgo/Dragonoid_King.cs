@@ -420,7 +420,7 @@ namespace LanveNo.EnemyAlgo {
 					FBW* pfbw = (FBW*)pFBW;
 					if(cw.Prm_GetDmg_Point > 0) {
 						cw.Prm_HP -= cw.Prm_GetDmg_Point;
-						pfbw->FlashTimer = 10;
+						pfbw->FlashTimer = Main.BOSS_FLASHTIME;
 						if(cw.Prm_HP <= 0) {
 							if(cw.Prm_GetDmg_LastAttackerCW != null) {
 								CharWork owner = GameManager.PL_GetCW_byCWID(cw.Prm_GetDmg_LastAttackerCW.CW_ID);
@@ -449,7 +449,7 @@ namespace LanveNo.EnemyAlgo {
 							Calc_Damage(cw);
 						}
 						cw.Prm_GetDmg_Point = 0;
-						CWManager.Chr_SetHitStop(cw, 8);
+						CWManager.Chr_SetHitStop(cw, Main.GAME_HIT_STOP_8FRAME);
 					}
 				}
 			}

@@ -118,7 +118,7 @@ namespace LanveNo.EnemyAlgo
                 else if (!cw.Prm_isDamageRegist)
                     LanveNo.System.CWManager.Anm_SetAnim_CHR(cw, LanveNo.System.CWManager.AnmKind.Damage, ref cw.chrDir);
 
-                System.CWManager.Chr_SetHitStop(cw, 8);
+                System.CWManager.Chr_SetHitStop(cw, Main.GAME_HIT_STOP_8FRAME);
             }
         }
 

@@ -176,7 +176,7 @@ namespace LanveNo.EnemyAlgo
                         CWManager.Anm_SetAnim_CHR(cw, CWManager.AnmKind.Damage, ref cw.chrDir);
                     }
                 }
-                CWManager.Chr_SetHitStop(cw, 8);
+                CWManager.Chr_SetHitStop(cw, Main.GAME_HIT_STOP_8FRAME);
             }
         }
 

@@ -162,7 +162,7 @@ namespace LanveNo.EnemyAlgo
                 if (cw.Prm_GetDmg_Point > 0)
                 {
                     cw.Prm_HP -= cw.Prm_GetDmg_Point;
-                    fb->FlashTimer = 10;
+                    fb->FlashTimer = Main.BOSS_FLASHTIME;
 
                     if (cw.Prm_HP <= 0)// 0とった時に死んでいたらマズイよ
                     {
@@ -180,7 +180,7 @@ namespace LanveNo.EnemyAlgo
                         SoundManager.PlaySE(SoundManager.SEList.SE14_DragonDead, 3, 3);
                     }
                     cw.Prm_GetDmg_Point = 0;
-                    CWManager.Chr_SetHitStop(cw, 8);
+                    CWManager.Chr_SetHitStop(cw, Main.GAME_HIT_STOP_8FRAME);
                 }
             }
         }

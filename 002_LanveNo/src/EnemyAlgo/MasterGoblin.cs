@@ -505,7 +505,7 @@ namespace LanveNo.EnemyAlgo
                 {
                     cw.Prm_HP -= cw.Prm_GetDmg_Point;
 
-                    fbw->FlashTimer = 10;
+                    fbw->FlashTimer = Main.BOSS_FLASHTIME;
 
                     if (cw.Prm_HP <= 0)
                     {
@@ -532,7 +532,7 @@ namespace LanveNo.EnemyAlgo
                     cw.Prm_GetDmg_Point = 0;
 
                     // 効果HitStop
-                    CWManager.Chr_SetHitStop(cw, 8);
+                    CWManager.Chr_SetHitStop(cw, Main.GAME_HIT_STOP_8FRAME);
                 }
             }
         }

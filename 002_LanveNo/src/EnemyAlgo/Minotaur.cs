@@ -259,7 +259,7 @@ namespace LanveNo.EnemyAlgo
                             pBW->DamageCounter = 0;
                         }
                     }
-                    LanveNo.System.CWManager.Chr_SetHitStop(cw, 8);
+                    LanveNo.System.CWManager.Chr_SetHitStop(cw, Main.GAME_HIT_STOP_8FRAME);
                 }
             }
         }

@@ -40,7 +40,7 @@ namespace LanveNo.EnemyAlgo
 					System.CWManager.Anm_SetAnim_CHR (cw, System.CWManager.AnmKind.Damage, ref cw.chrDir);
 				}
 
-				System.CWManager.Chr_SetHitStop (cw, 8);
+				System.CWManager.Chr_SetHitStop (cw, Main.GAME_HIT_STOP_8FRAME);
 			}
 		}
 

@@ -52,7 +52,7 @@ namespace LanveNo.EnemyAlgo
                 fw->WaitTimer = 100;
                 fw->FireBallShot = false;
                 fw->FstAction = true;
-                fw->FlashTimer = 10;
+                fw->FlashTimer = Main.BOSS_FLASHTIME;
                 fw->TargetPrincess_Counter = 0;
                 fw->isLastTurnWasFly = true;
             }
@@ -134,7 +134,7 @@ namespace LanveNo.EnemyAlgo
                 if (cw.Prm_GetDmg_Point > 0) //ダメージ計算が要る場合
                 {
                     cw.Prm_HP -= cw.Prm_GetDmg_Point;
-                    fw->FlashTimer = 10;
+                    fw->FlashTimer = Main.BOSS_FLASHTIME;
                     if (cw.Prm_HP <= 0)
                     {
                         if((cw.Prm_GetDmg_LastAttackerCW != null) && (cw.Act_cAct.Act_ActKind != CWManager.AnmKind.Dead))
@@ -150,7 +150,7 @@ namespace LanveNo.EnemyAlgo
                         SoundManager.PlaySE(SoundManager.SEList.SE14_DragonDead, 3, 3);
                     }
                     cw.Prm_GetDmg_Point = 0;
-                    CWManager.Chr_SetHitStop(cw, 8);
+                    CWManager.Chr_SetHitStop(cw, Main.GAME_HIT_STOP_8FRAME);
                 }
             }
         }
