@@ -98,9 +98,9 @@ namespace LanveNo.EnemyAlgo
                 {
                     return false;
                 }
-                fixed (uint* IxPtrUint0 = cw.arrayFreeBuffer)
+                fixed (uint* lpFreeBuffer = cw.arrayFreeBuffer)
                 {
-                    FBW* ptrFreeBufW = (FBW*)IxPtrUint0;
+                    FBW* ptrFreeBufW = (FBW*)lpFreeBuffer;
 
                     ptrFreeBufW->FinalTargetPos = new Vector2();
                     ptrFreeBufW->CurrentTargetPos = new Vector2();
@@ -170,17 +170,17 @@ namespace LanveNo.EnemyAlgo
         }
         private static unsafe void SetBodyLength(CharWork cw, int BodyLength)
         {
-            fixed (uint* IxPtrUint0 = cw.arrayFreeBuffer)
+            fixed (uint* lpFreeBuffer = cw.arrayFreeBuffer)
             {
-                FBW* ptrFreeBufW = (FBW*)IxPtrUint0;
+                FBW* ptrFreeBufW = (FBW*)lpFreeBuffer;
                 ptrFreeBufW->cBodyLength = BodyLength;
             }
         }
         private static unsafe bool Dead(CharWork cw)
         {
-            fixed (uint* IxPtrUint0 = cw.arrayFreeBuffer)
+            fixed (uint* lpFreeBuffer = cw.arrayFreeBuffer)
             {
-                FBW* ptrFreeBufW = (FBW*)IxPtrUint0;
+                FBW* ptrFreeBufW = (FBW*)lpFreeBuffer;
                 if (ptrFreeBufW->cBodyLength > 0)
                 {
                     CharWork ccw = CWManager.GetWork();
@@ -231,9 +231,9 @@ namespace LanveNo.EnemyAlgo
 
         public static unsafe void ChangeWay(CharWork cw, bool isResetFrame, bool isHitReverse)
         {
-            fixed (uint* IxPtrUint0 = cw.arrayFreeBuffer)
+            fixed (uint* lpFreeBuffer = cw.arrayFreeBuffer)
             {
-                FBW* ptrFreeBufW = (FBW*)IxPtrUint0;
+                FBW* ptrFreeBufW = (FBW*)lpFreeBuffer;
                 if (0 == ptrFreeBufW->BodyNumber)
                 {
                     float dot = Vector2.Dot(Vector2.UnitX, cw.chrDir);
@@ -400,9 +400,9 @@ namespace LanveNo.EnemyAlgo
 
         public static unsafe void SetParm(CharWork cw, ref Vector2 Pos, int BodyNumber)
         {
-            fixed (uint* IxPtrUint0 = cw.arrayFreeBuffer)
+            fixed (uint* lpFreeBuffer = cw.arrayFreeBuffer)
             {
-                FBW* ptrFreeBufW = (FBW*)IxPtrUint0;
+                FBW* ptrFreeBufW = (FBW*)lpFreeBuffer;
                 cw.chrPos = Pos;
                 cw.chrDir = Vector2.UnitX;
                 cw.chrDir.X *= -1;
@@ -450,9 +450,9 @@ namespace LanveNo.EnemyAlgo
         // 更新関数: 頭が舵を取り、体はWayArrayに残った頭の進路を遅れてなぞる
         private static unsafe void Update(Main main, CharWork cw)
         {
-            fixed (uint* IxPtrUint0 = cw.arrayFreeBuffer)
+            fixed (uint* lpFreeBuffer = cw.arrayFreeBuffer)
             {
-                FBW* ptrFreeBufW = (FBW*)IxPtrUint0;
+                FBW* ptrFreeBufW = (FBW*)lpFreeBuffer;
                 CWManager.Anm_UpdateAnimation(cw);
 
                 if (0 == ptrFreeBufW->BodyNumber)

@@ -61,21 +61,21 @@ namespace LanveNo.EnemyAlgo
             cw.Prm_isDamageRegist = true;
 
             #region Posの決定
-            int sameCount = 0;
+            int SpawnDirection = 0;
             for (int roopCounter = 0; roopCounter < 50; roopCounter++)
             {
-                sameCount += rnd.Next(12);
-                if (sameCount % 4 == 0)
+                SpawnDirection += rnd.Next(12);
+                if (SpawnDirection % 4 == 0)
                 {
                     cw.chrPos.X = rnd.Next(0, 16) * 32; //出現Pos決定
                     cw.chrPos.Y = -2 * 32; //出現Pos決定
                 }
-                else if (sameCount % 4 == 1)
+                else if (SpawnDirection % 4 == 1)
                 {
                     cw.chrPos.X = rnd.Next(0, 16) * 32; //出現Pos決定
                     cw.chrPos.Y = 13 * 32; //出現Pos決定
                 }
-                else if (sameCount % 4 == 2)
+                else if (SpawnDirection % 4 == 2)
                 {
                     cw.chrPos.X = -2 * 32; //出現Pos決定
                     cw.chrPos.Y = rnd.Next(0, 11) * 32; //出現Pos決定
@@ -139,10 +139,10 @@ namespace LanveNo.EnemyAlgo
                         {
                             if (cw.Act_cAct.Act_ActKind != CWManager.AnmKind.Dead)
                             {
-                                CharWork LastChardlg = GameManager.PL_GetCW_byCWID(cw.Prm_GetDmg_LastAttackerCW.CW_ID);
-                                if (LastChardlg != null)
+                                CharWork lastAttacker = GameManager.PL_GetCW_byCWID(cw.Prm_GetDmg_LastAttackerCW.CW_ID);
+                                if (lastAttacker != null)
                                 {
-                                    cw.OwnerCW = LastChardlg;
+                                    cw.OwnerCW = lastAttacker;
                                 }
                             }
                         }

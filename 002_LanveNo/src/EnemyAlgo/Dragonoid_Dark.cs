@@ -278,7 +278,7 @@ namespace LanveNo.EnemyAlgo
 						{
 							f->DamagePoint = 0;
 							f->LastPos = f->NextPos;	
-							var hoge = f->cPoint;		
+							var OldCpoint = f->cPoint;		
 							bool isPicked = false;
 							do 
 							{
@@ -329,25 +329,25 @@ namespace LanveNo.EnemyAlgo
 							}
 						
 								
-							if (hoge == 0 && f->cPoint == StndPos.TOP_R ||
-							  hoge == StndPos.TOP_R && f->cPoint == 0 ||
-							  hoge == StndPos.BTM_L && f->cPoint == StndPos.BTM_R ||
-							  hoge == StndPos.BTM_R && f->cPoint == StndPos.BTM_L)
+							if (OldCpoint == 0 && f->cPoint == StndPos.TOP_R ||
+							  OldCpoint == StndPos.TOP_R && f->cPoint == 0 ||
+							  OldCpoint == StndPos.BTM_L && f->cPoint == StndPos.BTM_R ||
+							  OldCpoint == StndPos.BTM_R && f->cPoint == StndPos.BTM_L)
 							{
 								SoundManager.PlaySE(SoundManager.SEList.SE50_Drgnd_Jump ,2,1);
 								CWManager.Anm_SetAnim_EFF(cw,6,DashACT,true,true,f->isRightWay); 
 							}
-							else if (hoge == StndPos.MID_L || hoge == StndPos.MID_R)
+							else if (OldCpoint == StndPos.MID_L || OldCpoint == StndPos.MID_R)
 							{
 								if (rnd.Next(4) == 0) 
 								{
-									f->cPoint = hoge;
+									f->cPoint = OldCpoint;
 									f->NextPos = Points[(int)f->cPoint];
 									CWManager.Anm_SetAnim_EFF(cw,7,StandACT,true,true,f->isRightWay);
 								}
 								else if (rnd.Next(4) == 0)
 								{
-									f->cPoint = hoge;
+									f->cPoint = OldCpoint;
 									f->NextPos = Points[(int)f->cPoint];
 									SoundManager.PlaySE(SoundManager.SEList.SE52_Drgnd_SPAttk ,2,2);
 									CWManager.Anm_SetAnim_EFF(cw,8,StandACT,true,true,f->isRightWay);
@@ -488,9 +488,9 @@ namespace LanveNo.EnemyAlgo
 							if (null != obj)
 							{
 								CharWork tgt = GameManager.PL_GetCW_byIndex(4);// プリンセス
-								Vector2 dir = tgt.chrPos;
+								Vector2 ToPos = tgt.chrPos;
 								EF_EnergyBall.Init(obj);
-								EF_EnergyBall.SetParm(obj, ref cw.chrPos, ref dir);
+								EF_EnergyBall.SetParm(obj, ref cw.chrPos, ref ToPos);
 							}
 						}
 						if (cw.spLoopCounter > 0)

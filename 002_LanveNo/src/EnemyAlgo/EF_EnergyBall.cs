@@ -72,13 +72,11 @@ namespace LanveNo.EnemyAlgo
         /// </summary>
         /// <param name="cw">CharWork</param>
         /// <param name="Pos">キャラクターの現在座標</param>
-        /// <param name="Dir">キャラクターの目標座標</param>
-        public static void SetParm(CharWork cw, ref Vector2 Pos, ref Vector2 Dir)
+        /// <param name="TargetPos">キャラクターの目標座標</param>
+        public static void SetParm(CharWork cw, ref Vector2 Pos, ref Vector2 TargetPos)
         {
             cw.chrPos = Pos;
-            // Dir is a target point, not a direction: subtracting Pos gives the offset, so (10,0)
-            // - (4,0) = (6,0), which normalizes to (1,0).
-            cw.chrDir = Dir - Pos;
+            cw.chrDir = TargetPos - Pos;
             cw.chrDir.Normalize();
         }
     }

@@ -64,22 +64,22 @@ namespace LanveNo.EnemyAlgo
             cw.Prm_isDamageRegist = true;	//	出現してもＨｉｔするまでダメージは食らわない
 
             {
-                int UsePosiFlag = 0;
+                int SpawnDirection = 0;
                 for (int RegistCounter = 0; RegistCounter < REGIST_DAMAGE_LIMIT; RegistCounter++)
                 {
-                    UsePosiFlag += rnd.Next(12);
+                    SpawnDirection += rnd.Next(12);
 
-                    if ((UsePosiFlag % 4) == 0)
+                    if ((SpawnDirection % 4) == 0)
                     {
                         cw.chrPos.X = rnd.Next(0, 16) * 32;
                         cw.chrPos.Y = 0 - 64;
                     }
-                    else if ((UsePosiFlag % 4) == 1)
+                    else if ((SpawnDirection % 4) == 1)
                     {
                         cw.chrPos.X = rnd.Next(0, 16) * 32;
                         cw.chrPos.Y = 13 * 32;
                     }
-                    else if ((UsePosiFlag % 4) == 2)
+                    else if ((SpawnDirection % 4) == 2)
                     {
                         cw.chrPos.X = 0 - 64;
                         cw.chrPos.Y = rnd.Next(0, 11) * 32;

@@ -73,16 +73,16 @@ namespace LanveNo.EnemyAlgo
             cw.Prm_FireRegist = 0.2f;
             cw.Prm_isDamageRegist = true;
 
-            int px = 0;
+            int SpawnDirection = 0;
             for(int a=0;a<50;a++){
-            	px += rnd.Next (12);
-            	if(px % 4 == 0){
+            	SpawnDirection += rnd.Next (12);
+            	if(SpawnDirection % 4 == 0){
             		cw.chrPos.X = rnd.Next (0,16) * 32;
             		cw.chrPos.Y = -64;
-            	}else if(px % 4 == 1){
+            	}else if(SpawnDirection % 4 == 1){
             		cw.chrPos.X = rnd.Next (0,16) * 32;
             		cw.chrPos.Y = 416;
-            	}else if(px % 4 == 2){
+            	}else if(SpawnDirection % 4 == 2){
             		cw.chrPos.X = -64;
             		cw.chrPos.Y = rnd.Next (0,11) * 32;
             	}else{

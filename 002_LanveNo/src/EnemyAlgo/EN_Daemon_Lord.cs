@@ -78,23 +78,23 @@ namespace LanveNo.EnemyAlgo
 				cw.Prm_FireRegist                  = 0.2f;
 				cw.Prm_isDamageRegist              = true;
 			
-				int walk = 0;
+				int SpawnDirection = 0;
 		
 				for(int i=0;i<50;i++)	// 予め配置決めとく
 				{
-					walk += rnd.Next(12);
+					SpawnDirection += rnd.Next(12);
 					
-					if(walk % 4 == 0) // 上
+					if(SpawnDirection % 4 == 0) // 上
 					{
 						cw.chrPos.X = rnd.Next(0, 16) * 32;
 						cw.chrPos.Y = -64.0f;
 					}
-					else if(walk % 4 == 1)// 下
+					else if(SpawnDirection % 4 == 1)// 下
 					{
 						cw.chrPos.X = rnd.Next(0, 16) * 32;
 						cw.chrPos.Y = 416.0f;
 					}
-					else if(walk % 4 == 2)// 左
+					else if(SpawnDirection % 4 == 2)// 左
 					{
 						cw.chrPos.X = -64.0f;
 						cw.chrPos.Y = rnd.Next(0, 11) * 32;

@@ -41,8 +41,8 @@ namespace LanveNo.EnemyAlgo
                 fbw->isYure = false;
             }
 
-            int life = rnd.Next(20);
-            switch (life)
+            int kindRoll = rnd.Next(20);
+            switch (kindRoll)
             {
                 case 0:
                     cw.Init(Main.CHAR_KIND.ENE_GOBLIN);

@@ -51,21 +51,21 @@ namespace LanveNo.EnemyAlgo
 
             cw.SetUpdateFunction(Update);
 
-            int MaxTry = 0;
+            int SpawnDirection = 0;
             for (int i = 0; i < 50; i++)
             {
-                MaxTry += rnd.Next(12);
-                if (MaxTry % 4 == 0)
+                SpawnDirection += rnd.Next(12);
+                if (SpawnDirection % 4 == 0)
                 {
                     cw.chrPos.X = rnd.Next(0, 16) * 32;
                     cw.chrPos.Y = -64;
                 }
-                else if (MaxTry % 4 == 1)
+                else if (SpawnDirection % 4 == 1)
                 {
                     cw.chrPos.X = rnd.Next(0, 16) * 32;
                     cw.chrPos.Y = 416;
                 }
-                else if (MaxTry % 4 == 2)
+                else if (SpawnDirection % 4 == 2)
                 {
                     cw.chrPos.X = -64;
                     cw.chrPos.Y = rnd.Next(0, 11) * 32;

@@ -169,10 +169,10 @@ namespace LanveNo.EnemyAlgo
                         if (     cw.Prm_GetDmg_LastAttackerCW != null
                             && cw.Act_cAct.Act_ActKind != CWManager.AnmKind.Dead)
                         {
-                            CharWork usagiHit = GameManager.PL_GetCW_byCWID(cw.Prm_GetDmg_LastAttackerCW.CW_ID);
-                            if (usagiHit != null)
+                            CharWork lastAttacker = GameManager.PL_GetCW_byCWID(cw.Prm_GetDmg_LastAttackerCW.CW_ID);
+                            if (lastAttacker != null)
                             {
-                                cw.OwnerCW = usagiHit;
+                                cw.OwnerCW = lastAttacker;
                             }
                         }
                         CWManager.Anm_SetAnim_EFF(cw, (int)AnimList._07_Dead, DeadAct);
@@ -306,26 +306,26 @@ namespace LanveNo.EnemyAlgo
                     #region アニメ状態2 Walk
                     case 2:
                     case 4:
-                        float Jhny = 0f;
+                        float vib = 0f;
                         if (cw.chrPos.X > 256f)
                         {
-                            Jhny = 1f - (cw.chrPos.X - 256f) / 512f;
+                            vib = 1f - (cw.chrPos.X - 256f) / 512f;
                         }
                         else
                         {
-                            Jhny = (cw.chrPos.X + 256f) / 512f;
+                            vib = (cw.chrPos.X + 256f) / 512f;
                         }
-                        Jhny += 0.25f;
-                        Jhny *= (float)cw.Prm_HP / (float)cw.Prm_MaxHP;
-                        if (Jhny < 0.1f)
+                        vib += 0.25f;
+                        vib *= (float)cw.Prm_HP / (float)cw.Prm_MaxHP;
+                        if (vib < 0.1f)
                         {
-                            Jhny = 0;
+                            vib = 0;
                         }
-                        else if (Jhny > 1f)
+                        else if (vib > 1f)
                         {
-                            Jhny = 1f;
+                            vib = 1f;
                         }
-                        GameStick.SetVibrate(Jhny);
+                        GameStick.SetVibrate(vib);
                         cw.chrPos += (cw.chrDir * 1) * cw.Prm_WalkSpeed;
                         if (cw.chrDir.X > 0 && cw.chrPos.X > 768f)
                         {

@@ -94,23 +94,23 @@ namespace LanveNo.EnemyAlgo
             //######################################
             //登場座標設定
 
-            int loopTimer = 0;
+            int SpawnDirection = 0;
             bool isFit = false;
 
             for (int tryCount = 0; tryCount < 50; tryCount++)
             {
-                loopTimer += rnd.Next(12);
-                if ((loopTimer % 4) == 0)
+                SpawnDirection += rnd.Next(12);
+                if ((SpawnDirection % 4) == 0)
                 {
                     cw.chrPos.X = rnd.Next(0, MAX_DAMAGE_COUNTER_TIMER) * 32.0f;
                     cw.chrPos.Y = -1.0f * 2.0f * 32.0f;
                 }
-                else if ((loopTimer % 4) == 1)
+                else if ((SpawnDirection % 4) == 1)
                 {
                     cw.chrPos.X = rnd.Next(0, MAX_DAMAGE_COUNTER_TIMER) * 32.0f;
                     cw.chrPos.Y = (MAX_DAMAGE_COUNTER_TIMER - 3) * 32.0f;
                 }
-                else if ((loopTimer % 4) == 2)
+                else if ((SpawnDirection % 4) == 2)
                 {
                     cw.chrPos.X = -1.0f * 2.0f * 32.0f;
                     cw.chrPos.Y = rnd.Next(0, 11) * 32.0f;

@@ -148,14 +148,14 @@ namespace LanveNo.EnemyAlgo
 			if (cwID == -1) {
 				return false;
 			}
-			System.CharWork daCW = System.CWManager.GetCharWorkByID (cwID);
-			if (daCW == null) {
+			System.CharWork frontCW = System.CWManager.GetCharWorkByID (cwID);
+			if (frontCW == null) {
 				return false;
 			}
 
-			if ((daCW.kind == Main.CHAR_KIND.EF_BARRICADE) ||
-				(daCW.kind == Main.CHAR_KIND.EF_CATAPULT)) {
-				Vector2 Dis = cw.chrPos - daCW.chrPos;
+			if ((frontCW.kind == Main.CHAR_KIND.EF_BARRICADE) ||
+				(frontCW.kind == Main.CHAR_KIND.EF_CATAPULT)) {
+				Vector2 Dis = cw.chrPos - frontCW.chrPos;
 				if (System.Library.GetNearerAxis (ref Dis) < 34) {
 					return true;
 				}
@@ -163,21 +163,21 @@ namespace LanveNo.EnemyAlgo
 			return false;
 		}
 
-		public static bool Algo_CheckSideIsBarricade (System.CharWork cw, ref Vector2 Dir)
+		public static bool Algo_CheckSideIsBarricade (System.CharWork cw, ref Vector2 BarricadePos)
 		{
 			//左側
 			int cwID = System.FieldManager.GetCharIDFromPosition (
 				           (int)(cw.chrPos.X + ((int)cw.chrDir.Y * 32)),
 				           (int)(cw.chrPos.Y + ((int)cw.chrDir.X * 32)));
 			if (cwID != -1) {
-				System.CharWork daCW = System.CWManager.GetCharWorkByID (cwID);
-				if (daCW != null) {
-					if ((daCW.kind == Main.CHAR_KIND.EF_BARRICADE) ||
-						(daCW.kind == Main.CHAR_KIND.EF_CATAPULT)) {
-						Vector2 Dis = cw.chrPos - daCW.chrPos;
+				System.CharWork leftCW = System.CWManager.GetCharWorkByID (cwID);
+				if (leftCW != null) {
+					if ((leftCW.kind == Main.CHAR_KIND.EF_BARRICADE) ||
+						(leftCW.kind == Main.CHAR_KIND.EF_CATAPULT)) {
+						Vector2 Dis = cw.chrPos - leftCW.chrPos;
 						if (System.Library.GetNearerAxis (ref Dis) < 34) {
-							Dir.X = cw.chrPos.X + ((int)cw.chrDir.Y * 32);
-							Dir.Y = cw.chrPos.Y + ((int)cw.chrDir.X * 32);
+							BarricadePos.X = cw.chrPos.X + ((int)cw.chrDir.Y * 32);
+							BarricadePos.Y = cw.chrPos.Y + ((int)cw.chrDir.X * 32);
 							return true;
 						}
 					}
@@ -198,8 +198,8 @@ namespace LanveNo.EnemyAlgo
 				(rightCW.kind == Main.CHAR_KIND.EF_CATAPULT)) {
 				Vector2 Dis = cw.chrPos - rightCW.chrPos;
 				if (System.Library.GetNearerAxis (ref Dis) < 34) {
-					Dir.X = cw.chrPos.X + ((int)cw.chrDir.Y * 32 * -1);
-					Dir.Y = cw.chrPos.Y + ((int)cw.chrDir.X * 32 * -1);
+					BarricadePos.X = cw.chrPos.X + ((int)cw.chrDir.Y * 32 * -1);
+					BarricadePos.Y = cw.chrPos.Y + ((int)cw.chrDir.X * 32 * -1);
 					return true;
 				}
 			}
