@@ -66,7 +66,7 @@ namespace LanveNo.EnemyAlgo
                 cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].WalkSpeed[Main.GAME_Difficulty];
             }
 
-            cw.Prm_BaseAtk = (int)((float)Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].MultiPlay_Atk_Value[GameManager.PL_Count - 1]);
+            cw.Prm_BaseAtk = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].MultiPlay_Atk_Value[GameManager.PL_Count - 1]);
             cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.DAEMON_HELL].BaseDef[Main.GAME_Difficulty];
 
             //ボスクラスは温度に極めて強く、弱体化するまで状態異常は免疫で。

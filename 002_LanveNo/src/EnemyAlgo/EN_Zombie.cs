@@ -65,7 +65,7 @@ namespace LanveNo.EnemyAlgo
                 cw.Prm_WalkSpeed	= Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE].WalkSpeed[Main.GAME_Difficulty];
             }
 
-            cw.Prm_BaseAtk		= (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE].BaseAtk[Main.GAME_Difficulty]*
+            cw.Prm_BaseAtk		= Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE].BaseAtk[Main.GAME_Difficulty]*
                                         Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE].MultiPlay_Atk_Value[GameManager.PL_Count-1];
             cw.Prm_BaseDef		= Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE].BaseDef[Main.GAME_Difficulty];
 

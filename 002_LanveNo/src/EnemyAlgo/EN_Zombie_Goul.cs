@@ -66,7 +66,7 @@ namespace LanveNo.EnemyAlgo
             }else{
                 cw.Prm_WalkSpeed	= Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE_GOUL].WalkSpeed[Main.GAME_Difficulty];
             }
-            cw.Prm_BaseAtk		= (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE_GOUL].BaseAtk[Main.GAME_Difficulty]*
+            cw.Prm_BaseAtk		= Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE_GOUL].BaseAtk[Main.GAME_Difficulty]*
                                         Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE_GOUL].MultiPlay_Atk_Value[GameManager.PL_Count-1];
             cw.Prm_BaseDef		= Main.EnemyParms[(int)Main.EnemyAlgoKind.ZOMBIE_GOUL].BaseDef[Main.GAME_Difficulty];
 

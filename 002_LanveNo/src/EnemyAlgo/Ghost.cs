@@ -58,7 +58,7 @@ namespace LanveNo.EnemyAlgo
                 //		이동시 속도 [1타일의 이동에 몇프레임 걸리는가]
                 cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GHOST].WalkSpeed[Main.GAME_Difficulty];
                 //		공격력
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GHOST].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GHOST].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.GHOST].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GHOST].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
                 //		방어력
                 cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GHOST].BaseDef[Main.GAME_Difficulty];
 

@@ -34,7 +34,7 @@ namespace LanveNo.EnemyAlgo
             cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2].MultiPlay_HP_Value[System.GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
             cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2].WalkSpeed[Main.GAME_Difficulty];
-            cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1];
+            cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1];
             cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2].BaseDef[Main.GAME_Difficulty];
 
             cw.SetUpdateFunction(Update);

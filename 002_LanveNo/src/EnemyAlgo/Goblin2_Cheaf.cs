@@ -60,11 +60,11 @@ namespace LanveNo.EnemyAlgo
             // Grouped as LASTBOSS_CHILD, unlike the queen, which uses MONSTER.
             cw.CW_Group = CharWork.CW_GROUP.LASTBOSS_CHILD;
             cw.Prm_MaxHP = (int)((float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].MaxHP[Main.GAME_Difficulty]
-                * (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+                * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
             cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].WalkSpeed[Main.GAME_Difficulty];
-            cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].BaseAtk[Main.GAME_Difficulty]
-                * (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+            cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].BaseAtk[Main.GAME_Difficulty]
+                * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
             cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN2_CHIEF].BaseDef[Main.GAME_Difficulty];
             cw.SetUpdateFunction(Update);
 

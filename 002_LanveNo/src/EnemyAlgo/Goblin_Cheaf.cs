@@ -47,7 +47,7 @@ namespace LanveNo.EnemyAlgo
                 cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].WalkSpeed[Main.GAME_Difficulty] * 2;
 
                 //ゴブリンチーフはサバイバル時弱体化。
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.75f;
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.75f;
             }
             else
             {
@@ -55,7 +55,7 @@ namespace LanveNo.EnemyAlgo
                 cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].WalkSpeed[Main.GAME_Difficulty];
 
                 //ゴブリンチーフはここで設定
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
             }
 
             cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_CHIEF].BaseDef[Main.GAME_Difficulty];

@@ -39,12 +39,12 @@ namespace LanveNo.EnemyAlgo
             if ((Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL))
             {
                 cw.Prm_WalkSpeed = (float)(Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].WalkSpeed[Main.GAME_Difficulty] * 2);
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1] * 0.45f;
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1] * 0.45f;
             }
             else
             {
                 cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1];
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1];
             }
 
             cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GOBLIN_GUARD].BaseDef[Main.GAME_Difficulty];

@@ -141,12 +141,12 @@ namespace LanveNo.EnemyAlgo
             if (Main.GAME_isSURVIVEMODE && Main.GAME_isACCEL)
             {
                 cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].WalkSpeed[Main.GAME_Difficulty] * 2.5f;
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.25f;
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.25f;
             }
             else
             {
                 cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
             }
             cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.GREEN_DRAGON].BaseDef[Main.GAME_Difficulty];
             return true;

@@ -37,7 +37,7 @@ namespace LanveNo.EnemyAlgo
             cw.Prm_MaxHP = (int)(Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].MultiPlay_HP_Value[System.GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
             cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].WalkSpeed[Main.GAME_Difficulty];
-            cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1];
+            cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].MultiPlay_Atk_Value[System.GameManager.PL_Count - 1];
             cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.LYCH].BaseDef[Main.GAME_Difficulty];
             return (true);
         }

@@ -72,13 +72,13 @@ namespace LanveNo.EnemyAlgo
             {
                 //加速モード時はスピードを上げ、攻撃力を半分にする
                 cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].WalkSpeed[Main.GAME_Difficulty] * 2.0f;
-                cw.Prm_BaseAtk = ((float)Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].BaseAtk[Main.GAME_Difficulty]
+                cw.Prm_BaseAtk = (Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].BaseAtk[Main.GAME_Difficulty]
                     * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].MultiPlay_Atk_Value[LanveNo.System.GameManager.PL_Count-1]) * 0.5f ;
             }
             else
             {
                 cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].BaseAtk[Main.GAME_Difficulty]
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].BaseAtk[Main.GAME_Difficulty]
                     * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR].MultiPlay_Atk_Value[LanveNo.System.GameManager.PL_Count-1];
             }
 

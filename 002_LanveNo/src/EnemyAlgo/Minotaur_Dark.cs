@@ -65,12 +65,12 @@ namespace LanveNo.EnemyAlgo
             {
                 // サバイバルモードかつ加速の時は速度アップ、攻撃力ダウン
                 cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].WalkSpeed[Main.GAME_Difficulty] * 2.0f;
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.75f;
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].MultiPlay_Atk_Value[GameManager.PL_Count - 1] * 0.75f;
             }
             else
             {
                 cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].WalkSpeed[Main.GAME_Difficulty];
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
             }
             cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.MINOTAUR_DARK].BaseDef[Main.GAME_Difficulty];
 

@@ -42,7 +42,7 @@ namespace LanveNo.EnemyAlgo
             cw.Prm_MaxHP = (Int32)((Single)Main.EnemyParms[(Int32)Main.EnemyAlgoKind.GHOST].MaxHP[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.EnemyAlgoKind.GHOST].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
             cw.Prm_HP = cw.Prm_MaxHP;
             cw.Prm_WalkSpeed = Main.EnemyParms[(Int32)Main.EnemyAlgoKind.GHOST].WalkSpeed[Main.GAME_Difficulty];
-            cw.Prm_BaseAtk = (Single)Main.EnemyParms[(Int32)Main.EnemyAlgoKind.GHOST].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.EnemyAlgoKind.GHOST].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+            cw.Prm_BaseAtk = Main.EnemyParms[(Int32)Main.EnemyAlgoKind.GHOST].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.EnemyAlgoKind.GHOST].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
             cw.Prm_BaseDef = Main.EnemyParms[(Int32)Main.EnemyAlgoKind.GHOST].BaseDef[Main.GAME_Difficulty];
             return (true);
         }

@@ -57,7 +57,7 @@ namespace LanveNo.EnemyAlgo
                     {
                         cw.Prm_WalkSpeed = Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].WalkSpeed[Main.GAME_Difficulty];
                     }
-                    cw.Prm_BaseAtk = (Single)Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                    cw.Prm_BaseAtk = Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
                     cw.Prm_BaseDef = Main.EnemyParms[(Int32)Main.EnemyAlgoKind.SUCCUBUS].BaseDef[Main.GAME_Difficulty];
                     cw.chrPos.X = fbw->FirstPoint.X;
                     cw.chrPos.Y = -32.0f;

@@ -80,7 +80,7 @@ namespace LanveNo.EnemyAlgo
           cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].WalkSpeed[Main.GAME_Difficulty];
         }
         //		공격력
-        cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+        cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].BaseAtk[Main.GAME_Difficulty] * Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
         //		방어력
         cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_LILITH].BaseDef[Main.GAME_Difficulty];
 

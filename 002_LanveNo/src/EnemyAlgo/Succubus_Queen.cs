@@ -128,12 +128,12 @@ namespace LanveNo.EnemyAlgo
                     // difficulty 2 subtracts 150. PL_Count - 1 indexes the multiplayer factor, so
                     // PL_Count must be at least 1.
                     cw.Prm_MaxHP = (int)((float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MaxHP[Main.GAME_Difficulty]
-                        * (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MultiPlay_HP_Value[GameManager.PL_Count - 1]) - (100 + Main.GAME_Difficulty * 25);
+                        * Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MultiPlay_HP_Value[GameManager.PL_Count - 1]) - (100 + Main.GAME_Difficulty * 25);
                 }
                 else
                 {
                     cw.Prm_MaxHP = (int)((float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MaxHP[Main.GAME_Difficulty]
-                        * (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
+                        * Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MultiPlay_HP_Value[GameManager.PL_Count - 1]);
                 }
 
                 cw.Prm_HP = cw.Prm_MaxHP;
@@ -145,8 +145,8 @@ namespace LanveNo.EnemyAlgo
                 {
                     cw.Prm_WalkSpeed = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].WalkSpeed[Main.GAME_Difficulty];
                 }
-                cw.Prm_BaseAtk = (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].BaseAtk[Main.GAME_Difficulty]
-                    * (float)Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
+                cw.Prm_BaseAtk = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].BaseAtk[Main.GAME_Difficulty]
+                    * Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].MultiPlay_Atk_Value[GameManager.PL_Count - 1];
                 cw.Prm_BaseDef = Main.EnemyParms[(int)Main.EnemyAlgoKind.SUCCUBUS_QUEEN].BaseDef[Main.GAME_Difficulty];
 
                 // Only X is taken from FirstPoint, and Y -32 puts the queen above the top.
