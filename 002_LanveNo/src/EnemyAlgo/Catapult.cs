@@ -157,19 +157,19 @@ namespace LanveNo.EnemyAlgo
                         CWManager.Anm_UpdateAnimation(workRet, 1);
 
                         Vector2 tempPad = Vector2.Zero;
-                        if ((GameStick.intPadHold[(int)pFBW->PlIndex] & GameStick.GPAD_COM_U) > 0)//上
+                        if ((GameStick.intPadHold[pFBW->PlIndex] & GameStick.GPAD_COM_U) > 0)//上
                         {
                             tempPad.Y = -1.0f;
                         }
-                        if ((GameStick.intPadHold[(int)pFBW->PlIndex] & GameStick.GPAD_COM_D) > 0)//下
+                        if ((GameStick.intPadHold[pFBW->PlIndex] & GameStick.GPAD_COM_D) > 0)//下
                         {
                             tempPad.Y = 1.0f;
                         }
-                        if ((GameStick.intPadHold[(int)pFBW->PlIndex] & GameStick.GPAD_COM_L) > 0)//左
+                        if ((GameStick.intPadHold[pFBW->PlIndex] & GameStick.GPAD_COM_L) > 0)//左
                         {
                             tempPad.X = -1.0f;
                         }
-                        if ((GameStick.intPadHold[(int)pFBW->PlIndex] & GameStick.GPAD_COM_R) > 0)//右
+                        if ((GameStick.intPadHold[pFBW->PlIndex] & GameStick.GPAD_COM_R) > 0)//右
                         {
                             tempPad.X = 1.0f;
                         }

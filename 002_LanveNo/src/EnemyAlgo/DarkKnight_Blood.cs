@@ -28,10 +28,9 @@ namespace LanveNo.EnemyAlgo
         {
             fixed (uint* work_32_ptr = cw.arrayFreeBuffer)
             {
-                FBW* work_ptr = (FBW*)work_32_ptr;
 
                 //初期化
-                FBW* ptr = (FBW*)work_ptr;
+                FBW* ptr = (FBW*)work_32_ptr;
                 ptr->FinalTargetPos = new Vector2(0, 0);
                 ptr->CurrentTargetPos = new Vector2(0, 0);
                 ptr->WaitTimer = 0;

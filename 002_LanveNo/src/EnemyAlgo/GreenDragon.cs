@@ -294,11 +294,11 @@ namespace LanveNo.EnemyAlgo
                         {
                             if (cw.chrDir.X > 0)    // 逆転
                             {
-                                CWManager.Anm_SetAnim_EFF(cw, (int)(cw.spAnmNum + 1), WalkActAtk, true, true, false);
+                                CWManager.Anm_SetAnim_EFF(cw, cw.spAnmNum + 1, WalkActAtk, true, true, false);
                             }
                             else
                             {
-                                CWManager.Anm_SetAnim_EFF(cw, (int)(cw.spAnmNum + 1), WalkActAtk, true, true, true);
+                                CWManager.Anm_SetAnim_EFF(cw, cw.spAnmNum + 1, WalkActAtk, true, true, true);
                             }
                         }
                         break;
@@ -357,11 +357,11 @@ namespace LanveNo.EnemyAlgo
                             {
                                 if (cw.chrDir.X > 0)    // 逆転
                                 {
-                                    CWManager.Anm_SetAnim_EFF(cw, (int)(cw.spAnmNum + 1), WalkAct, true, true, false);
+                                    CWManager.Anm_SetAnim_EFF(cw, cw.spAnmNum + 1, WalkAct, true, true, false);
                                 }
                                 else
                                 {
-                                    CWManager.Anm_SetAnim_EFF(cw, (int)(cw.spAnmNum + 1), WalkAct, true, true, true);
+                                    CWManager.Anm_SetAnim_EFF(cw, cw.spAnmNum + 1, WalkAct, true, true, true);
                                 }
                             }
                             GameStick.SetVibrate(0);
