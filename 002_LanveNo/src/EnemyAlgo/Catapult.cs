@@ -128,7 +128,7 @@ namespace LanveNo.EnemyAlgo
                         GameManager.PL_RideOnValkyrie(pFBW->PlIndex, false);
                         RideOnCatapult(cw, GameManager.PL_GetCW_byIndex(pFBW->PlIndex), pFBW->PlIndex, false);
                     }
-                    //COMMON-1-1参照、できればこんなの必要ない
+                    //できればこんなの必要ない
                     CharWork workPLinfo = CWManager.GetCharWorkByID(pFBW->PLinfo_CWID);
                     CWManager.ReleaseWork(workPLinfo);
 
