@@ -598,7 +598,7 @@ namespace LanveNo.EnemyAlgo
                 fixed (UInt32* pfBuf = &cw.arrayFreeBuffer[0])
                 {
                     FBW* pfbw = (FBW*)pfBuf;
-                    if ((GameStick.intPadHold[pfbw->PlIndex] & 0x8000u) > 0)
+                    if ((GameStick.intPadHold[pfbw->PlIndex] & GameStick.GPAD_Y) > 0)
                     {
                         chkPos = cw.chrPos + (cw.chrDir * 32.0F);
 
