@@ -55,7 +55,7 @@ namespace LanveNo.GameMode
             }
 
         	for(int ip = 0; ip < 4; ip++){
-				if((GameStick.intPadTrigger[ip] & 0x40F000u) > 0){
+				if((GameStick.intPadTrigger[ip] & (GameStick.GPAD_START | GameStick.GPAD_A | GameStick.GPAD_B | GameStick.GPAD_X | GameStick.GPAD_Y)) > 0){
 
                     LanveNo.System.SoundManager.PlaySE( LanveNo.System.SoundManager.SEList.SE00_Entry, 5, 5);
 
@@ -77,7 +77,7 @@ namespace LanveNo.GameMode
 					}
 				}
 
-				if((GameStick.intPadTrigger[ip] & 0x800000u) > 0){
+				if((GameStick.intPadTrigger[ip] & GameStick.GPAD_BACK) > 0){
 					main.Exit();
 				}
 			}

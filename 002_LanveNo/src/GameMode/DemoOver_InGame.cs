@@ -63,7 +63,7 @@ namespace LanveNo.GameMode
             //ボタンを押したらマーケットプレース、未サインインならサインイン画面を表示
             for (int i = 0; i < 4; ++i)
             {
-                if ((GameStick.intPadTrigger[i] & 0x40F000u) > 0)
+                if ((GameStick.intPadTrigger[i] & (GameStick.GPAD_START | GameStick.GPAD_A | GameStick.GPAD_B | GameStick.GPAD_X | GameStick.GPAD_Y)) > 0)
                 {
                     SoundManager.PlaySE(SoundManager.SEList.SE00_Entry, 5, 5);
 
@@ -92,7 +92,7 @@ namespace LanveNo.GameMode
                 }
 
                 //BACKボタンでゲーム終了
-                if ((GameStick.intPadTrigger[i] & 0x800000u) > 0)
+                if ((GameStick.intPadTrigger[i] & GameStick.GPAD_BACK) > 0)
                 {
                     main.Exit();
                 }

@@ -797,7 +797,7 @@ namespace LanveNo.GameMode
             // Joypad 1..4
             for (int i = 0; i < 4; i++)
             {
-                if ((GameStick.intPadTrigger[i] & 0x400000u) > 0 && isAllOver == true && GameManager.PL_Active[i] == true)
+                if ((GameStick.intPadTrigger[i] & GameStick.GPAD_START) > 0 && isAllOver == true && GameManager.PL_Active[i] == true)
                 {
                     main.ChangeGameMode(Main.GAMEMODE.Title);
                     return;
@@ -830,7 +830,7 @@ namespace LanveNo.GameMode
             {
                 for (int i = 0; i < 4; i++)
                 {
-                    if ((GameStick.intPadTrigger[i] & 0x1000u) > 0)
+                    if ((GameStick.intPadTrigger[i] & GameStick.GPAD_A) > 0)
                     {
                         BombRandom();
                     }

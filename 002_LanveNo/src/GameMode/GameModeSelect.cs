@@ -67,7 +67,7 @@ namespace LanveNo.GameMode
             {
                 if (GameManager.PL_Active[i])
                 {
-                    if ((GameStick.intPadTrigger[i] & 134217728u) > 0u)
+                    if ((GameStick.intPadTrigger[i] & GameStick.GPAD_COM_D) > 0u)
                     {
                         SoundManager.PlaySE(SoundManager.SEList.SE01_Select, 5, 5);
 
@@ -75,7 +75,7 @@ namespace LanveNo.GameMode
                         if (MenuPos >= MENU_COLLUMN_COUNT)
                             MenuPos = 0;
                     }
-                    else if ((GameStick.intPadTrigger[i] & 67108864u) > 0u)
+                    else if ((GameStick.intPadTrigger[i] & GameStick.GPAD_COM_U) > 0u)
                     {
                         SoundManager.PlaySE(SoundManager.SEList.SE01_Select, 5, 5);
 
@@ -87,7 +87,7 @@ namespace LanveNo.GameMode
 
 
 
-                    if ((GameStick.intPadTrigger[i] & 4198400u) > 0u)
+                    if ((GameStick.intPadTrigger[i] & (GameStick.GPAD_START | GameStick.GPAD_A)) > 0u)
                     {
                         main.ChangeGameMode(Main.GAMEMODE.DifficultSelect);
                         SoundManager.PlaySE(SoundManager.SEList.SE00_Entry, 5, 5);

@@ -173,19 +173,19 @@ namespace LanveNo.GameMode
                 case ScreenState.WAIT:
                     for (int i = 0; i < 4 && cScreentState == ScreenState.WAIT; i++)
                     {
-                        if ((GameStick.intPadTrigger[i] & 20480u) != 0)
+                        if ((GameStick.intPadTrigger[i] & (GameStick.GPAD_A | GameStick.GPAD_X)) != 0)
                         {
                             SoundManager.PlaySE(SoundManager.SEList.SE00_Entry, 0, 0);
                             nextTexCount++;
                             cScreentState = ScreenState.OUT_UP;
                         }
-                        if ((GameStick.intPadTrigger[i] & 8192u) != 0)
+                        if ((GameStick.intPadTrigger[i] & GameStick.GPAD_B) != 0)
                         {
                             SoundManager.PlaySE(SoundManager.SEList.SE00_Entry, 0, 0);
                             nextTexCount--;
                             cScreentState = ScreenState.OUT_DOWN;
                         }
-                        if ((GameStick.intPadTrigger[i] & 8388608u) != 0)
+                        if ((GameStick.intPadTrigger[i] & GameStick.GPAD_BACK) != 0)
                         {
                             SoundManager.PlaySE(SoundManager.SEList.SE02_Cancel, 0, 0);
                             isBackTitle = true;

@@ -278,7 +278,7 @@ namespace LanveNo.GameMode
 						//----------------------------------
 						// 「アップグレード画面へ」
 						//----------------------------------
-						if((GameStick.intPadTrigger[ID] & 0x4AD000u) != 0)
+						if((GameStick.intPadTrigger[ID] & (GameStick.GPAD_START | GameStick.GPAD_A | GameStick.GPAD_X | GameStick.GPAD_Y | GameStick.GPAD_LT | GameStick.GPAD_RT)) != 0)
 						{
 							// 決定音
 							SoundManager.PlaySE(SoundManager.SEList.SE00_Entry, 6 , 0);
@@ -288,7 +288,7 @@ namespace LanveNo.GameMode
 						//----------------------------------
 						// 「タイトル画面へ」
 						//----------------------------------
-						else if((GameStick.intPadTrigger[ID] & 0x802000u) > 0)
+						else if((GameStick.intPadTrigger[ID] & (GameStick.GPAD_BACK | GameStick.GPAD_B)) > 0)
 						{
 							// キャンセル音
 							SoundManager.PlaySE(SoundManager.SEList.SE02_Cancel, 6, 0);

@@ -635,22 +635,22 @@ namespace LanveNo.GameMode
                     CWManager.Anm_UpdateAnimation(SklScreen[PlNum], 1);
                     if (!isReady[PlNum])
                     {
-                        if ((GameStick.intPadTrigger[PlNum] & 0x1) != 0)
+                        if ((GameStick.intPadTrigger[PlNum] & GameStick.GPAD_L_L) != 0)
                         {
                             SoundManager.PlaySE(SoundManager.SEList.SE01_Select, 0, 0);
                             cPosMenu[PlNum, 0] = 0;
                         }
-                        if ((GameStick.intPadTrigger[PlNum] & 0x2) != 0)
+                        if ((GameStick.intPadTrigger[PlNum] & GameStick.GPAD_L_R) != 0)
                         {
                             SoundManager.PlaySE(SoundManager.SEList.SE01_Select, 0, 0);
                             cPosMenu[PlNum, 0] = 1;
                         }
-                        if ((GameStick.intPadTrigger[PlNum] & 0x4) != 0)
+                        if ((GameStick.intPadTrigger[PlNum] & GameStick.GPAD_L_U) != 0)
                         {
                             SoundManager.PlaySE(SoundManager.SEList.SE01_Select, 0, 0);
                             cPosMenu[PlNum, 1] = 0;
                         }
-                        if ((GameStick.intPadTrigger[PlNum] & 0x8) != 0)
+                        if ((GameStick.intPadTrigger[PlNum] & GameStick.GPAD_L_D) != 0)
                         {
                             SoundManager.PlaySE(SoundManager.SEList.SE01_Select, 0, 0);
                             cPosMenu[PlNum, 1] = 1;
@@ -712,7 +712,7 @@ namespace LanveNo.GameMode
                         }
 
 
-                        if ((GameStick.intPadTrigger[PlNum] & 0x1000) != 0)
+                        if ((GameStick.intPadTrigger[PlNum] & GameStick.GPAD_A) != 0)
                         {
 
 
@@ -738,7 +738,7 @@ namespace LanveNo.GameMode
                             
                         }
 
-                        if ((GameStick.intPadTrigger[PlNum] & 0x2000) != 0)
+                        if ((GameStick.intPadTrigger[PlNum] & GameStick.GPAD_B) != 0)
                         {
                             if (CurrentSkillPoint[PlNum, i] <= LastSkillPoint[PlNum, i])
                             {
@@ -760,7 +760,7 @@ namespace LanveNo.GameMode
                         Interface.SetGold(PlNum, GameManager.PL_LovePoint[PlNum]);
 
                         // === 「すきる きめた」 ===
-                        if ((GameStick.intPadTrigger[PlNum] & 0x400000) != 0)
+                        if ((GameStick.intPadTrigger[PlNum] & GameStick.GPAD_START) != 0)
                         {
                             SoundManager.PlaySE(SoundManager.SEList.SE00_Entry, 0, 0);
                             CWManager.Anm_SetAnim_EFF(SklScreen[PlNum], (int)AnimList.Ready, null);
@@ -771,7 +771,7 @@ namespace LanveNo.GameMode
                     }
                     else
                     {
-                        if ((GameStick.intPadTrigger[PlNum] & 0x2000) != 0)
+                        if ((GameStick.intPadTrigger[PlNum] & GameStick.GPAD_B) != 0)
                         {
                             SoundManager.PlaySE(SoundManager.SEList.SE02_Cancel, 0, 0);
                             SetVisibleMenu(PlNum, true);
