@@ -1,6 +1,6 @@
 /*
  * Adds the shared static state of the partial Stage11 class, the survive-mode stage: the level
- * count, one event list per level (filled by Init in Stage11.2.cs), the extra opening wait that
+ * count, one event list per level (filled by Init in Stage11.Levels.cs), the extra opening wait that
  * later levels add to their first entries, the wall settings, the background texture and the map
  * layouts that GameManager picks from at random when a survive game starts.
  */
