@@ -142,7 +142,7 @@ namespace LanveNo.Stage
 		/// <summary>
 		/// Divisor that splits GM_CurrentStage into its ones and tens digits in Init_StageNum.
 		/// </summary>
-		private const int ababa = 10;
+		private const int DIGIT_BASE = 10;
 
 		/// <summary>
 		/// Anm_AnimList of GameOverUI->GetReadyUIのアニメ番号
@@ -966,8 +966,8 @@ namespace LanveNo.Stage
 			DispStgNum_EventCounter = 0;
 			// Example: stage 37 gives ones 7 and tens 3. Both digits are clamped to 9, so the
 			// animation index never passes _9.
-			int StgNum0 = GameManager.GM_CurrentStage % ababa;		// 1の位
-			int StgNum10 = GameManager.GM_CurrentStage / ababa;		// 10の位
+			int StgNum0 = GameManager.GM_CurrentStage % DIGIT_BASE;		// 1の位
+			int StgNum10 = GameManager.GM_CurrentStage / DIGIT_BASE;		// 10の位
 			if ( StgNum0 > 9 )
 				StgNum0 = 9;
 			if ( StgNum10 > 9 )
