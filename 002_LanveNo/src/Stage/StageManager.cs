@@ -182,7 +182,7 @@ namespace LanveNo.Stage
 		/// <summary>
 		/// Tens digit of the survive banner, placed left of CW_StgNum0 and moved the same way.
 		/// </summary>
-		private static CharWork CW_StgNum00;
+		private static CharWork CW_StgNum10;
 
 		/// <summary>
 		/// GetReady表示用
@@ -690,9 +690,9 @@ namespace LanveNo.Stage
 							// Character index 4 is checked only on even stage numbers. The
 							// threshold is MaxHP minus a fifth, using integer division, so with
 							// MaxHP 100 an HP of 79 triggers the call and 80 does not.
-							CharWork plFlower = GameManager.PL_GetCW_byIndex( 4 );
-							if ( GameManager.GM_CurrentStage % 2 == 0 && plFlower != null )
-								if ( plFlower.Prm_HP < plFlower.Prm_MaxHP - plFlower.Prm_MaxHP/5 )
+							CharWork prn = GameManager.PL_GetCW_byIndex( 4 );
+							if ( GameManager.GM_CurrentStage % 2 == 0 && prn != null )
+								if ( prn.Prm_HP < prn.Prm_MaxHP - prn.Prm_MaxHP/5 )
 									GameManager.PRN_CallYK2Man( true );			// Call YK2Man!
 
 							// The love reward grows by 3 per stage and is capped at 50: stage 16
@@ -713,9 +713,9 @@ namespace LanveNo.Stage
 								if ( SV_cEventLV == 5 || SV_cEventLV == 8 || SV_cEventLV == 12  || SV_cEventLV == 14 || SV_cEventLV == 17 )
 								{
 									Main.GAME_isACCEL = true;
-									CharWork bupp = CWManager.GetWork();
-									if ( bupp != null )
-										EFF_MonsterSpeedUp.Init( bupp );
+									CharWork speedUpCW = CWManager.GetWork();
+									if ( speedUpCW != null )
+										EFF_MonsterSpeedUp.Init( speedUpCW );
 								}
 								else
 									Main.GAME_isACCEL = false;
@@ -726,9 +726,9 @@ namespace LanveNo.Stage
 								if ( SV_cEventLV == 12 || SV_cEventLV == 14 || SV_cEventLV == 15 || SV_cEventLV == 16 || SV_cEventLV == 17 || SV_cEventLV == 19 )
 								{
 									Main.GAME_isACCEL = true;
-									CharWork bupp = CWManager.GetWork();
-									if ( bupp != null )
-										EFF_MonsterSpeedUp.Init( bupp );
+									CharWork speedUpCW = CWManager.GetWork();
+									if ( speedUpCW != null )
+										EFF_MonsterSpeedUp.Init( speedUpCW );
 								}
 								else
 									Main.GAME_isACCEL = false;
@@ -737,9 +737,9 @@ namespace LanveNo.Stage
 							{
 								// 01/02/03/05/06/07/08/09/10/12/14/15/16/17/19
 								Main.GAME_isACCEL = true;
-								CharWork bupp = CWManager.GetWork();
-								if ( bupp != null )
-									EFF_MonsterSpeedUp.Init( bupp );
+								CharWork speedUpCW = CWManager.GetWork();
+								if ( speedUpCW != null )
+									EFF_MonsterSpeedUp.Init( speedUpCW );
 							}
 
 							// 増幅Played
@@ -754,8 +754,8 @@ namespace LanveNo.Stage
 									// This first pass only checks whether at least one skill
 									// qualifies. Levels of 7 or above are excluded, so the price
 									// index level+1 never passes 7.
-									for ( int j=0; j<4; j++ )	// スキルリスト
-										if ( GameManager.SKL_cSkillLevel[i, j] < 7 )		// 量と質がそれぞれ分かれたのをいいことに・・・!
+									for ( int j=0; j<Main.GAME_MAX_SKILL_COUNT; j++ )	// スキルリスト
+										if ( GameManager.SKL_cSkillLevel[i, j] < Main.GAME_MAX_SKILL_LEVEL )		// 量と質がそれぞれ分かれたのをいいことに・・・!
 										{
 											Temp_NeedValue = (int)( 0.5f * Main.SKL_SkillReqLovePoint[temp_ClassNum, j, GameManager.SKL_cSkillLevel[i, j]+1] );
 											if ( GameManager.PL_LovePoint[i] >= Temp_NeedValue )
@@ -771,8 +771,8 @@ namespace LanveNo.Stage
 										// requirement of 301 costs (int)150.5 = 150 points.
 										while (true)
 										{
-											SkillNumNo = rnd.Next( 4 );
-											if ( GameManager.SKL_cSkillLevel[i, SkillNumNo] < 7 )
+											SkillNumNo = rnd.Next( Main.GAME_MAX_SKILL_COUNT );
+											if ( GameManager.SKL_cSkillLevel[i, SkillNumNo] < Main.GAME_MAX_SKILL_LEVEL )
 											{
 												Temp_NeedValue = (int)( 0.5f * Main.SKL_SkillReqLovePoint[temp_ClassNum, SkillNumNo, GameManager.SKL_cSkillLevel[i, SkillNumNo]+1] );
 												if ( GameManager.PL_LovePoint[i] >= Temp_NeedValue )
@@ -783,11 +783,11 @@ namespace LanveNo.Stage
 										GameManager.PL_LovePoint[i] -= Temp_NeedValue;
 										Interface.SetGold( i, GameManager.PL_LovePoint[i] );
 										SoundManager.PlaySE( SoundManager.SEList.SE03_Respawn, 4, 4 );			// 教先生のかわりに音!
-										CharWork buppEF = CWManager.GetWork();											// EFFECTはSEで！
-										if (buppEF != null)
+										CharWork respawnEF = CWManager.GetWork();											// EFFECTはSEで！
+										if (respawnEF != null)
 										{
-											EF_Respawn.Init(buppEF);
-											EF_Respawn.SetParm( buppEF, i, GameManager.PL_ColorArray[i], GameManager.PL_ClassArray[i] );
+											EF_Respawn.Init(respawnEF);
+											EF_Respawn.SetParm( respawnEF, i, GameManager.PL_ColorArray[i], GameManager.PL_ClassArray[i] );
 										}
 										// HEALTHも届けておこ...
 										Player.HealHP( pl, 50 );
@@ -880,14 +880,14 @@ namespace LanveNo.Stage
 				default:
 					CW_StgName.chrPos.X += CW_StgName.chrVelocity.X;
 					CW_StgNum0.chrPos.X += CW_StgName.chrVelocity.X;
-					CW_StgNum00.chrPos.X += CW_StgName.chrVelocity.X;
+					CW_StgNum10.chrPos.X += CW_StgName.chrVelocity.X;
 					CW_Ready.chrPos.X += CW_Ready.chrVelocity.X;
 					DispStgNum_EventCounter ++;
 					break;
 				case 0:
 					CW_StgName.chrPos.X += CW_StgName.chrVelocity.X;
 					CW_StgNum0.chrPos.X += CW_StgName.chrVelocity.X;
-					CW_StgNum00.chrPos.X += CW_StgName.chrVelocity.X;
+					CW_StgNum10.chrPos.X += CW_StgName.chrVelocity.X;
 					// Starting at X 520 and moving 20 per call, the title drops below 450 on the
 					// fourth call (440). That shows the score and starts CW_Ready moving in case
 					// 1.
@@ -901,7 +901,7 @@ namespace LanveNo.Stage
 				case 1:
 					CW_StgName.chrPos.X += CW_StgName.chrVelocity.X;
 					CW_StgNum0.chrPos.X += CW_StgName.chrVelocity.X;
-					CW_StgNum00.chrPos.X += CW_StgName.chrVelocity.X;
+					CW_StgNum10.chrPos.X += CW_StgName.chrVelocity.X;
 					CW_Ready.chrPos.X += CW_Ready.chrVelocity.X;
 					// From 440 the title needs five more calls, reaching 340, to drop below 360.
 					if ( CW_StgName.chrPos.X < 360.0F )
@@ -913,7 +913,7 @@ namespace LanveNo.Stage
 					CW_StgName.chrVelocity *= 0.8F;
 					CW_StgName.chrPos.X += CW_StgName.chrVelocity.X;
 					CW_StgNum0.chrPos.X += CW_StgName.chrVelocity.X;
-					CW_StgNum00.chrPos.X += CW_StgName.chrVelocity.X;
+					CW_StgNum10.chrPos.X += CW_StgName.chrVelocity.X;
 					CW_Ready.chrPos.X += CW_Ready.chrVelocity.X;
 					if ( CW_StgName.chrVelocity.X > -0.5F )
 						DispStgNum_EventCounter ++;
@@ -921,7 +921,7 @@ namespace LanveNo.Stage
 				case 3:
 					CW_StgName.chrPos.X += CW_StgName.chrVelocity.X;
 					CW_StgNum0.chrPos.X += CW_StgName.chrVelocity.X;
-					CW_StgNum00.chrPos.X += CW_StgName.chrVelocity.X;
+					CW_StgNum10.chrPos.X += CW_StgName.chrVelocity.X;
 					CW_Ready.chrPos.X += CW_Ready.chrVelocity.X;
 					// CW_Ready started at X -300 and has moved +20 per call since case 1; it keeps
 					// coming until it passes 160.
@@ -931,7 +931,7 @@ namespace LanveNo.Stage
 				case 4:
 					CW_StgName.chrPos.X += CW_StgName.chrVelocity.X;
 					CW_StgNum0.chrPos.X += CW_StgName.chrVelocity.X;
-					CW_StgNum00.chrPos.X += CW_StgName.chrVelocity.X;
+					CW_StgNum10.chrPos.X += CW_StgName.chrVelocity.X;
 					// CW_Ready eases its velocity the same way and stops once below 0.5; the title
 					// keeps its tiny leftover velocity.
 					CW_Ready.chrVelocity *= 0.8F;
@@ -947,7 +947,7 @@ namespace LanveNo.Stage
 					CW_Ready.chrVelocity.X = 20.0F;
 					CW_StgName.chrPos.X += CW_StgName.chrVelocity.X;
 					CW_StgNum0.chrPos.X += CW_StgName.chrVelocity.X;
-					CW_StgNum00.chrPos.X += CW_StgName.chrVelocity.X;
+					CW_StgNum10.chrPos.X += CW_StgName.chrVelocity.X;
 					CW_Ready.chrPos.X += CW_Ready.chrVelocity.X;
 					if ( CW_StgName.chrPos.X < -550.0F )
 					{
@@ -981,30 +981,30 @@ namespace LanveNo.Stage
 			if ( CW_StgName != null )
 			{
 				CW_StgName.Init( Main.CHAR_KIND.SYS_GAMEOVER );
-				CW_StgName.chrPos.X = (float)GETREADY_StartPos.X + 8.0F;
-				CW_StgName.chrPos.Y = (float)GETREADY_StartPos.Y;
+				CW_StgName.chrPos.X = GETREADY_StartPos.X + 8.0F;
+				CW_StgName.chrPos.Y = GETREADY_StartPos.Y;
 				CW_StgName.chrVelocity.X = -20.0F;
 				CW_StgName.chrVelocity.Y = 0.0F;
 				CW_StgName.chrDrawLayer = 7;
 				CWManager.Anm_SetAnim_EFF( CW_StgName, (int)GO_AnimList.STAGE );
 			}
-			CW_StgNum00 = CWManager.GetWork();
-			if ( CW_StgNum00 != null )
+			CW_StgNum10 = CWManager.GetWork();
+			if ( CW_StgNum10 != null )
 			{
-				CW_StgNum00.Init( Main.CHAR_KIND.SYS_GAMEOVER );
-				CW_StgNum00.chrPos.X = (float)GETREADY_StartPos.X + 104.0F;
-				CW_StgNum00.chrPos.Y = (float)GETREADY_StartPos.Y;
-				CW_StgNum00.chrVelocity.X = -20.0F;
-				CW_StgNum00.chrVelocity.Y = 0.0F;
-				CW_StgNum00.chrDrawLayer = 7;
-				CWManager.Anm_SetAnim_EFF( CW_StgNum00, ((int)GO_AnimList._0)+StgNum10 );
+				CW_StgNum10.Init( Main.CHAR_KIND.SYS_GAMEOVER );
+				CW_StgNum10.chrPos.X = GETREADY_StartPos.X + 104.0F;
+				CW_StgNum10.chrPos.Y = GETREADY_StartPos.Y;
+				CW_StgNum10.chrVelocity.X = -20.0F;
+				CW_StgNum10.chrVelocity.Y = 0.0F;
+				CW_StgNum10.chrDrawLayer = 7;
+				CWManager.Anm_SetAnim_EFF( CW_StgNum10, ((int)GO_AnimList._0)+StgNum10 );
 			}	
 			CW_StgNum0 = CWManager.GetWork();
 			if ( CW_StgNum0 != null )
 			{
 				CW_StgNum0.Init( Main.CHAR_KIND.SYS_GAMEOVER );
-				CW_StgNum0.chrPos.X = (float)GETREADY_StartPos.X + 136.0F;
-				CW_StgNum0.chrPos.Y = (float)GETREADY_StartPos.Y;
+				CW_StgNum0.chrPos.X = GETREADY_StartPos.X + 136.0F;
+				CW_StgNum0.chrPos.Y = GETREADY_StartPos.Y;
 				CW_StgNum0.chrVelocity.X = -20.0F;
 				CW_StgNum0.chrVelocity.Y = 0.0F;
 				CW_StgNum0.chrDrawLayer = 7;
@@ -1015,13 +1015,13 @@ namespace LanveNo.Stage
 			{
 				CW_Ready.Init( Main.CHAR_KIND.SYS_GAMEOVER );
 				CW_Ready.chrPos.X = -300.0F;
-				CW_Ready.chrPos.Y = (float)GETREADY_StartPos.Y + 64.0F;
+				CW_Ready.chrPos.Y = GETREADY_StartPos.Y + 64.0F;
 				CW_Ready.chrVelocity.X = 20.0F;
 				CW_Ready.chrVelocity.Y = 0.0F;
 				CW_Ready.chrDrawLayer = 7;
 				CWManager.Anm_SetAnim_EFF( CW_Ready, (int)GO_AnimList.START);
 			}
-			if ( CW_StgName == null || CW_StgNum0 == null || CW_StgNum00 == null || CW_Ready == null )
+			if ( CW_StgName == null || CW_StgNum0 == null || CW_StgNum10 == null || CW_Ready == null )
 				Release_StageNum();
 		}
 		/// <summary>
@@ -1031,7 +1031,7 @@ namespace LanveNo.Stage
 		{
 			CWManager.ReleaseWork( CW_StgName );
 			CWManager.ReleaseWork( CW_StgNum0 );
-			CWManager.ReleaseWork( CW_StgNum00 );
+			CWManager.ReleaseWork( CW_StgNum10 );
 			CWManager.ReleaseWork( CW_Ready );
 			isDisplayStageNum = false;
 		}
