@@ -66,8 +66,8 @@ namespace LanveNo.GameMode
             main.objSprite.Begin();
 
             EventCounter++;
-            Vector2 Skip_pos = new Vector2(288f, 148f);
-            Vector2 Skipsknd_pos = new Vector2(14f, 0f);
+            Vector2 Abutton_Pos = new Vector2(288f, 148f);
+            Vector2 Skip_Pos = new Vector2(14f, 0f);
 
 
             #region "スタートボタンでスキップ"
@@ -112,8 +112,7 @@ namespace LanveNo.GameMode
                 else if (EventCounter < 103)
                 {
                     //電源OFF
-                    Vector2 pos = new Vector2(0, -120);
-                    main.objSprite.Draw(FirstScreen_TEX, pos, Color.White);
+                    main.objSprite.Draw(FirstScreen_TEX, new Vector2(0, -120), Color.White);
                     Crtrg_Pos = new Vector2(166, 370);
                 }
                 else if (EventCounter < 130)
@@ -147,7 +146,7 @@ namespace LanveNo.GameMode
                         main.objSprite.Draw(SandStorm_TEX, Vector2.Zero, null, Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipVertically, 0f);
                     }
                     main.objSprite.Draw(Frame_TEX, Vector2.Zero, Color.White);
-                    main.objSprite.Draw(Skip_TEX, Skipsknd_pos, Color.White);
+                    main.objSprite.Draw(Skip_TEX, Skip_Pos, Color.White);
                     if(EventCounter > 193) EventCounter -= 4;
                     Vector2 pos = Crtrg_Pos;
                     if (Crtrg_Pos.Y > 160 && EventCounter > 188) 
@@ -156,7 +155,7 @@ namespace LanveNo.GameMode
                     }
                     else if (Crtrg_Pos.Y <= 160)
                     {
-                        main.objSprite.Draw(Abutton_TEX, Skip_pos, Color.White);
+                        main.objSprite.Draw(Abutton_TEX, Abutton_Pos, Color.White);
                         SinValue -= 0.05f;
                         pos.X = Crtrg_Pos.X + rnd.Next(-10, 12) * 0.05f + 2.5f * (float)Math.Sin(SinValue);
                         pos.Y = Crtrg_Pos.Y + rnd.Next(-10, 12) * 0.025f + 5 * (float)Math.Sin(SinValue);
@@ -183,7 +182,7 @@ namespace LanveNo.GameMode
                         main.objSprite.Draw(SandStorm_TEX, Vector2.Zero, null, Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.FlipVertically, 0f);
                     }
                     main.objSprite.Draw(Frame_TEX, Vector2.Zero, Color.White);
-                    main.objSprite.Draw(Skip_TEX, Skipsknd_pos, Color.White);
+                    main.objSprite.Draw(Skip_TEX, Skip_Pos, Color.White);
                     Vector2 pos = Crtrg_Pos;
                     if (EventCounter > 280)
                     {
@@ -206,7 +205,7 @@ namespace LanveNo.GameMode
                 {
                     main.objSprite.Draw(FirstScreen_TEX, Vector2.Zero, Color.White);
                     main.objSprite.Draw(Frame_TEX, Vector2.Zero, Color.White);
-                    main.objSprite.Draw(Skip_TEX, Skipsknd_pos, Color.White);
+                    main.objSprite.Draw(Skip_TEX, Skip_Pos, Color.White);
                 }
                 else if (EventCounter >= 380)
                 {
