@@ -1303,7 +1303,7 @@ namespace LanveNo.GameMode
                     case 4:
                         YK2_CW.chrPos.X = YK2_Pos.X + (float)(Math.Sin((double)YK2_yureX) * 5.0);
                         YK2_CW.chrPos.Y = YK2_Pos.Y + (float)(Math.Sin((double)YK2_yureY) * 3.0);
-                        if (MusicTimer == 5300)
+                        if (MusicTimer == ROLLUP)
                         {
                             CWManager.Anm_SetAnim_EFF(YK2_CW, 1);
                             YK2_Timer = 5;

@@ -43,7 +43,7 @@ namespace LanveNo.GameMode
                 GameModeCW[n].chrPos = BasePos;
 
                 GameModeCW[n].chrPos.Y += Offset * n;
-                CWManager.Anm_SetAnim_EFF(GameModeCW[n], (int)n * 2);
+                CWManager.Anm_SetAnim_EFF(GameModeCW[n], n * 2);
             }
 
             if (Main.GAME_isSURVIVEMODE)

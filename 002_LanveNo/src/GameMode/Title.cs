@@ -356,7 +356,7 @@ namespace LanveNo.GameMode
 				if(Main.isTRIAL_MODE) {
 					break;
 				}
-				if(GameStick.intPadTrigger[i] > 0 && (int)GameManager.PL_StateArray[i] == (int)GameManager.PL_State.Entry)
+				if(GameStick.intPadTrigger[i] > 0 && GameManager.PL_StateArray[i] == GameManager.PL_State.Entry)
 				{
 					if((GameStick.intPadTrigger[i] & SECRET_COMMAND[Command_Count[i]]) > 0)
 					{
@@ -651,10 +651,10 @@ if(isMenuEnable){
 				Menu_AutoPlayDuration++;
 				if(Menu_AutoPlayDuration > MENU_AUTO_PLAY_DURATION)
 				{
-					if(Menu_MusicNum == 12) {
+					if(Menu_MusicNum == (int)SoundManager.BGMList.RANDOM_PLAY) {
 						SoundManager.PlayBGM(SoundManager.BGMList.RANDOM_PLAY, 1.0f);
 					}
-					else if(Menu_MusicNum == 13) {
+					else if(Menu_MusicNum == (int)SoundManager.BGMList.ORDER_PLAY) {
 						SoundManager.PlayBGM(SoundManager.BGMList.ORDER_PLAY, 1.0f);
 					}
 					else {
