@@ -117,7 +117,7 @@ namespace LanveNo.Action
 			//----------------------------------------------------------
 			// キャラ種類と行動リストの対応
 			//----------------------------------------------------------
-			ActionList = new List<Act>[83];
+			ActionList = new List<Act>[(int)Main.CHAR_KIND.MAX];
 			// プレイヤー
 			ActionList[0] = ActPlayer.ActList;
 			// ファイター

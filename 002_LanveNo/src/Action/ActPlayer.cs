@@ -14,7 +14,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Stand;                  //アクションの名前 ：立ち
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[0];             //対応するアニメーション：立ち
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Stand];             //対応するアニメーション：立ち
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
@@ -42,7 +42,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Walk;                   //アクションの名前 ：歩き
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[1];             //対応するアニメーション：歩き
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Walk];             //対応するアニメーション：歩き
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
@@ -70,7 +70,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Damage;                 //アクションの名前 ：踏ん張る
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[2];             //対応するアニメーション：踏ん張る
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Damage];             //対応するアニメーション：踏ん張る
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
@@ -98,7 +98,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Dead;                   //アクションの名前 ：倒れ
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[3];             //対応するアニメーション：倒れ
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Dead];             //対応するアニメーション：倒れ
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
@@ -127,7 +127,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Throw;                  //アクションの名前 ：投げ
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[4];             //対応するアニメーション：投げ
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Throw];             //対応するアニメーション：投げ
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
@@ -155,7 +155,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Make;                   //アクションの名前 ：組み
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[5];             //対応するアニメーション：組み
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Make];             //対応するアニメーション：組み
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
@@ -183,7 +183,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Atk01;                  //アクションの名前 ：攻撃1
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.65f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[6];             //対応するアニメーション：攻撃1
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk01];             //対応するアニメーション：攻撃1
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
@@ -211,7 +211,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Atk02;                  //アクションの名前 ：攻撃2
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.75f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[7];             //対応するアニメーション：攻撃2
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk02];             //対応するアニメーション：攻撃2
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
@@ -239,7 +239,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Atk03;                  //アクションの名前 ：攻撃3
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.75f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[8];             //対応するアニメーション：攻撃3
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk03];             //対応するアニメーション：攻撃3
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
@@ -267,7 +267,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Atk04;                  //アクションの名前 ：攻撃4
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.75f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[9];             //対応するアニメーション：攻撃4
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk04];             //対応するアニメーション：攻撃4
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
@@ -295,7 +295,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Atk05;                  //アクションの名前 ：攻撃5
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.75f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[10];            //対応するアニメーション：攻撃5
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk05];            //対応するアニメーション：攻撃5
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
@@ -323,7 +323,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Sp01;                   //アクションの名前 ：特殊1
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[11];            //対応するアニメーション：特殊1
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp01];            //対応するアニメーション：特殊1
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
@@ -351,7 +351,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Sp02;                   //アクションの名前 ：特殊2
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[12];            //対応するアニメーション：特殊2
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp02];            //対応するアニメーション：特殊2
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか
@@ -379,7 +379,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Sp03;                   //アクションの名前 ：特殊3
             Act.Act_Velocity = 3.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.9f;                                    //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[13];            //対応するアニメーション：特殊3
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp03];            //対応するアニメーション：特殊3
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
@@ -407,7 +407,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Sp04;                   //アクションの名前 ：特殊4
             Act.Act_Velocity = 8.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.9f;                                    //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[14];            //対応するアニメーション：特殊4
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp04];            //対応するアニメーション：特殊4
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = true;                                //アクションにあたり判定があるか
@@ -435,7 +435,7 @@ namespace LanveNo.Action
             Act.Act_ActKind = CWManager.AnmKind.Sp05;                   //アクションの名前 ：特殊5
             Act.Act_Velocity = 0.0f;                                    //アクションの移動量
             Act.Act_Friction = 0.95f;                                   //アクションの摩擦力
-            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[15];            //対応するアニメーション：特殊5
+            Act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp05];            //対応するアニメーション：特殊5
             Act.Anm_ResetFrame = true;                                  //アニメーションのフレームをリセットするか
             Act.Anm_PlayLoop = true;                                    //アニメーションをループさせるか
             Act.AtkCol_HasAtkCol = false;                               //アクションにあたり判定があるか

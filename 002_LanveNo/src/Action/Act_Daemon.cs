@@ -22,7 +22,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[0];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Stand];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -57,7 +57,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[1];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Walk];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -93,7 +93,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[2];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Damage];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -129,7 +129,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[3];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Dead];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -165,7 +165,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[4];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Throw];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -201,7 +201,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[5];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Make];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -237,7 +237,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[6];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk01];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -274,7 +274,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[7];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk02];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -312,7 +312,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[8];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk03];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -348,7 +348,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[9];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk04];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -384,7 +384,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[10];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk05];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -420,7 +420,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[11];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp01];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -456,7 +456,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[12];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp02];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -492,7 +492,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[13];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp03];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -528,7 +528,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[14];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp04];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 
@@ -564,7 +564,7 @@ namespace LanveNo.Action
                 ActA.Act_Velocity = 0;
                 ActA.Act_Friction = 0.95f;
 
-                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[15];
+                ActA.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp05];
                 ActA.Anm_ResetFrame = true;
                 ActA.Anm_PlayLoop = true;
 

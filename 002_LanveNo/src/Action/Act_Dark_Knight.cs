@@ -16,7 +16,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Stand;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[0];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Stand];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;
@@ -44,7 +44,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Walk;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[1];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Walk];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = true;
@@ -72,7 +72,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Damage;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[2];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Damage];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;
@@ -100,7 +100,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Dead;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[3];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Dead];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;
@@ -129,7 +129,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Throw;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[4];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Throw];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;
@@ -157,7 +157,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Make;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[5];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Make];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;
@@ -185,7 +185,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Atk01;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[6];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Atk01];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = true;
@@ -214,7 +214,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Atk02;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[7];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Atk02];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = true;
@@ -244,7 +244,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Atk03;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[8];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Atk03];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;
@@ -272,7 +272,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Atk04;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[9];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Atk04];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;
@@ -300,7 +300,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Atk05;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[10];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Atk05];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;
@@ -328,7 +328,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Sp01;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[11];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Sp01];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;
@@ -356,7 +356,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Sp02;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[12];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Sp02];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;
@@ -384,7 +384,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Sp03;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[13];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Sp03];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;
@@ -412,7 +412,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Sp04;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[14];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Sp04];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;
@@ -440,7 +440,7 @@ namespace LanveNo.Action
             actTemp.Act_ActKind = System.CWManager.AnmKind.Sp05;
             actTemp.Act_Velocity = 0f;
             actTemp.Act_Friction = 0.95f;
-            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[15];
+            actTemp.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Sp05];
             actTemp.Anm_ResetFrame = true;
             actTemp.Anm_PlayLoop = true;
             actTemp.AtkCol_HasAtkCol = false;

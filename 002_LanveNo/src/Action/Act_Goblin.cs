@@ -27,7 +27,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Stand;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 0 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Stand ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -55,7 +55,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Walk;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 1 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Walk ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -83,7 +83,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Damage;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 2 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Damage ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -111,7 +111,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Dead;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 3 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Dead ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -139,7 +139,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Throw;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 4 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Throw ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -167,7 +167,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Make;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 5 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Make ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -195,7 +195,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Atk01;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 6 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Atk01 ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= true;
@@ -223,7 +223,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Atk02;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 7 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Atk02 ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= true;
@@ -254,7 +254,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Atk03;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 8 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Atk03 ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -282,7 +282,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Atk04;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 9 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Atk04 ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -310,7 +310,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Atk05;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 10 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Atk05 ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -338,7 +338,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Sp01;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 11 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Sp01 ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -366,7 +366,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Sp02;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 12 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Sp02 ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -394,7 +394,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Sp03;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 13 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Sp03 ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -422,7 +422,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Sp04;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 14 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Sp04 ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;
@@ -450,7 +450,7 @@ namespace LanveNo.Action
 			TempAct.Act_ActKind					= CWManager.AnmKind.Sp05;
 			TempAct.Act_Velocity				= 0.0f;
 			TempAct.Act_Friction				= 0.95f;
-			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ 15 ];
+			TempAct.Anm_AnmNum					= CWManager.CharAnim_AnimNum[ (int)CWManager.AnmKind.Sp05 ];
 			TempAct.Anm_ResetFrame				= true;
 			TempAct.Anm_PlayLoop				= true;
 			TempAct.AtkCol_HasAtkCol			= false;

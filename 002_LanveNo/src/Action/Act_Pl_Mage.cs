@@ -24,7 +24,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Stand;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.95f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[0];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Stand];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = false;
@@ -55,7 +55,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Walk;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.95f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[1];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Walk];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = false;
@@ -86,7 +86,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Damage;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.95f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[2];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Damage];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = false;
@@ -117,7 +117,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Dead;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.95f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[3];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Dead];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = false;
@@ -149,7 +149,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Throw;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.95f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[4];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Throw];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = false;
@@ -181,7 +181,7 @@ namespace LanveNo.Action
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.95f;
 			actWork.Act_ResetVelocity = false;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[5];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Make];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = false;
@@ -222,7 +222,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Atk01;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.65f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[6];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Atk01];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = true;
@@ -253,7 +253,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Atk02;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.75f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[7];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Atk02];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = true;
@@ -287,7 +287,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Atk03;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.75f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[8];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Atk03];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = false;
@@ -318,7 +318,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Atk04;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.75f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[9];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Atk04];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = false;
@@ -349,7 +349,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Atk05;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.75f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[10];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Atk05];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = false;
@@ -380,7 +380,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Sp01;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.95f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[11];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Sp01];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = false;
@@ -411,7 +411,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Sp02;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.95f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[12];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Sp02];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = false;
@@ -442,7 +442,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Sp03;
 			actWork.Act_Velocity = 3;
 			actWork.Act_Friction = 0.9f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[13];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Sp03];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = true;
@@ -473,7 +473,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Sp04;
 			actWork.Act_Velocity = 8;
 			actWork.Act_Friction = 0.9f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[14];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Sp04];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = true;
@@ -504,7 +504,7 @@ namespace LanveNo.Action
 			actWork.Act_ActKind = LanveNo.System.CWManager.AnmKind.Sp05;
 			actWork.Act_Velocity = 0;
 			actWork.Act_Friction = 0.95f;
-			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[15];
+			actWork.Anm_AnmNum = System.CWManager.CharAnim_AnimNum[(int)System.CWManager.AnmKind.Sp05];
 			actWork.Anm_ResetFrame = true;
 			actWork.Anm_PlayLoop = true;
 			actWork.AtkCol_HasAtkCol = false;

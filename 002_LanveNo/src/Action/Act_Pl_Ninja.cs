@@ -23,7 +23,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Stand;
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.95f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[0];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Stand];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -56,7 +56,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Walk;
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.95f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[1];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Walk];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -90,7 +90,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Damage;
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.95f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[2];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Damage];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -124,7 +124,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Dead;
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.95f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[3];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Dead];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -158,7 +158,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Throw;
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.95f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[4];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Throw];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -193,7 +193,7 @@ namespace LanveNo.Action
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.95f;
             x.Act_ResetVelocity = false;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[5];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Make];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -235,7 +235,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Atk01;
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.65f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[6];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk01];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -269,7 +269,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Atk02;
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.75f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[7];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk02];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -306,7 +306,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Atk03;
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.75f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[8];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk03];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -342,7 +342,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Atk04;
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.75f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[9];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk04];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -376,7 +376,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Atk05;
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.75f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[10];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk05];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -411,7 +411,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Sp01;
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.95f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[11];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp01];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -444,7 +444,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Sp02;
             x.Act_Velocity = 0.0f;
             x.Act_Friction = 0.95f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[12];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp02];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -480,7 +480,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Sp03;
             x.Act_Velocity = 5.0f;
             x.Act_Friction = 0.9f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[13];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp03];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -519,7 +519,7 @@ namespace LanveNo.Action
             x.Act_ActKind = CWManager.AnmKind.Sp04;
             x.Act_Velocity = -3.0f;
             x.Act_Friction = 0.9f;
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[14];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp04];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 
@@ -554,7 +554,7 @@ namespace LanveNo.Action
             x.Act_Velocity = -1.0f;
             x.Act_Friction = 0.95f;
 
-            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[15];
+            x.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp05];
             x.Anm_ResetFrame = true;
             x.Anm_PlayLoop = true;
 

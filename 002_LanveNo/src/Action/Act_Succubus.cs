@@ -27,7 +27,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[0];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Stand];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -66,7 +66,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[1];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Walk];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -105,7 +105,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[2];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Damage];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -143,7 +143,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[3];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Dead];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -182,7 +182,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[4];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Throw];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -221,7 +221,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[5];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Make];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -260,7 +260,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[6];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk01];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -298,7 +298,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[7];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk02];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -337,7 +337,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[8];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk03];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -376,7 +376,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[9];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk04];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -415,7 +415,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[10];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Atk05];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -453,7 +453,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[11];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp01];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -492,7 +492,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[12];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp02];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -531,7 +531,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[13];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp03];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -570,7 +570,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[14];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp04];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
@@ -609,7 +609,7 @@ namespace LanveNo.Action
             act.Act_Velocity = 0f;   // 移動速度(SetAnimの現アニメ移動量方式の場合は影響しない)
             act.Act_Friction = 0.95f;  // スピードの方向転換の抵抗(1.0～ ※0.94,0.98,1.0で1/16歩00で戻る)
 
-            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[15];		// アニメーション番号
+            act.Anm_AnmNum = CWManager.CharAnim_AnimNum[(int)CWManager.AnmKind.Sp05];		// アニメーション番号
             act.Anm_ResetFrame = true;		// フレームをリセットする
             act.Anm_PlayLoop = true;		// ループする
 
