@@ -66,7 +66,7 @@ namespace LanveNo.Tests
 
 		static IEnumerable<CharWork> Works()
 		{
-			for (int i = 0; i < 512; i++) { CharWork cw = CWManager.GetCharWorkByID(i); if (cw != null) yield return cw; }
+			for (int i = 0; i < Main.CHARWORK_MAX; i++) { CharWork cw = CWManager.GetCharWorkByID(i); if (cw != null) yield return cw; }
 		}
 		static CharWork Find(Func<CharWork, bool> f) { foreach (CharWork cw in Works()) if (f(cw)) return cw; return null; }
 

@@ -19,7 +19,7 @@ namespace LanveNo.Tests
 		static List<CharWork> Monsters()
 		{
 			var list = new List<CharWork>();
-			for (int i = 0; i < 512; i++) { CharWork cw = CWManager.GetCharWorkByID(i); if (cw != null && cw.CW_Group == CharWork.CW_GROUP.MONSTER) list.Add(cw); }
+			for (int i = 0; i < Main.CHARWORK_MAX; i++) { CharWork cw = CWManager.GetCharWorkByID(i); if (cw != null && cw.CW_Group == CharWork.CW_GROUP.MONSTER) list.Add(cw); }
 			return list;
 		}
 

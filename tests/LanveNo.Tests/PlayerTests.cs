@@ -29,7 +29,7 @@ namespace LanveNo.Tests
 		static int Count(Main.CHAR_KIND kind)
 		{
 			int n = 0;
-			for (int i = 0; i < 512; i++) { CharWork cw = CWManager.GetCharWorkByID(i); if (cw != null && cw.kind == kind) n++; }
+			for (int i = 0; i < Main.CHARWORK_MAX; i++) { CharWork cw = CWManager.GetCharWorkByID(i); if (cw != null && cw.kind == kind) n++; }
 			return n;
 		}
 
@@ -37,7 +37,7 @@ namespace LanveNo.Tests
 		static CharWork Reticle(CharWork cat)
 		{
 			CharWork ret = null;
-			for (int i = 0; i < 512; i++) { CharWork c = CWManager.GetCharWorkByID(i); if (c != null && c != cat && c.kind == Main.CHAR_KIND.EF_CATAPULT && c.isActive) ret = c; }
+			for (int i = 0; i < Main.CHARWORK_MAX; i++) { CharWork c = CWManager.GetCharWorkByID(i); if (c != null && c != cat && c.kind == Main.CHAR_KIND.EF_CATAPULT && c.isActive) ret = c; }
 			return ret;
 		}
 
@@ -170,7 +170,7 @@ namespace LanveNo.Tests
 				Vector2 aim = ret.chrPos;
 				game.Press(Keys.Z);
 				CharWork rock = null;
-				for (int i = 0; i < 512; i++) { CharWork c = CWManager.GetCharWorkByID(i); if (c != null && c != cat && c != ret && c.kind == Main.CHAR_KIND.EF_CATAPULT) rock = c; }
+				for (int i = 0; i < Main.CHARWORK_MAX; i++) { CharWork c = CWManager.GetCharWorkByID(i); if (c != null && c != cat && c != ret && c.kind == Main.CHAR_KIND.EF_CATAPULT) rock = c; }
 				Assert.NotNull(rock);
 				Until(game, () => gob.Prm_HP <= 0 || gob.kind != Main.CHAR_KIND.ENE_GOBLIN, 200, "rock hits");
 				Assert.True(Vector2.Distance(aim, rock.chrPos) < 1, "aim " + aim + " rock " + rock.chrPos);

@@ -22,7 +22,7 @@ namespace LanveNo.Tests
 		static int Slay()
 		{
 			int n = 0;
-			for (int i = 0; i < 512; i++)
+			for (int i = 0; i < Main.CHARWORK_MAX; i++)
 			{
 				CharWork cw = CWManager.GetCharWorkByID(i);
 				if (cw != null && cw.CW_Group == CharWork.CW_GROUP.MONSTER && cw.Prm_HP > 0) { cw.Prm_GetDmg_Point = cw.Prm_HP; n++; }
@@ -33,7 +33,7 @@ namespace LanveNo.Tests
 		static int Count(Main.CHAR_KIND kind)
 		{
 			int n = 0;
-			for (int i = 0; i < 512; i++) { CharWork cw = CWManager.GetCharWorkByID(i); if (cw != null && cw.kind == kind) n++; }
+			for (int i = 0; i < Main.CHARWORK_MAX; i++) { CharWork cw = CWManager.GetCharWorkByID(i); if (cw != null && cw.kind == kind) n++; }
 			return n;
 		}
 
