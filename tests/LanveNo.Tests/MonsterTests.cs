@@ -102,6 +102,24 @@ namespace LanveNo.Tests
 		}
 
 		[Fact]
+		public void Dragonoids_HitWhileStunned_LoseTheHitOnce()
+		{
+			GameHost.Run(game =>
+			{
+				ToStage(game);
+				foreach (var kind in new[] { Main.CHAR_KIND.ENE_DRAGONOID, Main.CHAR_KIND.ENE_DRAGONOID_DARK, Main.CHAR_KIND.ENE_DRAGONOID_KING })
+				{
+					CharWork d = Spawn(kind);
+					CWManager.Anm_SetAnim_EFF(d, 10);	// the stun
+					int hp = d.Prm_HP;
+					d.Prm_GetDmg_Point = 5;
+					game.Frames(1);
+					Assert.Equal(hp - 5, d.Prm_HP);
+				}
+			});
+		}
+
+		[Fact]
 		public void Walker_WithABarricadeInItsWayToThePrincess_BreaksIt()
 		{
 			GameHost.Run(game =>

@@ -435,12 +435,12 @@ namespace LanveNo.EnemyAlgo
                         SoundManager.PlaySE(SoundManager.SEList.SE14_DragonDead, 3, 3);
                         fbw->FlashTimer=0;
                     }
+                    cw.Prm_GetDmg_Point = 0;
                     if (cw.spAnmNum == (int)AnimList.STUN)
                     {
                         CWManager.Anm_SetAnim_EFF(cw, (int)AnimList.DAMAGE,null,true,true,fbw->isRightWay);
                         Calc_Damage(cw);
                     }
-                    cw.Prm_GetDmg_Point = 0;
                     CWManager.Chr_SetHitStop(cw, Main.GAME_HIT_STOP_8FRAME);
                 }
             }

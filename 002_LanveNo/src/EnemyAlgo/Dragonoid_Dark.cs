@@ -564,12 +564,12 @@ namespace LanveNo.EnemyAlgo
 					SoundManager.PlaySE(SoundManager.SEList.SE14_DragonDead,3,3);
 					f->FlashTimer = 0;
 				}
+				cw.Prm_GetDmg_Point=0;
 				if (cw.spAnmNum == 10)
 				{
 					CWManager.Anm_SetAnim_EFF(cw,9, null,true,true,f->isRightWay);	// 怯みからダメージへ
 					Calc_Damage(cw);
 				}
-				cw.Prm_GetDmg_Point=0;
 
 				// ヒットストップをセットする
 				CWManager.Chr_SetHitStop(cw,Main.GAME_HIT_STOP_8FRAME);

@@ -437,6 +437,7 @@ namespace LanveNo.EnemyAlgo {
 							SoundManager.PlaySE(SoundManager.SEList.SE14_DragonDead, 3, 3);
 							pfbw->FlashTimer = 0;
 						}
+						cw.Prm_GetDmg_Point = 0;
 						if( cw.spAnmNum == (int)AnimList.STUN) {
 							CWManager.Anm_SetAnim_EFF(
 									cw,
@@ -448,7 +449,6 @@ namespace LanveNo.EnemyAlgo {
 								);
 							Calc_Damage(cw);
 						}
-						cw.Prm_GetDmg_Point = 0;
 						CWManager.Chr_SetHitStop(cw, Main.GAME_HIT_STOP_8FRAME);
 					}
 				}
