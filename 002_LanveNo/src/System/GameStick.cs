@@ -219,8 +219,8 @@ namespace LanveNo.System
 
             if (pad.ThumbSticks.Right.X < -PAD_ANA2DEG) {result |= GPAD_R_L;}
             if (pad.ThumbSticks.Right.X > PAD_ANA2DEG) {result |= GPAD_R_R;}
-            if (pad.ThumbSticks.Right.Y < -PAD_ANA2DEG) {result |= GPAD_R_U;}
-            if (pad.ThumbSticks.Right.Y > PAD_ANA2DEG) {result |= GPAD_R_D;}
+            if (pad.ThumbSticks.Right.Y < -PAD_ANA2DEG) {result |= GPAD_R_D;}
+            if (pad.ThumbSticks.Right.Y > PAD_ANA2DEG) {result |= GPAD_R_U;}
 
             if (pad.Triggers.Left > PAD_ANA2DEG || ((player == 3 || Main.is4PLAYHELL_MODE_KB) && kb.IsKeyDown(Keys.Space))) { result |= GPAD_LT; }
             if (pad.Triggers.Right > PAD_ANA2DEG || ((player == 3 || Main.is4PLAYHELL_MODE_KB) && kb.IsKeyDown(Keys.Space))) { result |= GPAD_RT; }
