@@ -211,6 +211,8 @@ namespace LanveNo.Tests
 				Assert.True(GameManager.MON_RegistMonster(Main.CHAR_KIND.ENE_GOBLIN_BALLOON, GameManager.MonsterSpawnPoint.RANDOM));
 				Step(game, 100);
 				int count = GameManager.MON_MonsterCount;
+				// Over the princess its middle drop point is the barricade ring's top row: throw from its start X instead.
+				Find(c => c.kind == Main.CHAR_KIND.ENE_GOBLIN_BALLOON).chrPos.X = 100;
 				// A stage event whose spawn point is the balloon: Goblin_Balloon.ShootGoblin throws it.
 				Assert.True(GameManager.MON_RegistMonster(Main.CHAR_KIND.ENE_GOBLIN_CF, GameManager.MonsterSpawnPoint.GOB_BALLOON));
 				Assert.Equal(count + 1, GameManager.MON_MonsterCount);
